@@ -1,0 +1,214 @@
+using System.Collections.Generic;
+
+using UnityEngine;
+
+
+
+/// <summary>
+/// Opcode-to-callback registry; HttpUtils dispatches replies through it by api name.
+/// </summary>
+public class PacketHandler
+
+{
+
+
+
+    #region opCode Handle
+
+
+
+    static Dictionary<string, List<postcallback>> handleTable = new Dictionary<string, List<postcallback>>();
+
+
+
+    /// <summary>
+
+    /// add the listener
+
+    /// </summary>
+
+    /// <param name="opcode"></param>
+
+    /// <param name="handler"></param>
+
+    public static void addOpCode(string opcode, postcallback handler)
+
+    {
+
+        if (handleTable.ContainsKey(opcode))
+
+        {
+
+            // The same handler can be registered twice and is then called twice.
+            handleTable[opcode].Add(handler);
+
+        }
+
+        else
+
+        {
+
+            List<postcallback> list = new List<postcallback>();
+
+            list.Add(handler);
+
+            handleTable.Add(opcode, list);
+
+        }
+
+    }
+
+
+
+    public static void addOpCode(string[] opcodes, postcallback handler)
+
+    {
+
+        foreach (string op in opcodes)
+
+        {
+
+            addOpCode(op, handler);
+
+        }
+
+    }
+
+
+
+    public static void removeOpCode(string opcode, postcallback handler)
+
+    {
+
+        if (handleTable.ContainsKey(opcode))
+
+        {
+
+            List<postcallback> list = handleTable[opcode];
+
+            if (list.Contains(handler))
+
+                list.Remove(handler);
+
+            // Removes the key once its last handler is gone, so the table never holds empty lists.
+            if (list.Count == 0)
+
+                handleTable.Remove(opcode);
+
+        }
+
+    }
+
+
+
+    public static void removeOpCode(string[] opcodes, postcallback handler)
+
+    {
+
+        foreach (string op in opcodes)
+
+        {
+
+            removeOpCode(op, handler);
+
+        }
+
+    }
+
+
+
+    public static void clearOpCode(string opcode)
+
+    {
+
+        handleTable.Remove(opcode);
+
+    }
+
+
+
+    /// <summary>
+
+    /// send the opcode and result
+
+    /// </summary>
+
+    /// <param name="opcode"></param>
+
+    /// <param name="result"></param>
+
+    public static void sendOpCode(string opcode, string result)
+
+    {
+
+        List<postcallback> list;
+
+        // TryGetValue throws on a null opcode.
+        handleTable.TryGetValue(opcode, out list);
+
+
+
+        if (list != null)
+
+        {
+
+            // A handler that adds or removes handlers for this opcode while it runs changes the
+            // list during foreach and throws, and that exception is not caught by the inner try.
+            foreach (postcallback pb in list)
+
+            {
+
+                // A failing handler is logged and the remaining handlers still run.
+                try
+
+                {
+
+                    pb(opcode, result);
+
+                }
+
+                catch (System.Exception e)
+
+                {
+
+                    Debug.LogError("opcode=" + opcode + "\n" + e);
+
+                }
+
+            }
+
+        }
+
+
+
+    }
+
+
+
+
+
+    /// <summary>
+
+    /// send the opcode
+
+    /// </summary>
+
+    /// <param name="opcode"></param>
+
+    public static void sendOpCode(string opcode)
+
+    {
+
+        sendOpCode(opcode, null);
+
+    }
+
+
+
+
+
+    #endregion
+
+
+
+}

@@ -1,0 +1,10 @@
+using Debugger;
+using UnityEngine;
+
+/// <summary>
+/// No members; it acts only as a marker component.
+/// </summary>
+public class TaskTriggerLogic : MonoBehaviour
+{
+    
+}

@@ -1,0 +1,8 @@
+public class WipeBT
+{
+	public static MyBehaviorTree Create()
+	{
+		return null;
+	}
+	
+}
