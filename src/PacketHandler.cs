@@ -4,6 +4,9 @@ using UnityEngine;
 
 
 
+/// <summary>A handler of the reply to an op: the op's api name and the reply's body.</summary>
+public delegate void postcallback(string opcode, string result);
+
 /// <summary>
 /// Opcode-to-callback registry; HttpUtils dispatches replies through it by api name.
 /// </summary>

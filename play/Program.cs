@@ -1,0 +1,14 @@
+// The start: what the engine does for the first scene, and no more. It runs the frame loop of the engine
+// stand-in until Application.Quit or until the frames it is given (first argument, default 300) have run.
+using System;
+using UnityEngine;
+
+public static class Program
+{
+    public static int Main(string[] args)
+    {
+        int frames = args.Length > 0 && int.TryParse(args[0], out int n) ? n : 300;
+        EngineLoop.Run(frames);
+        return 0;
+    }
+}

@@ -1,0 +1,184 @@
+// Engine stand-in (not Unity's code): Resources loading from the player's Resources folder, text assets,
+// async operations and the scene manager of a player that has only the scene the start makes.
+// Assets by file ending: .txt .json .bytes .xml .csv .lua give a TextAsset; art (Sprite, Texture, AudioClip,
+// Material) that is missing is a blank placeholder; a missing prefab or text loads as null, as in Unity.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class TextAsset : Object
+    {
+        readonly byte[] data;
+        public TextAsset() : this("") { }
+        public TextAsset(string text) { data = System.Text.Encoding.UTF8.GetBytes(text); }
+        internal TextAsset(byte[] bytes) { data = bytes; }
+        public string text
+        {
+            get
+            {
+                int skip = data.Length >= 3 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF ? 3 : 0;
+                return System.Text.Encoding.UTF8.GetString(data, skip, data.Length - skip);
+            }
+        }
+        public byte[] bytes { get { return (byte[])data.Clone(); } }
+        public override string ToString() { return text; }
+    }
+
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get; internal set; }
+        public float progress { get { return isDone ? 1f : 0f; } }
+        public bool allowSceneActivation { get; set; } = true;
+        public int priority { get; set; }
+        public event Action<AsyncOperation> completed;
+        internal static AsyncOperation Completed() { return new AsyncOperation { isDone = true }; }
+        internal void Finish() { isDone = true; completed?.Invoke(this); }
+    }
+
+    public class ResourceRequest : AsyncOperation
+    {
+        public Object asset { get; internal set; }
+    }
+
+    public static class Resources
+    {
+        static readonly string[] textEndings = { ".txt", ".json", ".bytes", ".xml", ".csv", ".lua", ".html", ".htm", ".yaml" };
+        static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
+
+        /// <summary>The Resources folder of the player (beside the program).</summary>
+        public static string Root { get { return Path.Combine(Application.dataPath, "Resources"); } }
+
+        static string FindFile(string path)
+        {
+            string full = Path.Combine(Root, path.Replace('\\', '/'));
+            string dir = Path.GetDirectoryName(full);
+            if (dir == null || !Directory.Exists(dir)) return null;
+            string stem = Path.GetFileName(full);
+            return Directory.GetFiles(dir).FirstOrDefault(f => Path.GetFileNameWithoutExtension(f) == stem || Path.GetFileName(f) == stem);
+        }
+
+        static bool IsArt(Type type)
+        {
+            return typeof(Sprite).IsAssignableFrom(type) || typeof(Texture).IsAssignableFrom(type)
+                || typeof(AudioClip).IsAssignableFrom(type) || typeof(Material).IsAssignableFrom(type) || typeof(Font).IsAssignableFrom(type);
+        }
+
+        static Object Placeholder(Type type, string name)
+        {
+            Object o = type == typeof(Texture) ? new Texture2D(2, 2) : (Object)Activator.CreateInstance(type, true);
+            o.name = name;
+            return o;
+        }
+
+        public static Object Load(string path) { return Load(path, typeof(Object)); }
+
+        public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            string key = systemTypeInstance.FullName + ":" + path;
+            if (loaded.TryGetValue(key, out Object cached) && cached) return cached;
+            string file = FindFile(path);
+            string name = Path.GetFileName(path);
+            Object asset = null;
+            if (file != null)
+            {
+                string ending = Path.GetExtension(file).ToLowerInvariant();
+                if (textEndings.Contains(ending) && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
+                    asset = new TextAsset(File.ReadAllBytes(file));
+                else if (IsArt(systemTypeInstance))
+                    asset = Placeholder(systemTypeInstance, name);
+                if (asset != null) asset.name = name;
+            }
+            else if (IsArt(systemTypeInstance))
+            {
+                asset = Placeholder(systemTypeInstance, name);
+            }
+            if (asset != null) loaded[key] = asset;
+            return asset;
+        }
+
+        public static Object[] LoadAll(string path) { return LoadAll(path, typeof(Object)); }
+
+        public static Object[] LoadAll(string path, Type systemTypeInstance)
+        {
+            string dir = Path.Combine(Root, path);
+            if (!Directory.Exists(dir)) return new Object[0];
+            return Directory.GetFiles(dir)
+                .Select(f => Load(Path.Combine(path, Path.GetFileNameWithoutExtension(f)), systemTypeInstance))
+                .Where(o => o != null).ToArray();
+        }
+
+        public static T[] LoadAll<T>(string path) where T : Object { return LoadAll(path, typeof(T)).Cast<T>().ToArray(); }
+
+        public static ResourceRequest LoadAsync(string path) { return LoadAsync(path, typeof(Object)); }
+
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object { return LoadAsync(path, typeof(T)); }
+
+        public static ResourceRequest LoadAsync(string path, Type type)
+        {
+            var request = new ResourceRequest { asset = Load(path, type) };
+            request.Finish();
+            return request;
+        }
+
+        public static Object GetBuiltinResource(Type type, string path) { return Placeholder(type, path); }
+
+        public static T GetBuiltinResource<T>(string path) where T : Object { return (T)Placeholder(typeof(T), path); }
+
+        public static void UnloadAsset(Object assetToUnload) { }
+
+        public static AsyncOperation UnloadUnusedAssets() { loaded.Clear(); return AsyncOperation.Completed(); }
+    }
+}
+
+namespace UnityEngine.SceneManagement
+{
+    public enum LoadSceneMode { Single, Additive }
+
+    public struct Scene
+    {
+        public string name { get; internal set; }
+        public bool isLoaded { get { return true; } }
+        public int buildIndex { get { return 0; } }
+        public GameObject[] GetRootGameObjects() { return EngineLoop.GetRootGameObjects(); }
+    }
+
+    /// <summary>The player holds one scene, the one the start makes; a scene that isn't in the build can't be
+    /// loaded (Unity logs an error and loads nothing).</summary>
+    public static class SceneManager
+    {
+        static string activeName = "MainScene";
+
+        public static event Action<Scene, LoadSceneMode> sceneLoaded;
+        public static event Action<Scene> sceneUnloaded;
+        public static event Action<Scene, Scene> activeSceneChanged;
+
+        public static int sceneCount { get { return 1; } }
+
+        public static Scene GetActiveScene() { return new Scene { name = activeName }; }
+
+        /// <summary>Names the one scene (the stand-in's own API, for the start).</summary>
+        public static void SetActiveSceneName(string sceneName) { activeName = sceneName; }
+
+        public static void LoadScene(string sceneName) { LoadScene(sceneName, LoadSceneMode.Single); }
+
+        public static void LoadScene(string sceneName, LoadSceneMode mode)
+        {
+            Debug.LogError("Scene '" + sceneName + "' couldn't be loaded because it has not been added to the build settings");
+        }
+
+        public static void LoadScene(int sceneBuildIndex) { LoadScene(sceneBuildIndex.ToString(), LoadSceneMode.Single); }
+
+        public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
+
+        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
+        {
+            LoadScene(sceneName, mode);
+            return null;
+        }
+    }
+}
