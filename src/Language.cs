@@ -4,7 +4,6 @@ using System.Text;
 using UnityEngine.Video;
 using System;
 using LuaFramework;
-using AssetBundles;
 
 public static class Language
 {
@@ -73,5 +72,6 @@ public static class Language
     public static void SetCurLang(string lang)
     {
         curLang = lang;
+        EventManager.sendEvent(EventID.APP_LanguageChanged, new object[] { lang });
     }
 }
