@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 
-using EventHandle = SocketLib.Event;
 
 /// <summary>
 /// Confirmation dialog; OK calls the callback with "OK" and then closes the panel.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using EventHandle = SocketLib.Event;
 using com.ootii.Messages;
 
 

@@ -1,7 +1,6 @@
 using System;
 using com.ootii.Messages;
 using LuaFramework;
-using GameCoreTPLib;
 
 using UnityEngine;
 using UnityEngine.UI;

@@ -44,12 +44,12 @@ public class UIPhotoCenter : MonoBehaviour {
     #endregion
 
     public static void OpenUI() {
-        UIPanelManager panelMgr = LuaHelper.GetPanelManager();
+        PanelManager panelMgr = LuaHelper.GetPanelManager();
         panelMgr.CreatePanel("UI/PhotoCenter/UIPhotoCenter");
     }
 
     public static void CloseUI() {
-        UIPanelManager panelMgr = LuaHelper.GetPanelManager();
+        PanelManager panelMgr = LuaHelper.GetPanelManager();
         panelMgr.ClosePanel("UI/PhotoCenter/UIPhotoCenter");
     }
 

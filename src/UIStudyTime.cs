@@ -1,12 +1,7 @@
 using UnityEngine;
 using System;
-using CSTMMALUA;
-using  MMO;
 using UnityEngine.UI;
 using com.ootii.Messages;
-using CustomLitJson;
-using DataTable;
-using CrazyMinnow.SALSA;
 
 /// <summary>
 /// Singleton that counts real play time, opens the rest screen after the set interval, and opens
@@ -44,8 +39,8 @@ public class UIStudyTime : MonoBehaviour{
 
     void Awake()
     {
-        MessageDispatcher.AddListener(CSTMMALUA.Events.REST_TIME_OVER, RestOver);
-        MessageDispatcher.AddListener(CSTMMALUA.Events.CHECK_SLEEP_TIME, EventCheckStudyTime);
+        MessageDispatcher.AddListener(Events.REST_TIME_OVER, RestOver);
+        MessageDispatcher.AddListener(Events.CHECK_SLEEP_TIME, EventCheckStudyTime);
     }
     public void RestOver(IMessage message)
     {
@@ -57,8 +52,8 @@ public class UIStudyTime : MonoBehaviour{
     
     void OnDestroy()
     {
-        MessageDispatcher.RemoveListener(CSTMMALUA.Events.REST_TIME_OVER, RestOver); 
-        MessageDispatcher.RemoveListener(CSTMMALUA.Events.CHECK_SLEEP_TIME, EventCheckStudyTime);
+        MessageDispatcher.RemoveListener(Events.REST_TIME_OVER, RestOver); 
+        MessageDispatcher.RemoveListener(Events.CHECK_SLEEP_TIME, EventCheckStudyTime);
     }
     // Use this for initialization
     void Start()
@@ -110,7 +105,7 @@ public class UIStudyTime : MonoBehaviour{
 
     bool CheckSleepTime() 
      {
-         if (CSTMMALUA.Utility.IsTodayTimeBetween(starttime,endtime))
+         if (Utility.IsTodayTimeBetween(starttime,endtime))
          {
              UISleep.OpenUI();
              bCheckStudyTime = false;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using MMO;
 using LuaFramework;
 
 public class UITask2 : MonoBehaviour

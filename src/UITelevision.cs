@@ -1,8 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.Video;
-using DataTable;
-using CrazyMinnow.SALSA;
 using LuaFramework;
 
 public class UITelevision : MonoBehaviour

@@ -1,8 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using DataTable;
-using MMO;
-using CrazyMinnow.SALSA;
 
 public class UITipFindNewFriut : UIBase
 {

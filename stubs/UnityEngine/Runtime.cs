@@ -332,3 +332,9 @@ namespace UnityEngine
         public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3; }
     }
 }
+
+namespace UnityEngine.Assertions
+{
+    /// <summary>Holder of the namespace; the game names it in a using line and calls nothing in it.</summary>
+    public static class Assert { }
+}
