@@ -1,5 +1,4 @@
 using UnityEngine;
-using CSProtocol;
 
 /// <summary>
 /// Shows a head marker that faces the camera only while this character's rect is on screen and

@@ -269,7 +269,7 @@ public class HomeSceneCamera : MonoBehaviour
         LuaFramework.LuaHelper.GetSoundManager().PlayBackSound(BackgroundMusic.Home2MusicDict[HomeType.KeTing]);
         Utility.SetTouchMask(Camera.main, (int)LayerInfo.KeTingInteractLayerMask);
 		// Event 1021 tells listeners the room changed, with the new room type as payload.
-		EventManager.sendEvent(1021, homeType);
+		EventManager.sendEvent(1021, new object[] { homeType });
         rotateCamera.enabled = true;
     }
 
@@ -279,7 +279,7 @@ public class HomeSceneCamera : MonoBehaviour
         rotateCamera.SetLookAtHome(HomeType.CiWo);
         LuaFramework.LuaHelper.GetSoundManager().PlayBackSound(BackgroundMusic.Home2MusicDict[HomeType.CiWo]);
         Utility.SetTouchMask(Camera.main, (int)LayerInfo.CiWoInteractLayerMask);
-		EventManager.sendEvent(1021, homeType);
+		EventManager.sendEvent(1021, new object[] { homeType });
     }
 	
 	public  void ToZhuWo()
@@ -288,7 +288,7 @@ public class HomeSceneCamera : MonoBehaviour
         rotateCamera.SetLookAtHome(HomeType.ZhuWo);
         LuaFramework.LuaHelper.GetSoundManager().PlayBackSound(BackgroundMusic.Home2MusicDict[HomeType.ZhuWo]);
         Utility.SetTouchMask(Camera.main, (int)LayerInfo.ZhuWoInteractLayerMask);
-		EventManager.sendEvent(1021, homeType);
+		EventManager.sendEvent(1021, new object[] { homeType });
     }
 
 	public  void ToShuFang()
@@ -297,7 +297,7 @@ public class HomeSceneCamera : MonoBehaviour
         rotateCamera.SetLookAtHome(HomeType.ShuFang);
         LuaFramework.LuaHelper.GetSoundManager().PlayBackSound(BackgroundMusic.Home2MusicDict[HomeType.ShuFang]);
         Utility.SetTouchMask(Camera.main, (int)LayerInfo.ShuFangInteractLayerMask);
-		EventManager.sendEvent(1021, homeType);
+		EventManager.sendEvent(1021, new object[] { homeType });
     }
 	
 	public  void ToYuShi()
@@ -306,7 +306,7 @@ public class HomeSceneCamera : MonoBehaviour
         rotateCamera.SetLookAtHome(HomeType.YuShi);
         LuaFramework.LuaHelper.GetSoundManager().PlayBackSound(BackgroundMusic.Home2MusicDict[HomeType.YuShi]);
         Utility.SetTouchMask(Camera.main, (int)LayerInfo.YuShiInteractLayerMask);
-		EventManager.sendEvent(1021, homeType);
+		EventManager.sendEvent(1021, new object[] { homeType });
     }
 
 	public  bool InKeTing()

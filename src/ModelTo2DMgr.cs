@@ -10,6 +10,10 @@ public class ModelTo2DMgr
 {
     Dictionary<string, ModelInfo> _MODEL_CONGIF = new Dictionary<string, ModelInfo>();
 
+    //模型的背景缩放与背景编号
+    enum eModelLayer { Reflection }
+    enum eCullingMask { Model3dTo2d }
+
     //模型的路径
     const string _TARGET_STR = "Target/";
 

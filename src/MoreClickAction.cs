@@ -2,7 +2,6 @@ using UnityEngine;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine.EventSystems;
-using InputEvent_Tools;
 using BehaviorDesigner.Runtime.ObjectDrawers;
 
 /// <summary>

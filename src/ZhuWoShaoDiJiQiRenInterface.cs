@@ -1,4 +1,4 @@
-using Debugger;
+using Debugger = UnityEngine.Debug;
 using System.Collections.Generic;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;

@@ -132,6 +132,12 @@ namespace UnityEngine
 
     public class PhysicMaterial : Object { }
 
+    /// <summary>Contact reports: nothing simulates contacts, so these are only the types the callbacks name.</summary>
+    public class Collision { public Collider collider { get; set; } public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } } }
+    public class Collider2D : Component { public bool enabled { get; set; } = true; public bool isTrigger { get; set; } }
+    public class Collision2D { public Collider2D collider { get; set; } public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } } }
+    public class ControllerColliderHit { public Collider collider { get; set; } public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } } }
+
     public class Rigidbody : Component
     {
         public float mass { get; set; } = 1f;

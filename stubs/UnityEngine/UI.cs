@@ -308,6 +308,7 @@ namespace UnityEngine.UI
                 Graphic g = graphics[i];
                 if (!g.raycastTarget || !g.isActiveAndEnabled || g.rectTransform == null) continue;
                 if (!RectTransformUtility.RectangleContainsScreenPoint(g.rectTransform, eventData.position, eventCamera)) continue;
+                if (g is ICanvasRaycastFilter filter && !filter.IsRaycastLocationValid(eventData.position, eventCamera)) continue;
                 CanvasGroup group = g.GetComponentInParent<CanvasGroup>();
                 if (group != null && !group.blocksRaycasts) continue;
                 resultAppendList.Add(new RaycastResult { gameObject = g.gameObject, module = this, depth = i, screenPosition = eventData.position });
@@ -320,6 +321,7 @@ namespace UnityEngine
 {
     public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
     public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
+    public interface ICanvasRaycastFilter { bool IsRaycastLocationValid(Vector2 sp, Camera eventCamera); }
 
     public class RectOffset
     {
