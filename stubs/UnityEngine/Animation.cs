@@ -119,7 +119,8 @@ namespace UnityEngine
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {
-            if (!layers.TryGetValue(layerIndex, out LayerState state)) return new AnimatorStateInfo { clipLength = 1f };
+            // No state played yet: the entry state, running since the animator's clock began.
+            if (!layers.TryGetValue(layerIndex, out LayerState state)) return new AnimatorStateInfo { clipLength = 1f, progress = Now };
             AnimationClip clip = ClipOf(state);
             float length = Math.Max(clip.length, 1e-4f);
             return new AnimatorStateInfo { hash = state.hash, progress = (Now - state.startTime) / length, looping = clip.isLooping, clipLength = length };
