@@ -18,6 +18,30 @@ public static class Utility
     }
 
     /// <summary>
+    /// 给物体加上 EventInterface：tran 自己叫 name 就加在它身上，否则加在它名为 name 的子节点上；
+    /// addMeshCollider 时没有碰撞体就加一个 MeshCollider，好让射线点到它
+    /// </summary>
+    public static void AddEventInterface(Transform tran, string name, bool addMeshCollider = true)
+    {
+        Transform target = tran.name == name ? tran : tran.Find(name);
+        if (target == null)
+            return;
+        if (target.GetComponent<EventInterface>() == null)
+            target.gameObject.AddComponent<EventInterface>();
+        if (addMeshCollider && target.GetComponent<Collider>() == null)
+            target.gameObject.AddComponent<MeshCollider>();
+    }
+
+    /// <summary>
+    /// 节点下(含自己)第一个带 EventInterface 的物体，没有返回 null
+    /// </summary>
+    public static Transform GetEventInterfaceTrans(Transform root)
+    {
+        EventInterface ei = root.GetComponentInChildren<EventInterface>(true);
+        return ei != null ? ei.transform : null;
+    }
+
+    /// <summary>
     /// 按状态名(clip 名)在 Animator 的控制器里找 clip，找不到返回 null
     /// </summary>
     public static AnimationClip GetAnimatorClip(Animator animator, string clipName)
