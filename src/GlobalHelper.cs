@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using PathologicalGames;
 
 /// <summary>
 /// Static lookups shared across scenes. Each one is resolved on first use and again after its

@@ -18,7 +18,7 @@ public class Jsonreader : MonoBehaviour
 
     public void parseJson()
     {
-        TextAsset jsontxt = LuaFramework.LuaHelper.GetResManager().LoadAssetSync("UI/NewPiano/Json/lily")[0] as TextAsset;
+        TextAsset jsontxt = LuaFramework.LuaHelper.GetResManager().LoadAssetSync(new string[] { "UI/NewPiano/Json/lily" })[0] as TextAsset;
         string json = jsontxt.text;
         Debug.Log(json);
         // This is the same file ReaderInfo loads for the score list, mapped here onto PianoInfo

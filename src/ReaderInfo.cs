@@ -8,7 +8,7 @@ public class ReaderInfo
     {
         // Uses the first asset loaded from the path; the JSON must be a top-level array that maps
         // onto T.
-        TextAsset jsontxt = LuaFramework.LuaHelper.GetResManager().LoadAssetSync(rout)[0] as TextAsset;
+        TextAsset jsontxt = LuaFramework.LuaHelper.GetResManager().LoadAssetSync(new string[] { rout })[0] as TextAsset;
         string json = jsontxt.text;
         return LitJson.JsonMapper.ToObject<List<T>>(json);
     }
