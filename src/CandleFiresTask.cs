@@ -3,9 +3,6 @@ using UnityEngine;
 
 using UnityEngine.EventSystems;
 using LuaFramework;
-using AnimationOrTween;
-using Framework.UI;
-using DG.Tweening;
 using UnityEngine.UI;
 
 public class CandleFiresTask

@@ -1,5 +1,5 @@
 using UnityEngine;
-using Debugger;
+using Debugger = UnityEngine.Debug;
 using UnityEngine.Playables;
 
 /// <summary>

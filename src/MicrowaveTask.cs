@@ -1,15 +1,12 @@
 using BehaviorDesigner.Runtime;
-using BehaviorDesigner.Runtime.Tactical;
 using UnityEngine;
 using Debugger = UnityEngine.Debug;
 using BehaviorDesigner.Runtime.Tasks;
 using BehaviorDesigner;
 using UnityEngine.Events;
 using LuaFramework;
-using ProgressBar;
 using PathologicalGames;
 using UnityEngine.EventSystems;
-using DG.Tweening;
 using UnityEngine.Playables;
 
 public class MicrowaveTask : MonoBehaviour

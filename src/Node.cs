@@ -61,6 +61,12 @@ public class ActionNode : Node
         this.actionArgs = args;
     }
 
+    public void SetUpdateHandler(ActionHandler handler, object args = null)
+    {
+        this.actionHandler = handler;
+        this.actionArgs = args;
+    }
+
     public void SetStartHandler(ActionNodeHandler handler, object args = null)
     {
         this.startHandler = handler;

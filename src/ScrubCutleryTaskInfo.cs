@@ -1,4 +1,5 @@
 using UnityEngine;
+using CHUTI;
 
 public class ScrubCutleryTaskInfo : MonoBehaviour {
 
@@ -30,7 +31,7 @@ public class ScrubCutleryTaskInfo : MonoBehaviour {
     public Transform[] placeKuaiZiTranArr;
 
     [Header("人物移动参考数据")]
-    public CharacterInfo characterInfo;
+    public CHUTI.CharacterInfo characterInfo;
 
     [Header("托盘内餐具参考数据")]
     public Transform plateTran;

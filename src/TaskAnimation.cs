@@ -1,5 +1,5 @@
 using System;
-using Debugger;
+using Debugger = UnityEngine.Debug;
 using UnityEngine;
 
 /// <summary>

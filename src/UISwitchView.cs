@@ -1,8 +1,5 @@
 using UnityEngine;
 using System;
-using CustomLitJson;
-using DataTable;
-using MMO;
 
 public class UISwitchView : MonoBehaviour
 {

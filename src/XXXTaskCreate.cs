@@ -1,6 +1,4 @@
 using UnityEngine;
-using TTSDK;
-using TTSDK.UNBridgeLib.LitJson;
 
 
 

@@ -13,7 +13,9 @@ namespace CHUTI
         Fork,       // 叉子
         Chopsticks, // 筷子
         Bowl,       // 碗
-        Rag         // 抹布
+        Rag,        // 抹布
+        // the task logic names them in pinyin
+        ShaoZi = Spoon, PanZi = Plate, KuaiZi = Chopsticks, Wan = Bowl
     }
 
     public class CutleryInterface : EventInterface

@@ -78,7 +78,8 @@ public class LTDescr
     public bool useFloatValue;
 
     internal Action begin;
-    internal Action<Vector3> apply;
+    /// <summary>Sets the eased value on the object and gives back the value the update handlers get.</summary>
+    internal Func<Vector3, Vector3> apply;
     internal bool started;
     internal bool toggle = true;
     float direction = 1f;
@@ -97,7 +98,7 @@ public class LTDescr
     public LTDescr setOnCompleteOnRepeat(bool isOn) { onCompleteOnRepeat = isOn; return this; }
     public LTDescr setOnStart(Action onStart) { this.onStart = onStart; return this; }
     public LTDescr setOnUpdate(Action<float> onUpdate) { onUpdateFloat = onUpdate; return this; }
-    public LTDescr setOnUpdate(Action<Vector3> onUpdate) { onUpdateVector3 = onUpdate; return this; }
+    public LTDescr setOnUpdate(Action<Vector3> onUpdate, object onUpdateParam = null) { onUpdateVector3 = onUpdate; return this; }
     public LTDescr setOnUpdateVector3(Action<Vector3> onUpdate) { onUpdateVector3 = onUpdate; return this; }
     public LTDescr setEase(LeanTweenType easeType) { tweenType = easeType; return this; }
     public LTDescr setEaseLinear() { return setEase(LeanTweenType.linear); }
@@ -134,7 +135,7 @@ public class LTDescr
         float t = time > 0f ? Mathf.Clamp01(passed / time) : 1f;
         float ratio = direction > 0f ? t : 1f - t;
         Vector3 value = from + (to - from) * LeanTween.Ease(tweenType, ratio);
-        apply?.Invoke(value);
+        if (apply != null) value = apply(value);
         onUpdateFloat?.Invoke(useFloatValue ? value.x : ratio);
         onUpdateVector3?.Invoke(value);
         if (t < 1f) return false;
@@ -200,9 +201,19 @@ public static class LeanTween
 
     static LTDescr Add(GameObject gameObject, float time, Func<Vector3> start, Vector3 to, Action<Vector3> apply)
     {
-        LTDescr d = new LTDescr { id = ++lastId, gameObject = gameObject, trans = gameObject != null ? gameObject.transform : null, time = time, to = to, apply = apply };
+        LTDescr d = new LTDescr { id = ++lastId, gameObject = gameObject, trans = gameObject != null ? gameObject.transform : null, time = time, to = to };
+        if (apply != null) d.apply = v => { apply(v); return v; };
         if (start != null) d.begin = () => d.from = start();
         tweens.Add(d);
+        return d;
+    }
+
+    /// <summary>A tween of the object's position along a path given by the eased ratio; the update handlers get the position.</summary>
+    static LTDescr Path(GameObject gameObject, float time, Func<float, Vector3> pointAt)
+    {
+        Transform t = gameObject.transform;
+        LTDescr d = Add(gameObject, time, () => Vector3.zero, Vector3.one, null);
+        d.apply = v => t.position = pointAt(v.x);
         return d;
     }
 
@@ -212,8 +223,6 @@ public static class LeanTween
 
     public static LTDescr delayedCall(GameObject gameObject, float delayTime, Action callback) { return Add(gameObject, delayTime, null, Vector3.zero, null).setOnComplete(callback); }
 
-    public static LTDescr delayedCall(float delayTime, Action<object> callback) { return Add(null, delayTime, null, Vector3.zero, null).setOnComplete(callback); }
-
     public static LTDescr move(GameObject gameObject, Vector3 to, float time)
     {
         Transform t = gameObject.transform;
@@ -222,26 +231,27 @@ public static class LeanTween
 
     public static LTDescr move(GameObject gameObject, Vector2 to, float time) { return move(gameObject, new Vector3(to.x, to.y, gameObject.transform.position.z), time); }
 
-    /// <summary>Moves along a path of cubic Bezier sections (start, control, control, end; the next section starts at the last end).</summary>
-    public static LTDescr move(GameObject gameObject, Vector3[] path, float time)
+    /// <summary>Moves along the path as moveSpline does (the first and last points shape the ends).</summary>
+    public static LTDescr move(GameObject gameObject, Vector3[] path, float time) { return moveSpline(gameObject, new LTSpline(path), time); }
+
+    /// <summary>Moves to where the target is when each frame runs.</summary>
+    public static LTDescr move(GameObject gameObject, Transform to, float time)
     {
         Transform t = gameObject.transform;
-        int sections = Math.Max(1, (path.Length - 1) / 3);
-        return Add(gameObject, time, () => Vector3.zero, Vector3.one, v =>
-        {
-            float r = Mathf.Clamp(v.x, 0f, 1f) * sections;
-            int s = Math.Min((int)r, sections - 1);
-            float u = r - s, w = 1f - u;
-            if (path.Length < 4) { t.position = Vector3.Lerp(path[0], path[path.Length - 1], v.x); return; }
-            Vector3 a = path[s * 3], b = path[s * 3 + 1], c = path[s * 3 + 2], e = path[s * 3 + 3];
-            t.position = w * w * w * a + 3f * w * w * u * b + 3f * w * u * u * c + u * u * u * e;
-        });
+        Vector3 start = Vector3.zero;
+        LTDescr d = Path(gameObject, time, r => start + (to.position - start) * r);
+        d.begin += () => start = t.position;
+        return d;
+    }
+
+    public static LTDescr move(RectTransform rectTrans, Vector3 to, float time)
+    {
+        return Add(rectTrans.gameObject, time, () => rectTrans.anchoredPosition3D, to, v => rectTrans.anchoredPosition3D = v);
     }
 
     public static LTDescr moveSpline(GameObject gameObject, LTSpline spline, float time)
     {
-        Transform t = gameObject.transform;
-        return Add(gameObject, time, () => Vector3.zero, Vector3.one, v => t.position = spline.point(v.x));
+        return Path(gameObject, time, spline.point);
     }
 
     public static LTDescr moveSpline(GameObject gameObject, Vector3[] to, float time) { return moveSpline(gameObject, new LTSpline(to), time); }

@@ -266,3 +266,8 @@ namespace UnityEngine
         public static int antiAliasing { get; set; }
     }
 }
+
+namespace UnityEngine.Rendering
+{
+    public enum ShadowCastingMode { Off, On, TwoSided, ShadowsOnly }
+}

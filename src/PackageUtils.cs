@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// 同一套代码出几个包，按包名区分
+/// </summary>
+public static class PackageUtils
+{
+    /// <summary>
+    /// 宝宝穿衣好习惯包的包名
+    /// </summary>
+    public const string PackageNameBabyGoodClothHabits = "com.home.goodclothhabits";
+
+    public static bool isBabyGoodClothHabits()
+    {
+        return Application.identifier == PackageNameBabyGoodClothHabits;
+    }
+}

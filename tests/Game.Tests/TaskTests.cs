@@ -1,0 +1,104 @@
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class TaskTests
+    {
+        /// <summary>Runs frames as the task runner does: the engine moves on, then the tree is ticked.</summary>
+        static BTreeState Run(MyBehaviorTree tree, float seconds)
+        {
+            BTreeState state = tree.Update();
+            for (float t = 0f; t < seconds && state == BTreeState.Running; t += 1f / 30f)
+            {
+                EngineLoop.Step();
+                state = tree.Update();
+            }
+            return state;
+        }
+
+        static void Near(Vector3 expected, Vector3 actual)
+        {
+            Assert.True(Vector3.Distance(expected, actual) < 0.01f, "expected " + expected + " got " + actual);
+        }
+
+        [Fact]
+        public void MoveForwardAction_WalksThePathAtItsSpeedAndEndsFacingTheLastLeg()
+        {
+            TestEngine.Fresh();
+            var man = new GameObject("DaTou").transform;
+            var tree = new MyBehaviorTree("walk");
+            // 3 m then 4 m at 2 m/s: 3.5 s
+            tree.SetRootNode(new MoveForwardAction(tree, man, new[] { Vector3.zero, new Vector3(3, 0, 0), new Vector3(3, 0, 4) }, 2f));
+
+            Assert.Equal(BTreeState.Running, Run(tree, 3f));
+            Assert.Equal(BTreeState.Success, Run(tree, 1f));
+            Near(new Vector3(3, 0, 4), man.position);
+            // still facing the last leg (the look target stops a little ahead of the walker, as in the game)
+            Assert.True(man.forward.z > 0.95f);
+        }
+
+        [Fact]
+        public void RotateAndScaleActions_InASequence_ReachTheirEndStatesInTurn()
+        {
+            TestEngine.Fresh();
+            var box = new GameObject("Box").transform;
+            var tree = new MyBehaviorTree("turn");
+            var seq = new SequenceNode(tree);
+            seq.AddNode(new RotateAction(tree, box, Vector3.zero, new Vector3(0, 90, 0), 1f));
+            seq.AddNode(new ScaleAction(tree, box, Vector3.one, new Vector3(2, 2, 2), 1f));
+            tree.SetRootNode(seq);
+
+            Assert.Equal(BTreeState.Running, Run(tree, 0.5f));
+            Assert.InRange(box.eulerAngles.y, 30f, 60f);
+            Run(tree, 0.6f);
+            Near(new Vector3(0, 90, 0), box.eulerAngles);
+            Assert.InRange(box.localScale.x, 1f, 1.5f);
+            Assert.Equal(BTreeState.Success, Run(tree, 1.2f));
+            Near(new Vector3(2, 2, 2), box.localScale);
+        }
+
+        [Fact]
+        public void MoveAction_ResetStopsTheMove()
+        {
+            TestEngine.Fresh();
+            var box = new GameObject("Box").transform;
+            var tree = new MyBehaviorTree("move");
+            tree.SetRootNode(new MoveAction(tree, box, new[] { Vector3.zero, new Vector3(0, 0, 10) }, 1f));
+            Run(tree, 0.5f);
+            Vector3 stopped = box.position;
+            tree.Reset();
+            EngineLoop.Run(30);
+            Assert.InRange(stopped.z, 2f, 8f);
+            Near(stopped, box.position);
+        }
+
+        [Fact]
+        public void Utility_TimeText()
+        {
+            Assert.Equal("07", Utility.FormatTime(7));
+            Assert.Equal("02:30", Utility.FormatSecondsToTime(150));
+            Assert.Equal("10:00", Utility.FormatSecondsToTime(600));
+        }
+
+        [Fact]
+        public void Utility_IsTodayTimeBetween_HandlesWindowsOverMidnight()
+        {
+            int now = (int)System.DateTime.Now.TimeOfDay.TotalSeconds;
+            int Day(int s) => ((s % 86400) + 86400) % 86400;
+            Assert.True(Utility.IsTodayTimeBetween(Day(now - 600), Day(now + 600)));
+            Assert.False(Utility.IsTodayTimeBetween(Day(now + 600), Day(now + 1200)));
+            // 23 hours from an hour after now to an hour before it: now is outside, whichever side of midnight
+            Assert.False(Utility.IsTodayTimeBetween(Day(now + 3600), Day(now - 3600)));
+        }
+
+        [Fact]
+        public void Utility_getHitPoint_StopsAtTheAreaEdge()
+        {
+            Vector2 min = Vector2.zero, max = new Vector2(10, 10);
+            Assert.Equal(new Vector2(3, 4), Utility.getHitPoint(new Vector2(3, 4), new Vector2(5, 5), min, max));
+            Assert.Equal(new Vector2(10, 5), Utility.getHitPoint(new Vector2(20, 5), new Vector2(5, 5), min, max));
+            Assert.Equal(Vector2.zero, Utility.getHitPoint(new Vector2(-5, 30), new Vector2(-5, 20), min, max));
+        }
+    }
+}
