@@ -1,5 +1,6 @@
-// The start: what the engine does for the first scene, and no more. It runs the frame loop of the engine
-// stand-in until Application.Quit or until the frames it is given (first argument, default 300) have run.
+// The start: what the engine does for the first scene, and no more. It creates the scene's bootstrap object
+// (GameManager) and runs the frame loop of the engine stand-in until Application.Quit or until the frames it
+// is given (first argument, default 300) have run.
 using System;
 using UnityEngine;
 
@@ -8,7 +9,14 @@ public static class Program
     public static int Main(string[] args)
     {
         int frames = args.Length > 0 && int.TryParse(args[0], out int n) ? n : 300;
-        EngineLoop.Run(frames);
+        Start(frames);
         return 0;
+    }
+
+    /// <summary>Loads the first scene (its bootstrap object) and runs the given frames; returns the frames run.</summary>
+    public static int Start(int frames)
+    {
+        new GameObject("GameManager").AddComponent<LuaFramework.GameManager>();
+        return EngineLoop.Run(frames);
     }
 }

@@ -73,6 +73,19 @@ namespace UnityEngine
             return o;
         }
 
+        /// <summary>The asset a file holds, by its ending (also for the files of an asset bundle).</summary>
+        internal static Object FromFile(string file, Func<byte[]> read, Type type, string name)
+        {
+            string ending = Path.GetExtension(file).ToLowerInvariant();
+            Object asset = null;
+            if (textEndings.Contains(ending) && type.IsAssignableFrom(typeof(TextAsset)))
+                asset = new TextAsset(read());
+            else if (IsArt(type))
+                asset = Placeholder(type, name);
+            if (asset != null) asset.name = name;
+            return asset;
+        }
+
         public static Object Load(string path) { return Load(path, typeof(Object)); }
 
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
@@ -86,12 +99,7 @@ namespace UnityEngine
             Object asset = null;
             if (file != null)
             {
-                string ending = Path.GetExtension(file).ToLowerInvariant();
-                if (textEndings.Contains(ending) && systemTypeInstance.IsAssignableFrom(typeof(TextAsset)))
-                    asset = new TextAsset(File.ReadAllBytes(file));
-                else if (IsArt(systemTypeInstance))
-                    asset = Placeholder(systemTypeInstance, name);
-                if (asset != null) asset.name = name;
+                asset = FromFile(file, () => File.ReadAllBytes(file), systemTypeInstance, name);
             }
             else if (IsArt(systemTypeInstance))
             {

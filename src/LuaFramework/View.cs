@@ -1,0 +1,7 @@
+namespace LuaFramework {
+    /// <summary>
+    /// Base of the framework's views (ExtractView, UpdateView).
+    /// </summary>
+    public class View : Base {
+    }
+}
