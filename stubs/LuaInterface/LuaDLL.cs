@@ -87,7 +87,7 @@ namespace LuaInterface
         }
 
         // With no object to work on and a message given, the message says what was indexed on nil.
-        public static int toluaL_exception(IntPtr L, Exception e, object obj, string msg)
+        public static int toluaL_exception(IntPtr L, Exception e, object obj, string msg = null)
         {
             if (e is System.Reflection.TargetInvocationException && e.InnerException != null) e = e.InnerException;
             string text = obj == null && msg != null ? msg : e is LuaException ? e.Message : e.GetType().Name + ": " + e.Message;
