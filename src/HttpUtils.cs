@@ -21,6 +21,9 @@ public class HttpUtils
     /// </summary>
     private static Dictionary<string, string> jsonHeaders = null;
 
+    /// <summary>Setting: the game server's address (runs and tests point it at a local one).</summary>
+    public static string serverURL = "http://203.0.113.10/app";
+
 
 
     #region POST
@@ -62,7 +65,7 @@ public class HttpUtils
 
     {
 
-        GameMain.Instance.StartCoroutine(startPost("http://203.0.113.10/app", api, postjson));
+        GameMain.Instance.StartCoroutine(startPost(serverURL, api, postjson));
 
     }
 
@@ -151,7 +154,7 @@ public class HttpUtils
 
     {
 
-        GetApi("http://203.0.113.10/app", api, dic);
+        GetApi(serverURL, api, dic);
 
     }
 

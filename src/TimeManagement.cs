@@ -6,7 +6,9 @@ public class TimeManagement : MonoBehaviour
 	public static TimeManagement timeManagerSing;
 	[HideInInspector]
 	public string year = "0", mouth, day, hour, min, sec;
-	private string timeURL = "http://cgi.im.qq.com/cgi-bin/cgi_svrtime";
+	/// <summary>Setting: the server-time service asked (runs and tests point it at a local one).</summary>
+	public static string timeServiceURL = "http://cgi.im.qq.com/cgi-bin/cgi_svrtime";
+	private string timeURL = timeServiceURL;
 
 	void Awake(){
 		timeManagerSing = this;

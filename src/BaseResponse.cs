@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the game server's replies (BindInfoResponse, UserLoginResponse).
+/// </summary>
+public class BaseResponse
+{
+}
