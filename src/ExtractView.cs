@@ -74,8 +74,8 @@ public class ExtractView : View
 	{
 		// The Lua chunk must return the global name of its class table; that table is then looked
 		// up by name.
-		string name = LuaManager.DoString<string>(_luaCode, "_Scripts/Lua/Extract/ExtractResource.lua");
-		luaClsInst = LuaManager.GetLuaState().GetTable(name);
+		string name = LuaHelper.GetLuaManager().DoString<string>(_luaCode, "_Scripts/Lua/Extract/ExtractResource.lua");
+		luaClsInst = LuaHelper.GetLuaManager().GetLuaState().GetTable(name);
 
 		luaAwake = luaClsInst.GetLuaFunction("Awake");
 		luaStart = luaClsInst.GetLuaFunction("Start");

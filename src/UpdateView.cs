@@ -75,8 +75,8 @@ public class UpdateView : View
     void Awake()
     {
         // The chunk must return the name of its global class table.
-        string name = LuaManager.DoString<string>(_luaCode, "_Scripts/Lua/Update/UpdateResource.lua");
-        luaClsInst = LuaManager.GetLuaState().GetTable(name);
+        string name = LuaHelper.GetLuaManager().DoString<string>(_luaCode, "_Scripts/Lua/Update/UpdateResource.lua");
+        luaClsInst = LuaHelper.GetLuaManager().GetLuaState().GetTable(name);
 
         luaAwake = luaClsInst.GetLuaFunction("Awake");
         luaStart = luaClsInst.GetLuaFunction("Start");

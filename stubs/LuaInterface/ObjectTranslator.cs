@@ -181,7 +181,8 @@ namespace LuaInterface
                 if (u == typeof(float) || u == typeof(double) || u == typeof(decimal)) return Convert.ChangeType(d, u);
                 if (IsNumeric(u)) return Convert.ChangeType((long)d, u);
             }
-            if (v is LuaFunction f && typeof(Delegate).IsAssignableFrom(u)) return LuaDelegate.Create(u, f, null);
+            if (v is LuaFunction f && typeof(Delegate).IsAssignableFrom(u))
+                return typeof(DelegateTraits<>).MakeGenericType(u).GetMethod("Create", new[] { typeof(LuaFunction) }).Invoke(null, new object[] { f });
             if (v is LuaTable table && u.IsArray)
             {
                 object[] items = table.ToArray();

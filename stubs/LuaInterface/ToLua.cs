@@ -239,8 +239,9 @@ namespace LuaInterface
             return results == null || results.Length == 0 ? default(R) : (R)ObjectTranslator.ChangeType(results[0], typeof(R));
         }
 
-        // A delegate of any type over a Lua function (for types DelegateFactory has no creator for).
-        internal static Delegate Create(Type type, LuaFunction func, LuaTable self)
+        // A delegate of any type over a Lua function, with self first when given; with no function, one
+        // that does nothing.
+        public static Delegate Create(Type type, LuaFunction func, LuaTable self)
         {
             MethodInfo invoke = type.GetMethod("Invoke");
             ParameterExpression[] ps = invoke.GetParameters().Select(p => Expression.Parameter(p.ParameterType, p.Name)).ToArray();
@@ -255,7 +256,7 @@ namespace LuaInterface
 
         object Dynamic(object[] args, Type returnType)
         {
-            object[] results = self == null ? Run(args) : RunSelf(args);
+            object[] results = func == null ? new object[0] : self == null ? Run(args) : RunSelf(args);
             if (returnType == typeof(void)) return null;
             return results.Length == 0 ? (returnType.IsValueType ? Activator.CreateInstance(returnType) : null) : ObjectTranslator.ChangeType(results[0], returnType);
         }
