@@ -17,7 +17,7 @@ public class UIMgr : MonoBehaviour
         {
             if (null == m_ocanvas)
             {
-                Object canvasgo = LuaFramework.LuaHelper.GetResManager().LoadAssetSync("UI/NewPiano/Canvas")[0];
+                Object canvasgo = LuaFramework.LuaHelper.GetResManager().LoadAssetSync(new[] { "UI/NewPiano/Canvas" })[0];
                 m_ocanvas = Instantiate(canvasgo) as GameObject;
                 m_ocanvas.name = canvasgo.name;
             }
@@ -38,7 +38,7 @@ public class UIMgr : MonoBehaviour
 
         if (bLoad)  //addComponent
         {
-            Object canvas = LuaFramework.LuaHelper.GetResManager().LoadAssetSync(stroute.ToString())[0];
+            Object canvas = LuaFramework.LuaHelper.GetResManager().LoadAssetSync(new[] { stroute.ToString() })[0];
             GameObject go = Instantiate(canvas) as GameObject;
             go.name = canvas.name;
             // Position and scale are reset after parenting so the panel sits at the canvas centre

@@ -1,4 +1,7 @@
 using System;
+using System.Linq;
+using com.ootii.Messages;
+using LuaFramework;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -46,6 +49,72 @@ namespace Game.Tests
             Assert.Equal("00:00", cd.CountDownText.text);
             Assert.False(conceal.activeSelf);
             Assert.Equal(2, ends);
+        }
+    
+        [Fact]
+        public void TimeFieldsShowTwoDigitsAndTurnAnOutOfRangeValueToZero()
+        {
+            TestEngine.Fresh();
+            var format = new GameObject("Hour").AddComponent<UITimeFormat>();
+            format.inputField = format.gameObject.AddComponent<InputField>();
+            format.inputField.text = "7";
+            format.HourEdit();
+            Assert.Equal("07", format.inputField.text);
+            format.inputField.text = "24";
+            format.HourEdit();
+            Assert.Equal("00", format.inputField.text);
+            format.inputField.text = "59";
+            format.MinEdit();
+            Assert.Equal("59", format.inputField.text);
+            format.inputField.text = "60";
+            format.MinEdit();
+            Assert.Equal("00", format.inputField.text);
+        }
+
+        /// <summary>The panel as CreatePanel leaves it under UIRoot (the prefabs are not in the repo).</summary>
+        static T OpenedPanel<T>(string name) where T : Component
+        {
+            if (GameManager.Instance == null) new GameObject("GameManager").AddComponent<GameManager>();
+            GameObject root = GameObject.Find("/UIRoot") ?? new GameObject("UIRoot");
+            var panel = new GameObject(name);
+            panel.transform.SetParent(root.transform);
+            return panel.AddComponent<T>();
+        }
+
+        static Button Press(Button[] buttons, int digit)
+        {
+            buttons[digit].onClick.Invoke();
+            return buttons[digit];
+        }
+
+        [Fact]
+        public void LockOpensOnlyWhenTheShownNumeralsAreTappedInOrder()
+        {
+            TestEngine.Fresh();
+            new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            UILock ui = OpenedPanel<UILock>("UILock");
+            ui.panelObj = new GameObject("Panel");
+            ui.textArray = Enumerable.Range(0, 3).Select(i => new GameObject("Num" + i).AddComponent<Text>()).ToArray();
+            ui.buttonArray = Enumerable.Range(0, 10).Select(i => new GameObject("Button" + i).AddComponent<Button>()).ToArray();
+            UILock.OpenUI(new object[] { "UI/Next/UINext" });
+            int unlocked = 0;
+            MessageDispatcher.AddListener(Events.UI_LOCK_SUCCESS, m => unlocked++);
+            EngineLoop.Step();
+
+            const string numerals = "零壹贰叁肆伍陆柒捌玖";
+            int[] digits = ui.textArray.Select(t => numerals.IndexOf(t.text)).ToArray();
+            Assert.DoesNotContain(-1, digits);
+            Press(ui.buttonArray, (digits[0] + 1) % 10);
+            Assert.NotEqual(Color.green, ui.textArray[0].color);
+            Press(ui.buttonArray, digits[0]);
+            Press(ui.buttonArray, (digits[1] + 1) % 10);
+            Press(ui.buttonArray, digits[1]);
+            Assert.Equal(new[] { Color.green, Color.green, Color.white }, ui.textArray.Select(t => t.color));
+            Press(ui.buttonArray, digits[2]);
+            Assert.Equal(0, unlocked);
+            EngineLoop.Run(20);
+            Assert.Equal(1, unlocked);
+            Assert.Null(GameObject.Find("/UIRoot/UILock"));
         }
     }
 }
