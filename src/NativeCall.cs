@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using UnityEngine.Networking;
 
 public static class NativeCall
 {

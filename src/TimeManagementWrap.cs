@@ -17,7 +17,7 @@ public class TimeManagementWrap
     {
         // BeginClass must come before the RegFunction and RegVar calls, and EndClass closes the
         // class.
-        L.BeginClass(typeof (TimeManagement), typeof (MonoBehaviour), (Type) null);
+        L.BeginClass(typeof (TimeManagement), typeof (MonoBehaviour), null);
         L.RegFunction("refreshCoroutines", new LuaCSFunction(TimeManagementWrap.refreshCoroutines));
         // Lua only calls __eq when both operands are userdata, so comparing an instance with nil
         // does not go through op_Equality.
