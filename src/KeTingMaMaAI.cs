@@ -135,7 +135,7 @@ public class KeTingMaMaAI : MonoBehaviour
 	private void OnTriggerEnterHandler(GameObject trigger, Collider other)
 	{
 		// Matching by object name means renaming the character object stops the door from opening.
-		if (other.gameObject.name == "Char_Mama" && aiBTree.GetBlackboard().GetData<bool>("IsCrossMoving"))
+		if (other.gameObject.name == "Char_Mama" && aiBTree.GetBlackboard().GetData<bool>("IsCrossMoving", false))
 		{
 			fangmenTrigger.fangMenInter.PlayAnim(fangmenTrigger.fangMenInter.KaiAnim);
 		}
@@ -143,7 +143,7 @@ public class KeTingMaMaAI : MonoBehaviour
 
 	private void OnTriggerExitHandler(GameObject trigger, Collider other)
 	{
-		if (other.gameObject.name == "Char_Mama" && aiBTree.GetBlackboard().GetData<bool>("IsCrossMoving"))
+		if (other.gameObject.name == "Char_Mama" && aiBTree.GetBlackboard().GetData<bool>("IsCrossMoving", false))
 		{
 			fangmenTrigger.fangMenInter.PlayGuanAnim();
 		}

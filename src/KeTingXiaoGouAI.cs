@@ -398,7 +398,7 @@ public class KeTingXiaoGouAI : MonoBehaviour
 	{
 		// The collider sits on a child of the puppy object, so the parent's name is checked; a
 		// collider without a parent would throw here.
-		if (other.transform.parent.gameObject.name == "Char_XiaoGou" && aiBTree.GetBlackboard().GetData<bool>("IsCrossMoving"))
+		if (other.transform.parent.gameObject.name == "Char_XiaoGou" && aiBTree.GetBlackboard().GetData<bool>("IsCrossMoving", false))
 		{
 			fangmenTrigger.fangMenInter.PlayAnim(fangmenTrigger.fangMenInter.KaiAnim);
 		}
@@ -406,7 +406,7 @@ public class KeTingXiaoGouAI : MonoBehaviour
 
 	private void triggerExitHandler(GameObject trigger, Collider other)
 	{
-		if (other.transform.parent.gameObject.name == "Char_XiaoGou" && aiBTree.GetBlackboard().GetData<bool>("IsCrossMoving"))
+		if (other.transform.parent.gameObject.name == "Char_XiaoGou" && aiBTree.GetBlackboard().GetData<bool>("IsCrossMoving", false))
 		{
 			fangmenTrigger.fangMenInter.PlayGuanAnim();
 		}
