@@ -44,6 +44,7 @@ namespace UnityEngine
         {
             Time.Advance(deltaTime);
             FrameStarted?.Invoke();
+            Physics.UpdateTriggers();
             MonoBehaviour[] snapshot = behaviours.ToArray();
             foreach (MonoBehaviour mb in snapshot)
             {

@@ -1,5 +1,6 @@
 // Engine stand-in (not Unity's code): colliders as world-space boxes, raycasts against them, rigidbodies as
-// holders of their settings, layers and the camera's projection (screen points to rays and back).
+// holders of their settings, trigger contacts between overlapping boxes, layers and the camera's projection
+// (screen points to rays and back).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -243,6 +244,41 @@ namespace UnityEngine
         }
 
         public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true) { }
+
+        static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
+
+        /// <summary>
+        /// Trigger contacts, run by the frame loop before Update: two overlapping colliders, one a trigger and
+        /// one of them with a rigidbody, get OnTriggerEnter when they start to overlap, OnTriggerStay while they
+        /// do and OnTriggerExit when they part (sent to each collider's object and its rigidbody's object).
+        /// </summary>
+        internal static void UpdateTriggers()
+        {
+            Collider[] all = Object.FindObjectsOfType<Collider>().Where(c => c.enabled && c.gameObject.activeInHierarchy).ToArray();
+            var now = new HashSet<(Collider, Collider)>();
+            for (int i = 0; i < all.Length; i++)
+                for (int j = i + 1; j < all.Length; j++)
+                {
+                    Collider a = all[i], b = all[j];
+                    Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+                    if ((!a.isTrigger && !b.isTrigger) || (ra == null && rb == null) || ra == rb) continue;
+                    if (a.bounds.Intersects(b.bounds)) now.Add((a, b));
+                }
+            foreach (var pair in now) SendTrigger(pair, touching.Contains(pair) ? "OnTriggerStay" : "OnTriggerEnter");
+            foreach (var pair in touching)
+                if (!now.Contains(pair) && pair.Item1 != null && pair.Item2 != null) SendTrigger(pair, "OnTriggerExit");
+            touching = now;
+        }
+
+        static void SendTrigger((Collider, Collider) pair, string message)
+        {
+            foreach (var (self, other) in new[] { pair, (pair.Item2, pair.Item1) })
+            {
+                self.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
+                Rigidbody body = self.attachedRigidbody;
+                if (body != null && body.gameObject != self.gameObject) body.gameObject.SendMessage(message, other, SendMessageOptions.DontRequireReceiver);
+            }
+        }
     }
 
     public enum CameraClearFlags { Skybox = 1, Color = 2, SolidColor = 2, Depth = 3, Nothing = 4 }

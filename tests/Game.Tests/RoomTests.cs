@@ -83,5 +83,34 @@ namespace Game.Tests
             Assert.Equal(0, cam.GetComponent<PhysicsRaycaster>().eventMask);
             Assert.False(target.GetComponent<BoxCollider>().enabled);
         }
+
+        [Fact]
+        public void TouchDragActionSucceedsWhenTheDraggedObjectIsDroppedOntoItsTarget()
+        {
+            Scene();
+            GameObject item = Clickable("item", 0);
+            GameObject bin = Clickable("bin", 0);
+            bin.transform.position = new Vector3(2f, 0f, 5f);
+            var action = new TouchDragAction { dragTran = item.transform, targetTran = bin.transform, layer = LayerInfo.InteractLayer };
+            var tree = new GameObject("tree").AddComponent<BehaviorTree>();
+            tree.tasks.Add(action);
+            EngineLoop.Run(3);
+            Assert.Equal(TaskStatus.Running, tree.ExecutionStatus);
+
+            var at = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+            Input.SetMousePosition(at);
+            Input.SetMouseButton(0, true);
+            EngineLoop.Step();
+            for (int i = 1; i <= 4; i++)
+            {
+                Input.SetMousePosition(at + new Vector3(65f * i, 0f, 0f));
+                EngineLoop.Step();
+            }
+            EngineLoop.Run(2);
+
+            Assert.True(item.transform.position.x > 1f);
+            Assert.Equal(TaskStatus.Success, tree.ExecutionStatus);
+            Assert.False(bin.GetComponent<BoxCollider>().enabled);
+        }
     }
 }
