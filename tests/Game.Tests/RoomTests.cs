@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using BehaviorDesigner.Runtime;
 using BehaviorDesigner.Runtime.Tasks;
 using UnityEngine;
@@ -111,6 +112,52 @@ namespace Game.Tests
             Assert.True(item.transform.position.x > 1f);
             Assert.Equal(TaskStatus.Success, tree.ExecutionStatus);
             Assert.False(bin.GetComponent<BoxCollider>().enabled);
+        }
+
+        /// <summary>A room pivot with one viewpoint, filled in before its Awake as the scene would be.</summary>
+        static LookAtInfo Room(string name, Vector3 pivot, Transform parent)
+        {
+            var go = new GameObject(name);
+            go.SetActive(false);
+            go.transform.SetParent(parent);
+            go.transform.position = pivot;
+            var view = new GameObject("view");
+            view.transform.SetParent(go.transform);
+            view.transform.localPosition = new Vector3(0f, 0f, -6f);
+            var info = go.AddComponent<LookAtInfo>();
+            info.cameraTranArr = new[] { view.transform };
+            go.SetActive(true);
+            return info;
+        }
+
+        [Fact]
+        public void HomeSceneCameraSwitchToARoomMovesTheCameraThereAndSendsTheRoomChangeWithThatRoom()
+        {
+            Camera cam = Scene();
+            new GameObject("GameManager").AddComponent<LuaFramework.GameManager>();
+            var rooms = new GameObject("LookAtInfos");
+            rooms.SetActive(false);
+            var infos = rooms.AddComponent<LookAtInfos>();
+            infos.keTingLookAtInfo = Room("KeTing", new Vector3(0f, 0f, 0f), rooms.transform);
+            infos.zhuWoLookAtInfo = Room("ZhuWo", new Vector3(20f, 0f, 0f), rooms.transform);
+            infos.ciWoLookAtInfo = Room("CiWo", new Vector3(40f, 0f, 0f), rooms.transform);
+            infos.shuFangLookAtInfo = Room("ShuFang", new Vector3(60f, 0f, 0f), rooms.transform);
+            infos.yuShiLookAtInfo = Room("YuShi", new Vector3(80f, 0f, 0f), rooms.transform);
+            rooms.SetActive(true);
+            var homeCamera = cam.gameObject.AddComponent<HomeSceneCamera>();
+            var sent = new List<object[]>();
+            Callback onRoom = (code, args) => sent.Add(args);
+            EventManager.addEvent(1021, onRoom);
+            EngineLoop.Step();
+
+            homeCamera.ToShuFang();
+            EventManager.removeEvent(1021, onRoom);
+
+            Assert.Equal(new object[] { HomeType.ShuFang }, Assert.Single(sent));
+            Assert.True(homeCamera.InShuFang());
+            Assert.Equal(35f, cam.fieldOfView);
+            Assert.True(Vector3.Distance(infos.shuFangLookAtInfo.cameraTran.position, cam.transform.position) < 0.01f);
+            Assert.Equal((int)LayerInfo.ShuFangInteractLayerMask, cam.GetComponent<PhysicsRaycaster>().eventMask);
         }
     }
 }
