@@ -16,6 +16,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void MyHttpClientReportsTheBodyOfASuccessAndTheErrorOfARefusedConnection()
+        {
+            TestEngine.Fresh();
+            string refused;
+            using (var gone = new GameServer()) refused = gone.Url;
+            using (var server = new GameServer())
+            {
+                string[] ok = null, failed = null;
+                MyHttpClient.Post(server.Url + "/user/login", "{\"userId\":\"u7\"}", (err, body) => ok = new[] { err, body });
+                MyHttpClient.Post(refused + "/user/login", "{}", (err, body) => failed = new[] { err, body });
+                RunUntil(() => ok != null && failed != null);
+
+                Assert.Equal("", ok[0]);
+                Assert.Equal("u7", LitJson.JsonMapper.ToObject<UserLoginResponse>(ok[1]).userId);
+                Assert.NotEmpty(failed[0]);
+                Assert.Equal("{}", failed[1]);
+            }
+        }
+
+        [Fact]
         public void TimeManagementParsesTheServiceAnswerIntoDateAndTime()
         {
             TestEngine.Fresh();
