@@ -18,7 +18,7 @@ namespace LuaFramework {
         }
 
         void OnResourceInited() {
-            // GameMain.Init();
+            GameMain.Init();
         }
 
         void OnDestroy() {

@@ -1,0 +1,95 @@
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Text;
+using LuaFramework;
+using UnityEngine;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void StartAttachesGameMainAndTaskManagerThatTicksTheTaskTreeToItsEnd()
+        {
+            TestEngine.Fresh();
+            Program.Start(1);
+            Assert.True(GameMain.Instance != null);
+            Assert.True(TaskManager.Instance != null && TaskManager.Instance.gameObject == GameMain.Instance.gameObject);
+
+            var tree = new MyBehaviorTree("task");
+            int left = 3;
+            tree.SetRootNode(new ActionNode(tree, (n, a) => --left > 0 ? BTreeState.Running : BTreeState.Success));
+            var ends = new List<BTreeState>();
+            tree.AddCompleteHandler((t, s) => ends.Add(s));
+            TaskManager.Instance.SetCurTaskData(tree);
+            EngineLoop.Run(5);
+            Assert.Equal(new[] { BTreeState.Success }, ends);
+        }
+
+        [Fact]
+        public void MusicAndSoundSwitchesSurviveARestart()
+        {
+            TestEngine.Fresh();
+            Program.Start(1);
+            SettingConst.SetMusicSwitch(false);
+            SettingConst.SetAudioSwitch(false);
+            TestEngine.Restart();
+            Program.Start(1);
+
+            SoundManager sound = LuaHelper.GetSoundManager();
+            sound.PlayBackSound("Sound/bg");
+            sound.PlayEffectSound("Sound/click");
+            AudioSource[] sources = GameManager.Instance.transform.Find("SoundObj").GetComponents<AudioSource>();
+            Assert.Equal(0f, sources.Single(s => !s.loop).volume);
+            EngineLoop.Run(2);
+            AudioSource music = sources.Single(s => s.loop);
+            Assert.True(music.clip != null && !music.isPlaying);
+        }
+
+        [Fact]
+        public void ResourceManagerLoadsWhatExistsAndGivesNullForWhatDoesNot()
+        {
+            TestEngine.Fresh();
+            Program.Start(1);
+            Object[] assets = LuaHelper.GetResManager().LoadAssetSync(new[] { "ExcelData/Language.json", "UI/NoSuchPanel" },
+                new[] { typeof(TextAsset), typeof(GameObject) });
+            Assert.Contains("\"", ((TextAsset)assets[0]).text);
+            Assert.Null(assets[1]);
+        }
+
+        [Fact]
+        public void OutsideDevelopModeAssetsComeFromTheIndexedBundlesDecryptedWithTheirKey()
+        {
+            string dir = Path.Combine(TestEngine.Fresh(), "AssetBundle");
+            Directory.CreateDirectory(Path.Combine(dir, "resources"));
+            var zip = new MemoryStream();
+            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+            using (var writer = new StreamWriter(archive.CreateEntry("Hello.txt").Open()))
+                writer.Write("from the bundle");
+            const string key = "0123456789abcdef";
+            using (Aes aes = Aes.Create())
+            {
+                aes.Key = Encoding.UTF8.GetBytes(key);
+                File.WriteAllBytes(Path.Combine(dir, "resources/ui.ab"), aes.EncryptEcb(zip.ToArray(), PaddingMode.PKCS7));
+            }
+            File.WriteAllText(Path.Combine(dir, "abres.bytes"), "{\"verRes\":1,\"abCfgArr\":[{\"name\":\"resources/ui.ab\",\"md5\":\"\",\"aesKey\":\"" + key
+                + "\",\"updMust\":false,\"fileArr\":[\"Assets/Resources/UI/Hello.txt\"],\"bundleArr\":[]}]}");
+            AppConst.DevelopMode = false;
+            try
+            {
+                Program.Start(1);
+                Object[] assets = LuaHelper.GetResManager().LoadAssetSync(new[] { "UI/Hello", "UI/Missing" });
+                Assert.Equal("from the bundle", ((TextAsset)assets[0]).text);
+                Assert.Null(assets[1]);
+            }
+            finally
+            {
+                AppConst.DevelopMode = true;
+            }
+        }
+    }
+}
