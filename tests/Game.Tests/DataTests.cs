@@ -1,3 +1,5 @@
+using System.Collections;
+using LuaFramework;
 using UnityEngine;
 using Xunit;
 
@@ -5,6 +7,43 @@ namespace Game.Tests
 {
     public class DataTests
     {
+        static void StartResources()
+        {
+            TestEngine.Fresh();
+            new GameObject("GameManager").AddComponent<GameManager>();
+        }
+
+        [Fact]
+        public void ItemTableFindsARowByFieldAndValueAndNothingForAnUnknownValue()
+        {
+            StartResources();
+            DataManager.Instance.LoadAllDataFromJson();
+
+            Hashtable row = DataManager.Instance.GetData("Item", "name", "keting_jimu");
+            Assert.Equal(2, row["id"]);
+            Assert.Equal("Sounds/sharesound/ok_jixunuli", ((ArrayList)row["sound_ok"])[0]);
+            Assert.Same(row, DataManager.Instance.GetData("Item", "id", 2));
+            Assert.Null(DataManager.Instance.GetData("Item", "name", "no_such_item"));
+        }
+
+        [Fact]
+        public void LanguageAnswersInTheCurrentLanguageAndHandsTheChangeOn()
+        {
+            StartResources();
+            Language.SetCurLang(Language.zhcn);
+            Assert.Equal("整理袜子", Language.GetLangData("task_1001_name", Language.GetCurLang()));
+
+            string handedOn = null;
+            Callback listener = (code, args) => handedOn = (string)args[0];
+            EventManager.addEvent(EventID.APP_LanguageChanged, listener);
+            Language.SetCurLang(Language.zhtw);
+            EventManager.removeEvent(EventID.APP_LanguageChanged, listener);
+
+            Assert.Equal(Language.zhtw, handedOn);
+            Assert.Equal("整理襪子", Language.GetLangData("task_1001_name", Language.GetCurLang()));
+            Assert.Equal(string.Empty, Language.GetLangData("no_such_id", Language.GetCurLang()));
+        }
+
         [Fact]
         public void SettingsKeepTheirDefaultsUntilSetAndSurviveARestart()
         {
