@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BehaviorDesigner.Runtime;
-using Debugger;
-using DG.Tweening;
-using FairyGUI;
+using Debugger = UnityEngine.Debug;
 using LuaFramework;
 using LuaInterface;
 using UnityEngine;

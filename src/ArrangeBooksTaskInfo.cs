@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using BehaviorDesigner.Runtime;
-using DG.Tweening;
 using UnityEngine;
 
 /// <summary>

@@ -1,4 +1,4 @@
-using Debugger;
+using Debugger = UnityEngine.Debug;
 using LuaInterface;
 using UnityEngine;
 

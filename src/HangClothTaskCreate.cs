@@ -1,7 +1,5 @@
 using LuaInterface;
 using UnityEngine;
-using DG.Tweening;
-using Story;
 
 /// <summary>
 /// Picks the behaviour tree for the laundry-hanging mini-game from the Lua task data.

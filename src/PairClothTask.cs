@@ -3,11 +3,9 @@ using UnityEngine;
 using System;
 using System.Diagnostics;
 using LitJson;
-using ThirdPersonCamera;
 using UnityEngine.EventSystems;
 using UnityEngine.Timeline;
 using UnityEngine.UI;
-using LeanTweenType = LeanTweenUtil.LeanTweenType;
 
 //奶奶房间袜子配对
 public class PairClothTask {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Debugger;
+using Debugger = UnityEngine.Debug;
 using LuaFramework;
 
 public class TaskClassify : MonoBehaviour

@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using BehaviorDesigner.Runtime;
-using Exoskeleton.RaycastCEx;
 
 public class WashingMachineTask
 {

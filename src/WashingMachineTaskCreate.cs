@@ -1,7 +1,5 @@
 using LuaInterface;
 using UnityEngine;
-using TTSDK;
-using TTSDK.UNBridgeLib.LitJson;
 #region 洗衣机
 /// <summary>
 /// Builds the washing machine task trees; the normal task and the story task are built by different

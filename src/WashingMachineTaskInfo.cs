@@ -1,6 +1,4 @@
 using UnityEngine;
-using TTSDK;
-using TTSDK.UNBridgeLib.LitJson;
 using System;
 using UnityEngine.UI;
 #region 洗衣机内容
