@@ -26,7 +26,7 @@ public partial class DelegateFactory
 
     // The one do-nothing OnPostPipelineStageDelegate the factory hands out for a null function.
     static Cinemachine.CinemachineVirtualCameraBase.OnPostPipelineStageDelegate bpo;
-    static void brv(Cinemachine.CinemachineVirtualCameraBase vcam, Cinemachine.CinemachineCore.Stage stage, ref Cinemachine.CameraState newState, float deltaTime) { }
+    static void brv(Cinemachine.CinemachineVirtualCameraBase vcam, int stage, float deltaTime) { }
 
     // The delegate types whose factory members the other pieces lack: the delegate calls the Lua function
     // (with self first when flag is set); a null function gives a delegate that does nothing.
@@ -190,6 +190,24 @@ public partial class DelegateFactory
         public void Call(string param0) { Run(param0); }
         public void CallWithSelf(string param0) { RunSelf(param0); }
     }
+    public class Cinemachine_CinemachineVirtualCameraBase_OnPostPipelineStageDelegate_Event : LuaDelegate
+    {
+        public Cinemachine_CinemachineVirtualCameraBase_OnPostPipelineStageDelegate_Event(LuaFunction func, LuaTable self = null) : base(func, self) { }
+        public void Call(Cinemachine.CinemachineVirtualCameraBase param0, int param1, float param2) { Run(param0, param1, param2); }
+        public void CallWithSelf(Cinemachine.CinemachineVirtualCameraBase param0, int param1, float param2) { RunSelf(param0, param1, param2); }
+    }
+    public class Cinemachine_CinemachineVirtualCamera_CreatePipelineDelegate_Event : LuaDelegate
+    {
+        public Cinemachine_CinemachineVirtualCamera_CreatePipelineDelegate_Event(LuaFunction func, LuaTable self = null) : base(func, self) { }
+        public UnityEngine.Transform Call(Cinemachine.CinemachineVirtualCamera param0, string param1, UnityEngine.MonoBehaviour[] param2) { return Result<UnityEngine.Transform>(Run(param0, param1, param2)); }
+        public UnityEngine.Transform CallWithSelf(Cinemachine.CinemachineVirtualCamera param0, string param1, UnityEngine.MonoBehaviour[] param2) { return Result<UnityEngine.Transform>(RunSelf(param0, param1, param2)); }
+    }
+    public class Cinemachine_CinemachineVirtualCamera_DestroyPipelineDelegate_Event : LuaDelegate
+    {
+        public Cinemachine_CinemachineVirtualCamera_DestroyPipelineDelegate_Event(LuaFunction func, LuaTable self = null) : base(func, self) { }
+        public void Call(UnityEngine.GameObject param0) { Run(param0); }
+        public void CallWithSelf(UnityEngine.GameObject param0) { RunSelf(param0); }
+    }
     public class System_Action_object_Event : LuaDelegate
     {
         public System_Action_object_Event(LuaFunction func, LuaTable self = null) : base(func, self) { }
@@ -277,8 +295,8 @@ public partial class DelegateFactory
     public class System_Action_UnityEngine_Objects_Event : LuaDelegate
     {
         public System_Action_UnityEngine_Objects_Event(LuaFunction func, LuaTable self = null) : base(func, self) { }
-        public void Call(UnityEngine.Object[] param0) { Run(param0); }
-        public void CallWithSelf(UnityEngine.Object[] param0) { RunSelf(param0); }
+        public void Call(UnityEngine.Object[] param0) { Run((object)param0); }
+        public void CallWithSelf(UnityEngine.Object[] param0) { RunSelf((object)param0); }
     }
     public class System_Action_string_string_Event : LuaDelegate
     {
