@@ -26,20 +26,29 @@ namespace Game.Tests
             Assert.Null(DataManager.Instance.GetData("Item", "name", "no_such_item"));
         }
 
+        /// <summary>A task record that shows its name through Language in the language it is handed.</summary>
+        class NamedRecord : TaskRecord
+        {
+            public NamedRecord() : base(LitJson.JsonMapper.ToObject(
+                "{\"id\":1000001,\"type\":1,\"iconArr\":[\"icon\"],\"prefab\":\"\",\"scene\":\"\",\"sound\":\"\",\"trigger\":\"\"}")) { }
+
+            public override void ChangeLanguage(string lang) { name = Language.GetLangData("task_1001_name", lang); }
+        }
+
         [Fact]
-        public void LanguageAnswersInTheCurrentLanguageAndHandsTheChangeOn()
+        public void LanguageChangeReachesEveryTaskRecordThroughTaskManager()
         {
             StartResources();
             Language.SetCurLang(Language.zhcn);
             Assert.Equal("整理袜子", Language.GetLangData("task_1001_name", Language.GetCurLang()));
+            Assert.NotNull(TaskManager.Instance);
+            var record = new NamedRecord();
+            TaskManager.taskRecordList.Add(record);
 
-            string handedOn = null;
-            Callback listener = (code, args) => handedOn = (string)args[0];
-            EventManager.addEvent(EventID.APP_LanguageChanged, listener);
             Language.SetCurLang(Language.zhtw);
-            EventManager.removeEvent(EventID.APP_LanguageChanged, listener);
+            TaskManager.taskRecordList.Remove(record);
 
-            Assert.Equal(Language.zhtw, handedOn);
+            Assert.Equal("整理襪子", record.name);
             Assert.Equal("整理襪子", Language.GetLangData("task_1001_name", Language.GetCurLang()));
             Assert.Equal(string.Empty, Language.GetLangData("no_such_id", Language.GetCurLang()));
         }
