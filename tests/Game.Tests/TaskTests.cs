@@ -74,6 +74,50 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TaskMethod_WaitThenAnimatorPlay_PlaysTheClipLessTheTimerThenCrossFades()
+        {
+            TestEngine.Fresh();
+            var ani = new GameObject("DaTou").AddComponent<Animator>();
+            ani.runtimeAnimatorController = new RuntimeAnimatorController
+            {
+                animationClips = new[] { new AnimationClip { name = DaTouErZiAnim.DianTou, length = 2f } }
+            };
+            var tree = new MyBehaviorTree("nod");
+            var seq = new SequenceNode(tree);
+            bool waited = false;
+            TaskMethod.GetInstance().Z_WaitTime(tree, seq, 0.5f, (node, args) => waited = true);
+            TaskMethod.GetInstance().Z_AnimatorPlay(tree, seq, ani, DaTouErZiAnim.DianTou, DaTouErZiAnim.DaiJiZhaYan, 0.5f);
+            tree.SetRootNode(seq);
+
+            Run(tree, 0.6f);
+            Assert.True(waited);
+            Assert.True(ani.GetCurrentAnimatorStateInfo(0).IsName(DaTouErZiAnim.DianTou));
+            // 2 s clip less 0.5 s
+            Assert.Equal(BTreeState.Running, Run(tree, 1.3f));
+            Assert.Equal(BTreeState.Success, Run(tree, 0.3f));
+            Assert.True(ani.GetCurrentAnimatorStateInfo(0).IsName(DaTouErZiAnim.DaiJiZhaYan));
+        }
+
+        [Fact]
+        public void TaskMethod_ObjMoveAndRotate_CarriesTheCameraFromOneViewToTheOther()
+        {
+            TestEngine.Fresh();
+            var cam = new GameObject("Camera").transform;
+            var a1 = new GameObject("A1").transform;
+            var a2 = new GameObject("A2").transform;
+            a2.position = new Vector3(4, 2, 0);
+            a2.eulerAngles = new Vector3(0, 45, 0);
+            var tree = new MyBehaviorTree("view");
+            var seq = new SequenceNode(tree);
+            TaskMethod.GetInstance().Z_ObjMoveAndRotate(tree, seq, cam, a1, a2, 0.2f, 1f, 1f);
+            tree.SetRootNode(seq);
+
+            Assert.Equal(BTreeState.Success, Run(tree, 1.5f));
+            Near(a2.position, cam.position);
+            Near(a2.eulerAngles, cam.eulerAngles);
+        }
+
+        [Fact]
         public void Utility_TimeText()
         {
             Assert.Equal("07", Utility.FormatTime(7));
