@@ -9,7 +9,14 @@ public static class Program
     public static int Main(string[] args)
     {
         int frames = args.Length > 0 && int.TryParse(args[0], out int n) ? n : 300;
-        Start(frames);
+        // The game's server and the server-time service are local stand-ins here; the settings point at them.
+        using (var server = new Servers.GameServer())
+        using (var time = new Servers.TimeServer())
+        {
+            HttpUtils.serverURL = server.Url;
+            TimeManagement.timeServiceURL = time.Url;
+            Start(frames);
+        }
         return 0;
     }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
 using Servers;
@@ -13,6 +14,52 @@ namespace Game.Tests
         static void RunUntil(Func<bool> done)
         {
             for (int i = 0; i < 1000 && !done(); i++) { EngineLoop.Step(); Thread.Sleep(5); }
+        }
+
+        [Fact]
+        public void PostApiHandsTheReplyToTheHandlerOfItsOpAndAFailedRequestToNone()
+        {
+            TestEngine.Fresh();
+            Program.Start(1);
+            using (var server = new GameServer())
+            {
+                HttpUtils.serverURL = server.Url;
+                var got = new List<string>();
+                string error = null;
+                postcallback handler = (op, body) => got.Add(op + " " + body);
+                Application.LogCallback log = (text, stack, type) => { if (type == LogType.Error) error = text; };
+                PacketHandler.addOpCode(new[] { "/thirdaccount/bind", "/no/such/op" }, handler);
+                Application.logMessageReceived += log;
+                HttpUtils.postApi("/no/such/op", "{}");
+                HttpUtils.postApi("/thirdaccount/bind", "{\"appid\":\"a1\"}");
+                RunUntil(() => got.Count > 0 && error != null);
+                Application.logMessageReceived -= log;
+                PacketHandler.removeOpCode(new[] { "/thirdaccount/bind", "/no/such/op" }, handler);
+
+                Assert.Single(got);
+                Assert.StartsWith("/thirdaccount/bind {", got[0]);
+                Assert.Equal("a1", LitJson.JsonMapper.ToObject<BindInfoResponse>(got[0].Substring(got[0].IndexOf('{'))).appid);
+                Assert.StartsWith("404", error);
+            }
+        }
+
+        [Fact]
+        public void GetApiSendsTheDictionaryAsTheQueryString()
+        {
+            TestEngine.Fresh();
+            Program.Start(1);
+            using (var server = new GameServer())
+            {
+                HttpUtils.serverURL = server.Url;
+                string reply = null;
+                postcallback handler = (op, body) => reply = body;
+                PacketHandler.addOpCode("/user/login", handler);
+                HttpUtils.GetApi("/user/login", new Dictionary<string, string> { { "appid", "a1" }, { "userId", "u2" } });
+                RunUntil(() => reply != null);
+                PacketHandler.removeOpCode("/user/login", handler);
+
+                Assert.Equal("u2", LitJson.JsonMapper.ToObject<UserLoginResponse>(reply).userId);
+            }
         }
 
         [Fact]
