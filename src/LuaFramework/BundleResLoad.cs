@@ -708,7 +708,8 @@ namespace LuaFramework {
         IEnumerator OnLoadAssetBundle(string abName)
         {
             // A dependency that has its own pending request is skipped, with no count added and no
-            // load. The loading list is the one from that separate request.
+            // load. The loading list is the one from that separate request. The bundle itself (index
+            // 0) always has its pending request, the one that started this load, so it is loaded.
             List<string> depList = this._GetAllDependence(abName);
             foreach (var depName in depList) {
 
@@ -718,7 +719,7 @@ namespace LuaFramework {
                     // 已经加载过了，仅仅引用+1
                     bundleInfo.AddRef(1);
                 }
-                else if (!this.loadRequests.ContainsKey(depName))
+                else if (depName == abName || !this.loadRequests.ContainsKey(depName))
                 {
                     AssetBundleConfig02 abCfgInfo = null;
                     this.ab2abCfg.TryGetValue(depName, out abCfgInfo);

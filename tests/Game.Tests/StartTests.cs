@@ -82,9 +82,11 @@ namespace Game.Tests
             try
             {
                 Program.Start(1);
-                Object[] assets = LuaHelper.GetResManager().LoadAssetSync(new[] { "UI/Hello", "UI/Missing" });
-                Assert.Equal("from the bundle", ((TextAsset)assets[0]).text);
-                Assert.Null(assets[1]);
+                Object[] loaded = null;
+                LuaHelper.GetResManager().LoadAssetAsync(new[] { "UI/Hello" }, new[] { typeof(TextAsset) }, (System.Action<Object[]>)(a => loaded = a));
+                EngineLoop.Run(3);
+                Assert.Equal("from the bundle", ((TextAsset)loaded[0]).text);
+                Assert.Null(LuaHelper.GetResManager().LoadAssetSync(new[] { "UI/Missing" })[0]);
             }
             finally
             {
