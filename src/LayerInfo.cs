@@ -29,6 +29,8 @@ public static class LayerInfo
     /// </summary>
     public static LayerMask DefaultLayerMask = 1 << DefaultLayer;
 
+    public static int Default = DefaultLayer;
+
 
 
     public static int IgnoreRaycastLayer = LayerMask.NameToLayer("Ignore Raycast");
@@ -123,6 +125,11 @@ public static class LayerInfo
     public static int TopCameraLayer = LayerMask.NameToLayer("TopCameraLayer");
 
     public static LayerMask TopCameraLayerMask = 1 << TopCameraLayer;
+
+    /// <summary>
+    /// The layer a task model is moved to while it is being worked on.
+    /// </summary>
+    public static int TaskModelLayer = LayerMask.NameToLayer("TaskModelLayer");
 
 
 

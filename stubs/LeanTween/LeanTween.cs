@@ -254,6 +254,8 @@ public static class LeanTween
         return Path(gameObject, time, spline.point);
     }
 
+    public static LTDescr move(GameObject gameObject, LTSpline to, float time) { return moveSpline(gameObject, to, time); }
+
     public static LTDescr moveSpline(GameObject gameObject, Vector3[] to, float time) { return moveSpline(gameObject, new LTSpline(to), time); }
 
     public static LTDescr moveLocal(GameObject gameObject, Vector3 to, float time)
