@@ -118,6 +118,31 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void CameraViewInfo_SwitchPutsTheMainCameraAtTheViewAndHidesItsObjects_ResetPutsThemBack()
+        {
+            TestEngine.Fresh();
+            var main = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            main.fieldOfView = 60f;
+            var view = new GameObject("CameraA");
+            view.transform.position = new Vector3(1, 5, -3);
+            view.AddComponent<Camera>().fieldOfView = 35f;
+            var wall = new GameObject("Wall");
+            var info = view.AddComponent<CameraViewInfo>();
+            info.hideTranArr = new[] { wall.transform };
+            EngineLoop.Step();
+
+            CameraViewInfo.SwitchSceneView(info);
+            Near(new Vector3(1, 5, -3), main.transform.position);
+            Assert.Equal(35f, main.fieldOfView);
+            Assert.False(wall.activeSelf);
+
+            CameraViewInfo.ResetSceneView(info);
+            Near(Vector3.zero, main.transform.position);
+            Assert.Equal(60f, main.fieldOfView);
+            Assert.True(wall.activeSelf);
+        }
+
+        [Fact]
         public void Utility_TimeText()
         {
             Assert.Equal("07", Utility.FormatTime(7));
