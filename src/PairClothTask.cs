@@ -1159,7 +1159,7 @@ public class PairClothTask {
                 guideAct.SetStartHandler((node, args) => {
                     // Only the first pair, when PairNum is 0, shows the full guide animation.
                     // Later pairs get the shorter one.
-                    int matchedNum = node.GetBlackboard().GetData<int>("PairNum");
+                    int matchedNum = node.GetBlackboard().GetData<int>("PairNum", 0);
                     if (matchedNum == 0)
                     {
                         clothTaskInfo.checkGuideTouch.ShowAnimation(true);
@@ -1256,7 +1256,7 @@ public class PairClothTask {
                 break;
             }
             clothTaskInfo.checkGuideTouch.gameObject.SetActive(true);
-            clothTaskInfo.checkGuideTouch.SetCheckHandler(dragTran, matchedTran);
+            clothTaskInfo.checkGuideTouch.SetCheckHandler(dragTran, matchedTran, null);
             clothTaskInfo.checkGuideTouch.GetComponentInChildren<GraphicRaycaster>().enabled = false;
         }
         protected override void OnReset()
@@ -1387,7 +1387,7 @@ public class PairClothTask {
                 {
                     matchedTran.GetComponent<PairClothTaskWaZiHuXi>().enabled = false;
                     dragTran.position = oldDragTranPos;
-                    var json = bTree.GetBlackboard().GetData<JsonData>("DataJson");
+                    var json = bTree.GetBlackboard().GetData<JsonData>("DataJson", null);
                     // LitJson stores the counter as an int JsonData, so it is read back with a
                     // cast, incremented and written again.
                     json["fNum"] = (int)json["fNum"] + 1;
@@ -1601,7 +1601,7 @@ public class PairClothTask {
                             // While the player is dragging, the idle timer is held. startArgs
                             // records that a drag happened, so the timer restarts from zero when
                             // the drag ends.
-                            if(node.GetBlackboard().GetData<bool>(IsDragPair))
+                            if(node.GetBlackboard().GetData<bool>(IsDragPair, false))
                             {
                                 node.startArgs = true;
                             }
