@@ -143,6 +143,26 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void PaGaoFactory_BuildsItsTreeFromTheRoomView_WithTouchesOff()
+        {
+            TestEngine.Fresh();
+            var main = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            var view = new GameObject("CameraA1");
+            view.transform.SetParent(new GameObject("Camera").transform);
+            view.transform.position = new Vector3(2, 3, 4);
+            view.AddComponent<Camera>();
+            view.AddComponent<CameraViewInfo>().hideTranArr = new Transform[0];
+            EngineLoop.Step();
+
+            XxxTaskCreate factory = new GameObject("PaGao").AddComponent<PaGaoCreat>();
+            MyBehaviorTree tree = factory.CreateTaskBTree(null);
+
+            Assert.IsType<SequenceNode>(tree.GetRootNode());
+            Near(new Vector3(2, 3, 4), main.transform.position);
+            Assert.Equal(0, main.eventMask);
+        }
+
+        [Fact]
         public void Utility_TimeText()
         {
             Assert.Equal("07", Utility.FormatTime(7));
