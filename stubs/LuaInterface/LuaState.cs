@@ -409,9 +409,18 @@ return {wrap = wrap, newclass = newclass, infos = infos}
             return types.Count - 1;
         }
 
+        static readonly Dictionary<Type, string> keywords = new Dictionary<Type, string>
+        {
+            { typeof(string), "string" }, { typeof(object), "object" }, { typeof(int), "int" }, { typeof(float), "float" },
+            { typeof(bool), "bool" }, { typeof(double), "double" }, { typeof(long), "long" }, { typeof(byte), "byte" },
+        };
+
+        // A generic type is named with its arguments, as the generated wraps name them: Dictionary_string_object.
         internal static string ClassName(Type t)
         {
-            string name = t.Name;
+            string name;
+            if (keywords.TryGetValue(t, out name)) return name;
+            name = t.Name;
             int tick = name.IndexOf('`');
             if (tick < 0) return name;
             var sb = new StringBuilder(name.Substring(0, tick));
