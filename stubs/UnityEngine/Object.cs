@@ -55,6 +55,8 @@ namespace UnityEngine
         }
 
         internal virtual void DestroyNow() { destroyed = true; }
+        /// <summary>A copy made by Instantiate takes its own copy of the data it holds (a texture its pixels).</summary>
+        internal virtual void OnAssetCloned() { }
 
         public static void DontDestroyOnLoad(Object target) { }
 
@@ -102,6 +104,7 @@ namespace UnityEngine
                 Object copy = (Object)original.MemberwiseClone();
                 copy.destroyed = false;
                 copy.name = original.name + "(Clone)";
+                copy.OnAssetCloned();
                 return copy;
             }
             var map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);

@@ -61,6 +61,7 @@ namespace UnityEngine
             pixels = new Color[Math.Max(0, width * height)];
         }
         Texture2D() : this(2, 2) { }
+        internal override void OnAssetCloned() { pixels = (Color[])pixels.Clone(); }
         public TextureFormat format { get; }
         public Color GetPixel(int x, int y)
         {
