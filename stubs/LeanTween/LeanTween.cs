@@ -9,9 +9,7 @@ using UnityEngine;
 
 public enum LeanTweenType
 {
-    notUsed, linear, easeOutQuad, easeInQuad, easeInOutQuad, easeInCubic, easeOutCubic, easeInOutCubic,
-    easeInSine, easeOutSine, easeInOutSine, easeInBounce, easeOutBounce, easeInOutBounce,
-    easeInBack, easeOutBack, easeInOutBack, once, clamp, pingPong
+    notUsed, linear, easeInBounce, easeOutBounce, easeInOutBounce, easeOutBack, once, clamp, pingPong
 }
 
 public class LTEvent
@@ -31,14 +29,12 @@ public class LTSpline
 {
     public Vector3[] pts;
     public Vector3[] ptsAdj;
-    public float distance;
 
     public LTSpline(params Vector3[] pts)
     {
         this.pts = pts;
         ptsAdj = new Vector3[Math.Max(0, pts.Length - 2)];
         Array.Copy(pts, 1, ptsAdj, 0, ptsAdj.Length);
-        for (int i = 1; i < ptsAdj.Length; i++) distance += Vector3.Distance(ptsAdj[i - 1], ptsAdj[i]);
     }
 
     /// <summary>The point at ratio 0..1 of the path (each section takes an equal share).</summary>
@@ -53,8 +49,6 @@ public class LTSpline
         return .5f * ((-a + 3f * b - 3f * c + d) * (u * u * u) + (2f * a - 5f * b + 4f * c - d) * (u * u) + (-a + c) * u) + b;
     }
 
-    public void place(Transform transform, float ratio) { transform.position = point(ratio); }
-
     public void drawGizmo(Color color) { }
 }
 
@@ -64,7 +58,6 @@ public class LTDescr
     public delegate void ActionMethodDelegate();
 
     public int id;
-    public int uniqueId { get { return id; } }
     public GameObject gameObject;
     public Transform trans;
     public float time;
@@ -81,7 +74,6 @@ public class LTDescr
     /// <summary>Sets the eased value on the object and gives back the value the update handlers get.</summary>
     internal Func<Vector3, Vector3> apply;
     internal bool started;
-    internal bool toggle = true;
     float direction = 1f;
     bool onCompleteOnRepeat;
     Action onStart;
@@ -93,7 +85,6 @@ public class LTDescr
 
     public LTDescr setOnComplete(Action onComplete) { this.onComplete = onComplete; return this; }
     public LTDescr setOnComplete(Action<object> onComplete) { onCompleteObject = onComplete; return this; }
-    public LTDescr setOnComplete(Action<object> onComplete, object onCompleteParam) { onCompleteObject = onComplete; this.onCompleteParam = onCompleteParam; return this; }
     public LTDescr setOnCompleteParam(object onCompleteParam) { this.onCompleteParam = onCompleteParam; return this; }
     public LTDescr setOnCompleteOnRepeat(bool isOn) { onCompleteOnRepeat = isOn; return this; }
     public LTDescr setOnStart(Action onStart) { this.onStart = onStart; return this; }
@@ -101,26 +92,17 @@ public class LTDescr
     public LTDescr setOnUpdate(Action<Vector3> onUpdate, object onUpdateParam = null) { onUpdateVector3 = onUpdate; return this; }
     public LTDescr setOnUpdateVector3(Action<Vector3> onUpdate) { onUpdateVector3 = onUpdate; return this; }
     public LTDescr setEase(LeanTweenType easeType) { tweenType = easeType; return this; }
-    public LTDescr setEaseLinear() { return setEase(LeanTweenType.linear); }
     public LTDescr setEaseOutBounce() { return setEase(LeanTweenType.easeOutBounce); }
-    public LTDescr setEaseInOutBounce() { return setEase(LeanTweenType.easeInOutBounce); }
-    public LTDescr setEaseOutBack() { return setEase(LeanTweenType.easeOutBack); }
     public LTDescr setDelay(float delay) { this.delay = delay; return this; }
-    public LTDescr setTime(float time) { this.time = time; return this; }
     public LTDescr setLoopType(LeanTweenType loopType) { this.loopType = loopType; return this; }
     public LTDescr setLoopCount(int loopCount) { if (loopType == LeanTweenType.once) loopType = LeanTweenType.clamp; this.loopCount = loopCount; return this; }
-    public LTDescr setLoopOnce() { loopType = LeanTweenType.once; return this; }
-    public LTDescr setLoopClamp() { loopType = LeanTweenType.clamp; return this; }
     public LTDescr setLoopPingPong() { return setLoopPingPong(-1); }
     /// <summary>loops round trips (there and back); -1 for ever.</summary>
     public LTDescr setLoopPingPong(int loops) { loopType = LeanTweenType.pingPong; loopCount = loops == -1 ? -1 : loops * 2; return this; }
-    public LTDescr pause() { toggle = false; return this; }
-    public LTDescr resume() { toggle = true; return this; }
 
     /// <summary>Moves the tween on by dt seconds; returns true when it has finished.</summary>
     internal bool Tick(float dt)
     {
-        if (!toggle) return false;
         if (trans is not null && trans == null) return true;
         if (!started)
         {
@@ -169,9 +151,9 @@ public static class LeanTween
         EngineLoop.Resetting += reset;
     }
 
-    public static void reset() { tweens.Clear(); }
+    static void reset() { tweens.Clear(); }
 
-    public static void update()
+    static void update()
     {
         float dt = Time.deltaTime;
         foreach (LTDescr d in tweens.ToArray())
@@ -181,23 +163,9 @@ public static class LeanTween
         }
     }
 
-    public static int tweensRunning { get { return tweens.Count; } }
-
-    public static bool isTweening(GameObject gameObject) { return tweens.Exists(d => d.gameObject == gameObject && gameObject != null); }
-
-    public static bool isTweening(int uniqueId) { return tweens.Exists(d => d.id == uniqueId); }
-
     public static void cancel(int uniqueId) { tweens.RemoveAll(d => d.id == uniqueId); }
 
     public static void cancel(GameObject gameObject) { tweens.RemoveAll(d => d.gameObject == gameObject && d.gameObject is not null); }
-
-    public static void cancel(GameObject gameObject, int uniqueId) { cancel(uniqueId); }
-
-    public static void cancelAll() { tweens.Clear(); }
-
-    public static void pause(int uniqueId) { tweens.ForEach(d => { if (d.id == uniqueId) d.pause(); }); }
-
-    public static void resume(int uniqueId) { tweens.ForEach(d => { if (d.id == uniqueId) d.resume(); }); }
 
     static LTDescr Add(GameObject gameObject, float time, Func<Vector3> start, Vector3 to, Action<Vector3> apply)
     {
@@ -219,9 +187,7 @@ public static class LeanTween
 
     static Vector3 With(Vector3 v, int axis, float value) { v[axis] = value; return v; }
 
-    public static LTDescr delayedCall(float delayTime, Action callback) { return delayedCall(null, delayTime, callback); }
-
-    public static LTDescr delayedCall(GameObject gameObject, float delayTime, Action callback) { return Add(gameObject, delayTime, null, Vector3.zero, null).setOnComplete(callback); }
+    public static LTDescr delayedCall(float delayTime, Action callback) { return Add(null, delayTime, null, Vector3.zero, null).setOnComplete(callback); }
 
     public static LTDescr move(GameObject gameObject, Vector3 to, float time)
     {
@@ -249,6 +215,8 @@ public static class LeanTween
         return Add(rectTrans.gameObject, time, () => rectTrans.anchoredPosition3D, to, v => rectTrans.anchoredPosition3D = v);
     }
 
+    public static LTDescr moveSpline(GameObject gameObject, Vector3[] to, float time) { return moveSpline(gameObject, new LTSpline(to), time); }
+
     public static LTDescr moveSpline(GameObject gameObject, LTSpline spline, float time)
     {
         return Path(gameObject, time, spline.point);
@@ -256,7 +224,6 @@ public static class LeanTween
 
     public static LTDescr move(GameObject gameObject, LTSpline to, float time) { return moveSpline(gameObject, to, time); }
 
-    public static LTDescr moveSpline(GameObject gameObject, Vector3[] to, float time) { return moveSpline(gameObject, new LTSpline(to), time); }
 
     public static LTDescr moveLocal(GameObject gameObject, Vector3 to, float time)
     {
@@ -359,23 +326,10 @@ public static class LeanTween
     {
         switch (type)
         {
-            case LeanTweenType.easeInQuad: return r * r;
-            case LeanTweenType.easeOutQuad: return r * (2f - r);
-            case LeanTweenType.easeInOutQuad: return r < .5f ? 2f * r * r : -1f + (4f - 2f * r) * r;
-            case LeanTweenType.easeInCubic: return r * r * r;
-            case LeanTweenType.easeOutCubic: return 1f - (1f - r) * (1f - r) * (1f - r);
-            case LeanTweenType.easeInOutCubic: return r < .5f ? 4f * r * r * r : 1f - Mathf.Pow(-2f * r + 2f, 3f) / 2f;
-            case LeanTweenType.easeInSine: return 1f - Mathf.Cos(r * Mathf.PI / 2f);
-            case LeanTweenType.easeOutSine: return Mathf.Sin(r * Mathf.PI / 2f);
-            case LeanTweenType.easeInOutSine: return -(Mathf.Cos(Mathf.PI * r) - 1f) / 2f;
             case LeanTweenType.easeOutBounce: return Bounce(r);
             case LeanTweenType.easeInBounce: return 1f - Bounce(1f - r);
             case LeanTweenType.easeInOutBounce: return r < .5f ? (1f - Bounce(1f - 2f * r)) / 2f : (1f + Bounce(2f * r - 1f)) / 2f;
-            case LeanTweenType.easeInBack: return 2.70158f * r * r * r - 1.70158f * r * r;
             case LeanTweenType.easeOutBack: return 1f + 2.70158f * Mathf.Pow(r - 1f, 3f) + 1.70158f * Mathf.Pow(r - 1f, 2f);
-            case LeanTweenType.easeInOutBack:
-                return r < .5f ? Mathf.Pow(2f * r, 2f) * (3.5949095f * 2f * r - 2.5949095f) / 2f
-                               : (Mathf.Pow(2f * r - 2f, 2f) * (3.5949095f * (r * 2f - 2f) + 2.5949095f) + 2f) / 2f;
             default: return r;
         }
     }

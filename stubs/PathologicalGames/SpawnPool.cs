@@ -27,15 +27,11 @@ namespace PathologicalGames
             return inst;
         }
 
-        public Transform Spawn(Transform prefab) { return Spawn(prefab, prefab.localScale, prefab.position, prefab.rotation); }
-
         public void Despawn(Transform instance)
         {
             if (!prefabOf.ContainsKey(instance) || despawned.Contains(instance)) return;
             instance.gameObject.SetActive(false);
             despawned.Add(instance);
         }
-
-        public bool IsSpawned(Transform instance) { return prefabOf.ContainsKey(instance) && !despawned.Contains(instance); }
     }
 }

@@ -40,8 +40,6 @@ namespace UnityEngine.Playables
             playing.Remove(this);
         }
 
-        public void Resume() { Play(); }
-
         public void Stop()
         {
             Pause();
