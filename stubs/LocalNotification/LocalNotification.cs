@@ -6,7 +6,7 @@ using UnityEngine;
 public class LocalNotification
 {
     /// <summary>What is scheduled: id -> (delay in seconds, repeat interval in seconds or 0, title, message).</summary>
-    public static readonly Dictionary<int, (long delay, long interval, string title, string message)> Scheduled =
+    static readonly Dictionary<int, (long delay, long interval, string title, string message)> Scheduled =
         new Dictionary<int, (long, long, string, string)>();
 
     public static void SendNotification(int id, long delay, string title, string message, Color32 bgColor,
