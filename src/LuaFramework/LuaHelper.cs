@@ -7,6 +7,10 @@ namespace LuaFramework {
             return GameManager.Instance == null ? null : GameManager.Instance.GetComponent<T>();
         }
 
+        public static LuaManager GetLuaManager() {
+            return GetManager<LuaManager>();
+        }
+
         public static ResourceManager GetResManager() {
             return GetManager<ResourceManager>();
         }
