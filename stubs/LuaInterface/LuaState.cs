@@ -79,7 +79,7 @@ return {wrap = wrap, newclass = newclass, infos = infos}
         internal readonly List<Type> types = new List<Type> { null };
         readonly Dictionary<Type, string> preModules = new Dictionary<Type, string>();
         readonly Stack<string> frames = new Stack<string>();   // "" for a module or preload table, else the class name
-        int bootRef, wrapRef, newclassRef, tracebackRef;
+        int wrapRef, newclassRef, tracebackRef;
         internal int infosRef;
 
         public LuaState()
@@ -100,7 +100,7 @@ return {wrap = wrap, newclass = newclass, infos = infos}
             lua.GetField(-1, "wrap"); wrapRef = lua.Ref(LuaRegistry.Index);
             lua.GetField(-1, "newclass"); newclassRef = lua.Ref(LuaRegistry.Index);
             lua.GetField(-1, "infos"); infosRef = lua.Ref(LuaRegistry.Index);
-            bootRef = lua.Ref(LuaRegistry.Index);
+            lua.Pop(1);
         }
 
         // The KeraLua view of a state or of one of its coroutine threads.
