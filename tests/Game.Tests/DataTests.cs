@@ -54,6 +54,27 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void EachFinishedGroupOfTheDayAddsTheStarsOfItsRowAndANewDayStartsAgain()
+        {
+            StartResources();
+            GameManager.Instance.gameObject.AddComponent<LuaManager>().InitStart();
+            LuaHelper.GetLuaManager().DoString(
+                "UserInterfaceForCSharp = { stars = 0 }\n" +
+                "function UserInterfaceForCSharp.AddStarNum(n) UserInterfaceForCSharp.stars = UserInterfaceForCSharp.stars + n end\n" +
+                "function UserInterfaceForCSharp.GetStarNum() return UserInterfaceForCSharp.stars end", "DataTests");
+            StarsManager stars = StarsManager.Instance;
+            PlayerPrefs.SetInt("TODAY_DATE_FOR_STARS", System.DateTime.Now.Date.DayOfYear - 1);
+
+            for (int i = 0; i < 4; i++)
+                com.ootii.Messages.MessageDispatcher.SendMessage(Events.ONE_GROUP_TASK_FINISHED);
+
+            Assert.Equal(4, stars.GetTodayFinishedGroupTaskCount());
+            Assert.Equal(3 + 2 + 1 + 1, stars.GetTotalStarsCount());
+            PlayerPrefs.SetInt("TODAY_DATE_FOR_STARS", System.DateTime.Now.Date.DayOfYear - 1);
+            Assert.Equal(0, stars.GetTodayFinishedGroupTaskCount());
+        }
+
+        [Fact]
         public void SettingsKeepTheirDefaultsUntilSetAndSurviveARestart()
         {
             TestEngine.Fresh();
