@@ -34,7 +34,7 @@ namespace com.ootii.Messages
         static MessageDispatcher()
         {
             EngineLoop.FrameStarted += SendDue;
-            EngineLoop.Resetting += () => { delayed.Clear(); listeners.Clear(); };
+            EngineLoop.Resetting += delayed.Clear;
         }
 
         public static void AddListener(string rMessageType, MessageHandler rHandler)
