@@ -14,10 +14,12 @@ namespace LuaFramework {
             gameObject.AddComponent<ResourceManager>();
             gameObject.AddComponent<SoundManager>();
             gameObject.AddComponent<PanelManager>();
+            gameObject.AddComponent<LuaManager>();
             ResManager.InitBundle(OnResourceInited);
         }
 
         void OnResourceInited() {
+            LuaHelper.GetLuaManager().InitStart();
             GameMain.Init();
         }
 

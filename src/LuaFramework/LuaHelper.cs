@@ -18,5 +18,9 @@ namespace LuaFramework {
         public static SoundManager GetSoundManager() {
             return GetManager<SoundManager>();
         }
+
+        public static LuaManager GetLuaManager() {
+            return GetManager<LuaManager>();
+        }
     }
 }
