@@ -1,3 +1,5 @@
+using System.Collections;
+using LuaFramework;
 using UnityEngine;
 using Xunit;
 
@@ -5,6 +7,52 @@ namespace Game.Tests
 {
     public class DataTests
     {
+        static void StartResources()
+        {
+            TestEngine.Fresh();
+            new GameObject("GameManager").AddComponent<GameManager>();
+        }
+
+        [Fact]
+        public void ItemTableFindsARowByFieldAndValueAndNothingForAnUnknownValue()
+        {
+            StartResources();
+            DataManager.Instance.LoadAllDataFromJson();
+
+            Hashtable row = DataManager.Instance.GetData("Item", "name", "keting_jimu");
+            Assert.Equal(2, row["id"]);
+            Assert.Equal("Sounds/sharesound/ok_jixunuli", ((ArrayList)row["sound_ok"])[0]);
+            Assert.Same(row, DataManager.Instance.GetData("Item", "id", 2));
+            Assert.Null(DataManager.Instance.GetData("Item", "name", "no_such_item"));
+        }
+
+        /// <summary>A task record that shows its name through Language in the language it is handed.</summary>
+        class NamedRecord : TaskRecord
+        {
+            public NamedRecord() : base(LitJson.JsonMapper.ToObject(
+                "{\"id\":1000001,\"type\":1,\"iconArr\":[\"icon\"],\"prefab\":\"\",\"scene\":\"\",\"sound\":\"\",\"trigger\":\"\"}")) { }
+
+            public override void ChangeLanguage(string lang) { name = Language.GetLangData("task_1001_name", lang); }
+        }
+
+        [Fact]
+        public void LanguageChangeReachesEveryTaskRecordThroughTaskManager()
+        {
+            StartResources();
+            Language.SetCurLang(Language.zhcn);
+            Assert.Equal("整理袜子", Language.GetLangData("task_1001_name", Language.GetCurLang()));
+            Assert.NotNull(TaskManager.Instance);
+            var record = new NamedRecord();
+            TaskManager.taskRecordList.Add(record);
+
+            Language.SetCurLang(Language.zhtw);
+            TaskManager.taskRecordList.Remove(record);
+
+            Assert.Equal("整理襪子", record.name);
+            Assert.Equal("整理襪子", Language.GetLangData("task_1001_name", Language.GetCurLang()));
+            Assert.Equal(string.Empty, Language.GetLangData("no_such_id", Language.GetCurLang()));
+        }
+
         [Fact]
         public void SettingsKeepTheirDefaultsUntilSetAndSurviveARestart()
         {
