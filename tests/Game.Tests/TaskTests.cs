@@ -74,6 +74,95 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TaskMethod_WaitThenAnimatorPlay_PlaysTheClipLessTheTimerThenCrossFades()
+        {
+            TestEngine.Fresh();
+            var ani = new GameObject("DaTou").AddComponent<Animator>();
+            ani.runtimeAnimatorController = new RuntimeAnimatorController
+            {
+                animationClips = new[] { new AnimationClip { name = DaTouErZiAnim.DianTou, length = 2f } }
+            };
+            var tree = new MyBehaviorTree("nod");
+            var seq = new SequenceNode(tree);
+            bool waited = false;
+            TaskMethod.GetInstance().Z_WaitTime(tree, seq, 0.5f, (node, args) => waited = true);
+            TaskMethod.GetInstance().Z_AnimatorPlay(tree, seq, ani, DaTouErZiAnim.DianTou, DaTouErZiAnim.DaiJiZhaYan, 0.5f);
+            tree.SetRootNode(seq);
+
+            Run(tree, 0.6f);
+            Assert.True(waited);
+            Assert.True(ani.GetCurrentAnimatorStateInfo(0).IsName(DaTouErZiAnim.DianTou));
+            // 2 s clip less 0.5 s
+            Assert.Equal(BTreeState.Running, Run(tree, 1.3f));
+            Assert.Equal(BTreeState.Success, Run(tree, 0.3f));
+            Assert.True(ani.GetCurrentAnimatorStateInfo(0).IsName(DaTouErZiAnim.DaiJiZhaYan));
+        }
+
+        [Fact]
+        public void TaskMethod_ObjMoveAndRotate_CarriesTheCameraFromOneViewToTheOther()
+        {
+            TestEngine.Fresh();
+            var cam = new GameObject("Camera").transform;
+            var a1 = new GameObject("A1").transform;
+            var a2 = new GameObject("A2").transform;
+            a2.position = new Vector3(4, 2, 0);
+            a2.eulerAngles = new Vector3(0, 45, 0);
+            var tree = new MyBehaviorTree("view");
+            var seq = new SequenceNode(tree);
+            TaskMethod.GetInstance().Z_ObjMoveAndRotate(tree, seq, cam, a1, a2, 0.2f, 1f, 1f);
+            tree.SetRootNode(seq);
+
+            Assert.Equal(BTreeState.Success, Run(tree, 1.5f));
+            Near(a2.position, cam.position);
+            Near(a2.eulerAngles, cam.eulerAngles);
+        }
+
+        [Fact]
+        public void CameraViewInfo_SwitchPutsTheMainCameraAtTheViewAndHidesItsObjects_ResetPutsThemBack()
+        {
+            TestEngine.Fresh();
+            var main = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            main.fieldOfView = 60f;
+            var view = new GameObject("CameraA");
+            view.transform.position = new Vector3(1, 5, -3);
+            view.AddComponent<Camera>().fieldOfView = 35f;
+            var wall = new GameObject("Wall");
+            var info = view.AddComponent<CameraViewInfo>();
+            info.hideTranArr = new[] { wall.transform };
+            EngineLoop.Step();
+
+            CameraViewInfo.SwitchSceneView(info);
+            Near(new Vector3(1, 5, -3), main.transform.position);
+            Assert.Equal(35f, main.fieldOfView);
+            Assert.False(wall.activeSelf);
+
+            CameraViewInfo.ResetSceneView(info);
+            Near(Vector3.zero, main.transform.position);
+            Assert.Equal(60f, main.fieldOfView);
+            Assert.True(wall.activeSelf);
+        }
+
+        [Fact]
+        public void PaGaoFactory_BuildsItsTreeFromTheRoomView_WithTouchesOff()
+        {
+            TestEngine.Fresh();
+            var main = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            var view = new GameObject("CameraA1");
+            view.transform.SetParent(new GameObject("Camera").transform);
+            view.transform.position = new Vector3(2, 3, 4);
+            view.AddComponent<Camera>();
+            view.AddComponent<CameraViewInfo>().hideTranArr = new Transform[0];
+            EngineLoop.Step();
+
+            XxxTaskCreate factory = new GameObject("PaGao").AddComponent<PaGaoCreat>();
+            MyBehaviorTree tree = factory.CreateTaskBTree(null);
+
+            Assert.IsType<SequenceNode>(tree.GetRootNode());
+            Near(new Vector3(2, 3, 4), main.transform.position);
+            Assert.Equal(0, main.eventMask);
+        }
+
+        [Fact]
         public void Utility_TimeText()
         {
             Assert.Equal("07", Utility.FormatTime(7));
