@@ -7,6 +7,10 @@ namespace LuaFramework {
             return GameManager.Instance == null ? null : GameManager.Instance.GetComponent<T>();
         }
 
+        public static LuaManager GetLuaManager() {
+            return GetManager<LuaManager>();
+        }
+
         public static ResourceManager GetResManager() {
             return GetManager<ResourceManager>();
         }
@@ -17,10 +21,6 @@ namespace LuaFramework {
 
         public static SoundManager GetSoundManager() {
             return GetManager<SoundManager>();
-        }
-
-        public static LuaManager GetLuaManager() {
-            return GetManager<LuaManager>();
         }
     }
 }
