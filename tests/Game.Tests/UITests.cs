@@ -116,5 +116,59 @@ namespace Game.Tests
             Assert.Equal(1, unlocked);
             Assert.Null(GameObject.Find("/UIRoot/UILock"));
         }
+
+        static UIRest RestPanel()
+        {
+            UIRest rest = OpenedPanel<UIRest>("UIRest");
+            rest.CloseBtn = rest.gameObject.AddComponent<Button>();
+            rest.imageFengChe = new GameObject("FengChe").AddComponent<Image>();
+            rest.textHourMin = new GameObject("HourMin").AddComponent<Text>();
+            rest.uibaseParams = new object[] { 120 };
+            return rest;
+        }
+
+        [Fact]
+        public void StudyTimeAsksForARestAfterTheSavedIntervalAndCountsAgainWhenTheRestIsOver()
+        {
+            TestEngine.Fresh();
+            int now = NowSeconds();
+            SettingConst.SetSleepTimeStartSeconds((now + 3600) % 86400);
+            SettingConst.SetSleepTimeEndSeconds((now + 7200) % 86400);
+            PlayerPrefs.SetInt(SettingConst.STUDYINTERVAL, 1);
+            UIRest rest = RestPanel();
+            UIStudyTime study = new GameObject("GameMain").AddComponent<UIStudyTime>();
+            EngineLoop.Step();
+            Assert.Equal(1, study.sleepInterval);
+            Assert.True(UIRest.Instance == null);
+
+            System.Threading.Thread.Sleep(1100);
+            EngineLoop.Step();
+            Assert.Same(rest, UIRest.Instance);
+            Assert.Equal(120, (int)rest.uibaseParams[0]);
+            Assert.Equal(-1, study.sleepInterval);
+
+            MessageDispatcher.SendMessage(Events.REST_TIME_OVER);
+            EngineLoop.Step();
+            Assert.Equal(1, study.sleepInterval);
+        }
+
+        [Fact]
+        public void StudyTimeOpensTheSleepScreenInsideTheSavedSleepWindowAndStopsCounting()
+        {
+            TestEngine.Fresh();
+            int now = NowSeconds();
+            SettingConst.SetSleepTimeStartSeconds((now + 86400 - 600) % 86400);
+            SettingConst.SetSleepTimeEndSeconds((now + 600) % 86400);
+            PlayerPrefs.SetInt(SettingConst.STUDYINTERVAL, 1);
+            UISleep sleep = OpenedPanel<UISleep>("UISleep");
+            sleep.buttonRoleCenter = sleep.gameObject.AddComponent<Button>();
+            UIStudyTime study = new GameObject("GameMain").AddComponent<UIStudyTime>();
+            EngineLoop.Step();
+            Assert.Same(sleep, UISleep.Instance);
+
+            System.Threading.Thread.Sleep(1100);
+            EngineLoop.Step();
+            Assert.Equal(1, study.sleepInterval);
+        }
     }
 }
