@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Threading;
+using LuaFramework;
 using Servers;
 using UnityEngine;
 using Xunit;
@@ -80,6 +81,27 @@ namespace Game.Tests
                 Assert.NotEmpty(failed[0]);
                 Assert.Equal("{}", failed[1]);
             }
+        }
+
+        [Fact]
+        public void APurchaseThroughEasyStoreKitComEndsUnpaid()
+        {
+            TestEngine.Fresh();
+            Program.Start(1);
+            LuaManager lua = LuaHelper.GetLuaManager();
+            lua.DoString(@"
+                Shop = {}
+                function Shop.New(cls, go, params)
+                    return { TransactionPurchased = function(self, id) Shop.paid = id end,
+                             TransactionFailed = function(self, id, err) Shop.failed = id end }
+                end", "test");
+            EasyStoreKitCom.AddLuaComponent(new GameObject("Shop"), "Shop", null);
+            EngineLoop.Step();
+            EasyStoreKitCom.BuyProductWithIdentifier("vip", 1);
+            EngineLoop.Run(2);
+
+            Assert.Equal("vip", lua.DoString<string>("return Shop.failed", "test"));
+            Assert.Null(lua.DoString<string>("return Shop.paid", "test"));
         }
 
         [Fact]
