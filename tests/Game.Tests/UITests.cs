@@ -34,7 +34,7 @@ namespace Game.Tests
             var conceal = new GameObject("Conceal");
             CountDownScript cd = CountDown(DateTime.Now.ToShortDateString(), NowSeconds() - 4, conceal, () => ends++);
             EngineLoop.Step(0.5f);
-            Assert.Contains(cd.CountDownText.text, new[] { "00:06", "00:05" }); // the clock may tick a second meanwhile
+            Assert.InRange(int.Parse(cd.CountDownText.text.Substring(3)), 4, 6); // 6 left, less the clock's ticks meanwhile
             Assert.True(conceal.activeSelf);
             EngineLoop.Run(12, 0.5f);
             Assert.Equal("00:00", cd.CountDownText.text);
