@@ -24,7 +24,7 @@ public class NativeCallbackCom : LuaBehaviour
 
     public static LuaTable AddLuaComponent(GameObject gmObj, LuaTable luaClsTable, LuaTable paramTb)
     {
-        return LuaBehaviour._AddLuaComponent(gmObj, typeof(NativeCallbackCom), luaClsTable, LuaBehaviour.paramDict);
+        return LuaBehaviour._AddLuaComponent(gmObj, typeof(NativeCallbackCom), luaClsTable, paramTb);
     }
 
     void Awake()
