@@ -12,9 +12,10 @@ namespace LuaInterface
 {
     public class LuaState : IDisposable
     {
-        // The Lua half of the class model; loaded once per state with the error marker and __gc.
+        // The Lua half of the class model; loaded once per state with the error marker, __gc and the
+        // __tostring and __eq every C# object has unless its wrap registers its own.
         const string Boot = @"
-local MARK, gc, ensure = ...
+local MARK, gc, ensure, tostr, equals = ...
 local rawget, rawequal, error, setmetatable, tostring = rawget, rawequal, error, setmetatable, tostring
 local infos = {}
 local function chk(...)
@@ -53,7 +54,7 @@ local function newclass(id, b, name, cls)
   local info = infos[id]
   if info then return info end
   info = {get = {}, set = {}, base = b, name = name, cls = cls or {}}
-  info.mt = {__gc = gc, __name = name,
+  info.mt = {__gc = gc, __name = name, __tostring = tostr, __eq = equals,
     __index = function(o, k) return find(info, o, k) end,
     __newindex = function(o, k, v) assign(info, o, k, v) end}
   setmetatable(info.cls, {
@@ -96,7 +97,9 @@ return {wrap = wrap, newclass = newclass, infos = infos}
             lua.PushLightUserData(LuaDLL.ErrorMark);
             PushRaw(translator.Collect);
             PushRaw(translator.Ensure);
-            Check(lua.PCall(3, 1, 0));
+            PushRaw(ToLua.op_ToString);
+            PushRaw(translator.Equal);
+            Check(lua.PCall(5, 1, 0));
             lua.GetField(-1, "wrap"); wrapRef = lua.Ref(LuaRegistry.Index);
             lua.GetField(-1, "newclass"); newclassRef = lua.Ref(LuaRegistry.Index);
             lua.GetField(-1, "infos"); infosRef = lua.Ref(LuaRegistry.Index);

@@ -236,8 +236,13 @@ namespace LuaInterface
                         f.IsInitOnly || f.IsLiteral ? null : Setter(f.Name, f.IsStatic, f.FieldType, (o, v) => f.SetValue(o, v)));
                 }
             }
-            state.RegFunction("__tostring", ToLua.op_ToString);
-            state.RegFunction("__eq", L => { var l = LuaState.K(L); l.PushBoolean(Equals(ToObject(l, 1), ToObject(l, 2))); return 1; });
+        }
+
+        internal int Equal(IntPtr L)
+        {
+            var l = LuaState.K(L);
+            l.PushBoolean(Equals(ToObject(l, 1), ToObject(l, 2)));
+            return 1;
         }
 
         LuaCSFunction Getter(string name, bool isStatic, Func<object, object> get)
