@@ -104,6 +104,15 @@ return {wrap = wrap, newclass = newclass, infos = infos}
             lua.GetField(-1, "newclass"); newclassRef = lua.Ref(LuaRegistry.Index);
             lua.GetField(-1, "infos"); infosRef = lua.Ref(LuaRegistry.Index);
             lua.Pop(1);
+            lua.GetGlobal("table");
+            lua.GetField(-1, "insert");
+            lua.GetGlobal("package");
+            lua.GetField(-1, "searchers");
+            lua.Replace(-2);
+            lua.PushInteger(2);
+            PushFunction(SearchFile);
+            Check(lua.PCall(3, 0, 0));
+            lua.Pop(1);
         }
 
         // The KeraLua view of a state or of one of its coroutine threads.
@@ -175,12 +184,22 @@ return {wrap = wrap, newclass = newclass, infos = infos}
         public void AddSearchPath(string fullPath)
         {
             LuaFileUtils.Instance.AddSearchPath(fullPath);
-            lua.GetGlobal("package");
-            lua.PushString(fullPath.Replace('\\', '/').TrimEnd('/') + "/?.lua;");
-            lua.GetField(-2, "path");
-            lua.Concat(2);
-            lua.SetField(-2, "path");
-            lua.Pop(1);
+        }
+
+        // require's searcher for Lua files (after package.preload): a.b is read as a/b.lua through
+        // LuaFileUtils.Instance (LuaFramework's LuaLoader once made), as DoFile reads.
+        static int SearchFile(IntPtr L)
+        {
+            var l = K(L);
+            string name = l.ToString(1, false);
+            byte[] text = LuaFileUtils.Instance.ReadFile(name.Replace('.', '/'));
+            if (text == null)
+            {
+                l.PushString("\n\tno file '" + name + "' in the Lua search paths");
+                return 1;
+            }
+            if (l.LoadBuffer(text, "@" + name) != LuaStatus.OK) return LuaDLL.luaL_throw(L, l.ToString(-1, false));
+            return 1;
         }
 
         // ---- running code ----
