@@ -6,7 +6,7 @@ using UnityEngine;
 public static class PackageUtils
 {
     /// <summary>
-    /// 宝宝穿衣好习惯包的包名
+    /// The identifier of the alternate build that isBabyGoodClothHabits checks for.
     /// </summary>
     public const string PackageNameBabyGoodClothHabits = "com.home.goodclothhabits";
 

@@ -11,7 +11,7 @@ namespace LuaFramework {
         // Lua debugger host; this machine.
         public const string DebugServerIp = "127.0.0.1";
 
-        // The main package (宝宝学安全); other identifiers are its alternate builds.
+        // The main package's identifier; other identifiers are its alternate builds.
         public const string PackageNameBaoBaoXueAnQuan = "com.home.game";
 
         // Where downloaded and extracted data (asset bundles) lie.
