@@ -85,8 +85,6 @@ namespace UnityEngine
             }
         }
 
-        internal bool HasMethod(string name) { return FindMethod(GetType(), name) != null; }
-
         internal void Call(string name, object arg = null)
         {
             MethodInfo m = FindMethod(GetType(), name);

@@ -159,7 +159,6 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         bool activeSelfValue = true;
-        internal bool alive;
         Transform transformValue;
 
         public GameObject() : this("New Game Object") { }
@@ -173,7 +172,6 @@ namespace UnityEngine
             transformValue = (Transform)Activator.CreateInstance(transformType, true);
             Attach(transformValue);
             EngineLoop.Register(this);
-            alive = true;
             foreach (Type t in components)
                 if (!typeof(Transform).IsAssignableFrom(t)) AddComponent(t);
         }
@@ -404,7 +402,6 @@ namespace UnityEngine
         internal void StartLife()
         {
             EngineLoop.Register(this);
-            alive = true;
             foreach (Component c in components.ToArray())
                 if (c is MonoBehaviour mb) mb.Added();
             foreach (Transform child in transformValue.ChildList()) child.gameObject.StartLife();
