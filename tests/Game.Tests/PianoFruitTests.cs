@@ -1,6 +1,5 @@
 using System.Reflection;
 using UnityEngine;
-using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
@@ -22,22 +21,13 @@ namespace Game.Tests
             TestEngine.Fresh();
             NewStart();
             ReaderInfo.Scorelist.Clear();
-            var cam = new GameObject("Main Camera") { tag = "MainCamera" };
-            cam.AddComponent<Camera>();
-            cam.AddComponent<PhysicsRaycaster>();
-            var events = new GameObject("EventSystem");
-            events.AddComponent<EventSystem>();
-            events.AddComponent<StandaloneInputModule>();
+            TestEngine.TapScene();
             var piano = new GameObject("GangQin") { layer = LayerInfo.KeTingInteractLayer };
             piano.transform.position = new Vector3(0f, 0f, 5f);
             piano.AddComponent<BoxCollider>();
             piano.AddComponent<KeTingGangQinShiInterface>();
             EngineLoop.Step();
-            Input.SetMousePosition(new Vector3(Screen.width / 2f, Screen.height / 2f, 0f));
-            Input.SetMouseButton(0, true);
-            EngineLoop.Step();
-            Input.SetMouseButton(0, false);
-            EngineLoop.Step();
+            TestEngine.Tap();
 
             Assert.Equal(3, ReaderInfo.Scorelist.Count);
             Assert.Equal("两只老虎", ReaderInfo.Scorelist[1].name);

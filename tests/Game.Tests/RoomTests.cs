@@ -13,13 +13,7 @@ namespace Game.Tests
         static Camera Scene()
         {
             TestEngine.Fresh();
-            var cam = new GameObject("Main Camera") { tag = "MainCamera" };
-            cam.AddComponent<Camera>();
-            cam.AddComponent<PhysicsRaycaster>();
-            var events = new GameObject("EventSystem");
-            events.AddComponent<EventSystem>();
-            events.AddComponent<StandaloneInputModule>();
-            return cam.GetComponent<Camera>();
+            return TestEngine.TapScene();
         }
 
         static GameObject Clickable(string name, int layer)
@@ -28,15 +22,6 @@ namespace Game.Tests
             go.transform.position = new Vector3(0f, 0f, 5f);
             go.AddComponent<BoxCollider>();
             return go;
-        }
-
-        static void Tap()
-        {
-            Input.SetMousePosition(new Vector3(Screen.width / 2f, Screen.height / 2f, 0f));
-            Input.SetMouseButton(0, true);
-            EngineLoop.Step();
-            Input.SetMouseButton(0, false);
-            EngineLoop.Step();
         }
 
         [Fact]
@@ -51,14 +36,14 @@ namespace Game.Tests
             kaiGuan.SetClickHandler((obj, data, inter) => clicked = inter);
             EngineLoop.Run(40);
 
-            Tap();
+            TestEngine.Tap();
             Assert.Same(lamp, clicked);
             Assert.True(kaiGuan.IsKaiAnim());
 
-            Tap();
+            TestEngine.Tap();
             Assert.True(kaiGuan.IsKaiAnim());
             EngineLoop.Run(40);
-            Tap();
+            TestEngine.Tap();
             Assert.False(kaiGuan.IsKaiAnim());
         }
 
@@ -77,7 +62,7 @@ namespace Game.Tests
             Assert.Equal(TaskStatus.Running, action.OnUpdate());
             Assert.Equal(LayerInfo.InteractLayer, target.layer);
 
-            Tap();
+            TestEngine.Tap();
             EngineLoop.Step();
             Assert.Equal(TaskStatus.Success, tree.ExecutionStatus);
             Assert.Equal(0, target.layer);

@@ -1,5 +1,6 @@
 using System.IO;
 using UnityEngine;
+using UnityEngine.EventSystems;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
@@ -23,6 +24,28 @@ namespace Game.Tests
             string dir = Application.persistentDataPath;
             EngineLoop.Reset();
             Application.persistentDataPath = dir;
+        }
+
+        /// <summary>The scene's camera with its physics raycaster, and the event system that reads Input.</summary>
+        public static Camera TapScene()
+        {
+            var cam = new GameObject("Main Camera") { tag = "MainCamera" };
+            cam.AddComponent<Camera>();
+            cam.AddComponent<PhysicsRaycaster>();
+            var events = new GameObject("EventSystem");
+            events.AddComponent<EventSystem>();
+            events.AddComponent<StandaloneInputModule>();
+            return cam.GetComponent<Camera>();
+        }
+
+        /// <summary>A tap in the middle of the screen: pressed one frame, released the next.</summary>
+        public static void Tap()
+        {
+            Input.SetMousePosition(new Vector3(Screen.width / 2f, Screen.height / 2f, 0f));
+            Input.SetMouseButton(0, true);
+            EngineLoop.Step();
+            Input.SetMouseButton(0, false);
+            EngineLoop.Step();
         }
     }
 }
