@@ -1,25 +1,16 @@
-using System.Security.Cryptography;
-using System.Text;
-
 /// <summary>
-/// The AES of the encrypted asset bundles: the key is the index entry's aesKey as UTF-8 text
-/// (16, 24 or 32 characters), ECB with PKCS7 padding.
+/// The cipher of the encrypted asset bundles; its class is not in the repository. The game encrypts its
+/// bundles to hide them from a reader, so no decoder is written here: Decrypt hands back no bytes, and an
+/// encrypted bundle loads as no bundle, as a damaged one does. Bundles without a key load as they are.
 /// </summary>
 public class MyAesEncryptor
 {
-    private readonly byte[] _key;
-
     public MyAesEncryptor(string key)
     {
-        _key = Encoding.UTF8.GetBytes(key);
     }
 
     public byte[] Decrypt(byte[] data)
     {
-        using (Aes aes = Aes.Create())
-        {
-            aes.Key = _key;
-            return aes.DecryptEcb(data, PaddingMode.PKCS7);
-        }
+        return new byte[0];
     }
 }

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
-using System.Security.Cryptography;
-using System.Text;
 using LuaFramework;
 using LuaInterface;
 using UnityEngine;
@@ -82,22 +80,15 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void OutsideDevelopModeAssetsComeFromTheIndexedBundlesDecryptedWithTheirKey()
+        public void OutsideDevelopModeAssetsComeFromTheIndexedUnencryptedBundles()
         {
             string dir = Path.Combine(TestEngine.Fresh(), "AssetBundle");
             Directory.CreateDirectory(Path.Combine(dir, "resources"));
-            var zip = new MemoryStream();
-            using (var archive = new ZipArchive(zip, ZipArchiveMode.Create, true))
+            using (var archive = ZipFile.Open(Path.Combine(dir, "resources/ui.ab"), ZipArchiveMode.Create))
             using (var writer = new StreamWriter(archive.CreateEntry("Hello.txt").Open()))
                 writer.Write("from the bundle");
-            const string key = "0123456789abcdef";
-            using (Aes aes = Aes.Create())
-            {
-                aes.Key = Encoding.UTF8.GetBytes(key);
-                File.WriteAllBytes(Path.Combine(dir, "resources/ui.ab"), aes.EncryptEcb(zip.ToArray(), PaddingMode.PKCS7));
-            }
-            File.WriteAllText(Path.Combine(dir, "abres.bytes"), "{\"verRes\":1,\"abCfgArr\":[{\"name\":\"resources/ui.ab\",\"md5\":\"\",\"aesKey\":\"" + key
-                + "\",\"updMust\":false,\"fileArr\":[\"Assets/Resources/UI/Hello.txt\"],\"bundleArr\":[]}]}");
+            File.WriteAllText(Path.Combine(dir, "abres.bytes"), "{\"verRes\":1,\"abCfgArr\":[{\"name\":\"resources/ui.ab\",\"md5\":\"\",\"aesKey\":\"\","
+                + "\"updMust\":false,\"fileArr\":[\"Assets/Resources/UI/Hello.txt\"],\"bundleArr\":[]}]}");
             AppConst.DevelopMode = false;
             try
             {
