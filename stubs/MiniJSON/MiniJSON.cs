@@ -41,4 +41,9 @@ public static class MiniJsonExtensions
     {
         return MiniJSON.jsonDecode(json) as Hashtable;
     }
+
+    public static ArrayList arrayListFromJson(this string json)
+    {
+        return MiniJSON.jsonDecode(json) as ArrayList;
+    }
 }

@@ -20,9 +20,9 @@ namespace Game.Tests
             DataManager.Instance.LoadAllDataFromJson();
 
             Hashtable row = DataManager.Instance.GetData("Item", "name", "keting_jimu");
-            Assert.Equal(2, row["id"]);
+            Assert.Equal(2.0, row["id"]);
             Assert.Equal("Sounds/sharesound/ok_jixunuli", ((ArrayList)row["sound_ok"])[0]);
-            Assert.Same(row, DataManager.Instance.GetData("Item", "id", 2));
+            Assert.Same(row, DataManager.Instance.GetData("Item", "id", 2.0));
             Assert.Null(DataManager.Instance.GetData("Item", "name", "no_such_item"));
         }
 
