@@ -60,26 +60,21 @@ namespace BehaviorDesigner.Runtime
 
     public abstract class SharedVariable
     {
-        public string Name { get; set; }
-        public abstract object GetValue();
-        public abstract void SetValue(object value);
     }
 
     public abstract class SharedVariable<T> : SharedVariable
     {
         protected T mValue;
         public T Value { get { return mValue; } set { mValue = value; } }
-        public override object GetValue() { return mValue; }
-        public override void SetValue(object value) { mValue = (T)value; }
         public override string ToString() { return mValue == null ? "null" : mValue.ToString(); }
     }
 
     [Serializable] public class SharedInt : SharedVariable<int> { public static implicit operator SharedInt(int value) { return new SharedInt { mValue = value }; } }
     [Serializable] public class SharedBool : SharedVariable<bool> { public static implicit operator SharedBool(bool value) { return new SharedBool { mValue = value }; } }
-    [Serializable] public class SharedString : SharedVariable<string> { public static implicit operator SharedString(string value) { return new SharedString { mValue = value }; } }
-    [Serializable] public class SharedGameObject : SharedVariable<GameObject> { public static implicit operator SharedGameObject(GameObject value) { return new SharedGameObject { mValue = value }; } }
+    [Serializable] public class SharedString : SharedVariable<string> { }
+    [Serializable] public class SharedGameObject : SharedVariable<GameObject> { }
     [Serializable] public class SharedTransform : SharedVariable<Transform> { public static implicit operator SharedTransform(Transform value) { return new SharedTransform { mValue = value }; } }
-    [Serializable] public class SharedTransformList : SharedVariable<List<Transform>> { public static implicit operator SharedTransformList(List<Transform> value) { return new SharedTransformList { mValue = value }; } }
+    [Serializable] public class SharedTransformList : SharedVariable<List<Transform>> { }
 
     /// <summary>The tree component: runs <see cref="tasks"/> in order from its first frame.</summary>
     public abstract class Behavior : MonoBehaviour
@@ -106,13 +101,6 @@ namespace BehaviorDesigner.Runtime
             currentStarted = false;
             foreach (Task t in tasks) t.OnAwake();
             if (OnBehaviorStart != null) OnBehaviorStart(this);
-        }
-
-        public void DisableBehavior()
-        {
-            if (ExecutionStatus != TaskStatus.Running) return;
-            if (currentStarted) tasks[current].OnEnd();
-            Finish(TaskStatus.Inactive);
         }
 
         void Update()

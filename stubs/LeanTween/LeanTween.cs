@@ -14,14 +14,6 @@ public enum LeanTweenType
 
 public class LTEvent
 {
-    public int id;
-    public object data;
-
-    public LTEvent(int id, object data)
-    {
-        this.id = id;
-        this.data = data;
-    }
 }
 
 /// <summary>A Catmull-Rom path; the first and last points only shape the ends, the path runs through the others.</summary>
@@ -194,8 +186,6 @@ public static class LeanTween
         Transform t = gameObject.transform;
         return Add(gameObject, time, () => t.position, to, v => t.position = v);
     }
-
-    public static LTDescr move(GameObject gameObject, Vector2 to, float time) { return move(gameObject, new Vector3(to.x, to.y, gameObject.transform.position.z), time); }
 
     /// <summary>Moves along the path as moveSpline does (the first and last points shape the ends).</summary>
     public static LTDescr move(GameObject gameObject, Vector3[] path, float time) { return moveSpline(gameObject, new LTSpline(path), time); }

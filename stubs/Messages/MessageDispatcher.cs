@@ -9,10 +9,8 @@ namespace com.ootii.Messages
 {
     public interface IMessage
     {
-        string Type { get; }
         object Sender { get; }
         object Data { get; }
-        float Delay { get; }
     }
 
     public delegate void MessageHandler(IMessage rMessage);
