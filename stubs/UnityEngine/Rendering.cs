@@ -30,7 +30,6 @@ namespace UnityEngine
         public void SetFloat(string name, float value) { properties[name] = value; }
         public float GetFloat(string name) { return properties.TryGetValue(name, out object v) && v is float f ? f : 0f; }
         public void SetInt(string name, int value) { properties[name] = value; }
-        public void SetVector(string name, Vector4 value) { properties[name] = value; }
         public bool HasProperty(string name) { return properties.ContainsKey(name); }
         public void EnableKeyword(string keyword) { }
         public void DisableKeyword(string keyword) { }
@@ -81,8 +80,6 @@ namespace UnityEngine
         {
             for (int j = 0; j < blockHeight; j++) for (int i = 0; i < blockWidth; i++) SetPixel(x + i, y + j, colors[j * blockWidth + i]);
         }
-        public Color32[] GetPixels32() { return Array.ConvertAll(pixels, c => (Color32)c); }
-        public void SetPixels32(Color32[] colors) { SetPixels(Array.ConvertAll(colors, c => (Color)c)); }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
         public bool Resize(int w, int h) { width = w; height = h; pixels = new Color[w * h]; return true; }
