@@ -1,8 +1,9 @@
 // ToLua stand-in (not ToLua's code): the frame hooks and coroutine waits that tie Lua to the engine's
 // frame loop. LuaLooper calls the global Lua functions Update(deltaTime, unscaledDeltaTime) and
 // LateUpdate() each frame when a script defines them; LuaCoroutine gives scripts WaitForSeconds,
-// WaitForEndOfFrame and Yield, which suspend the running Lua coroutine and resume it from an engine
-// coroutine.
+// WaitForFixedUpdate, WaitForEndOfFrame and Yield, which suspend the running Lua coroutine and resume it
+// from an engine coroutine, and StartCoroutine(func, ...) and StopCoroutine(co) (a stopped coroutine is
+// not resumed again).
 using System;
 using System.Collections;
 using UnityEngine;
@@ -17,7 +18,12 @@ namespace LuaInterface
         {
             if (luaState == null) return;
             LuaFunction func = luaState.GetFunction(name, false);
-            if (func == null) return;
+            if (func != null) CallLogged(func, func, args);
+        }
+
+        // Calls func, logs a Lua error, and disposes of used.
+        internal static void CallLogged(LuaFunction func, LuaBaseRef used, params object[] args)
+        {
             try
             {
                 func.LazyCall(args);
@@ -28,7 +34,7 @@ namespace LuaInterface
             }
             finally
             {
-                func.Dispose();
+                used.Dispose();
             }
         }
 
@@ -46,12 +52,31 @@ namespace LuaInterface
     {
         const string Waits = @"
 local wait = ...
-function WaitForSeconds(t) wait(coroutine.running(), t) return coroutine.yield() end
-function WaitForEndOfFrame() wait(coroutine.running(), -1) return coroutine.yield() end
-function Yield(v) wait(coroutine.running(), 0) return coroutine.yield(v) end
-return function(co)
-  local ok, err = coroutine.resume(co)
+local waiting = setmetatable({}, {__mode = 'k'})
+local function suspend(t, ...)
+  local co = coroutine.running()
+  waiting[co] = true
+  wait(co, t)
+  return coroutine.yield(...)
+end
+local function resume(co, ...)
+  local ok, err = coroutine.resume(co, ...)
   if not ok then error(err, 0) end
+end
+function WaitForSeconds(t) return suspend(t) end
+function WaitForFixedUpdate() return suspend(-2) end
+function WaitForEndOfFrame() return suspend(-1) end
+function Yield(v) return suspend(0, v) end
+function StartCoroutine(f, ...)
+  local co = coroutine.create(f)
+  resume(co, ...)
+  return co
+end
+function StopCoroutine(co) waiting[co] = nil end
+return function(co)
+  if not waiting[co] then return end
+  waiting[co] = nil
+  resume(co)
 end
 ";
 
@@ -63,8 +88,9 @@ end
                 var l = LuaState.K(L);
                 l.PushCopy(1);
                 var thread = new LuaThreadRef(l.Ref(KeraLua.LuaRegistry.Index), state);
-                float seconds = (float)l.ToNumber(2);
-                behaviour.StartCoroutine(Resume(thread, seconds, resume));
+                double t = l.ToNumber(2);
+                object wait = t > 0 ? new WaitForSeconds((float)t) : t == -1 ? new WaitForEndOfFrame() : t == -2 ? new WaitForFixedUpdate() : (object)null;
+                behaviour.StartCoroutine(Resume(thread, wait, resume));
                 return 0;
             });
             var lua = state.lua;
@@ -74,23 +100,10 @@ end
             resume = new LuaFunction(lua.Ref(KeraLua.LuaRegistry.Index), state);
         }
 
-        static IEnumerator Resume(LuaThreadRef thread, float seconds, LuaFunction resume)
+        static IEnumerator Resume(LuaThreadRef thread, object wait, LuaFunction resume)
         {
-            if (seconds > 0) yield return new WaitForSeconds(seconds);
-            else if (seconds < 0) yield return new WaitForEndOfFrame();
-            else yield return null;
-            try
-            {
-                resume.Call(thread);
-            }
-            catch (LuaException e)
-            {
-                Debug.LogError(e.Message);
-            }
-            finally
-            {
-                thread.Dispose();
-            }
+            yield return wait;
+            LuaLooper.CallLogged(resume, thread, thread);
         }
 
         class LuaThreadRef : LuaBaseRef

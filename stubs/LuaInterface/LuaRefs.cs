@@ -67,6 +67,7 @@ namespace LuaInterface
     {
         public LuaTable(int reference, LuaState state) : base(reference, state) { }
 
+        // A read follows __index (so a class's methods are found through an instance's metatable); a write is raw.
         public object this[string key]
         {
             get
@@ -74,7 +75,7 @@ namespace LuaInterface
                 var l = luaState.lua;
                 Push(l);
                 l.PushString(key);
-                l.RawGet(-2);
+                l.GetTable(-2);
                 object value = luaState.translator.ToObject(l, -1);
                 l.Pop(2);
                 return value;

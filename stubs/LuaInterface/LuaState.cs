@@ -1,7 +1,8 @@
 // ToLua stand-in (not ToLua's code): the Lua state, on KeraLua (real Lua 5.4). Modules are Lua tables;
 // a class is a table of its functions whose metatable finds static properties (RegVar), and its instances
 // are userdata whose metatable finds functions and properties along the base-class chain. Preloaded
-// types sit in package.preload and are built the first time a script requires them.
+// types sit in package.preload and are built the first time a script requires them or names them in
+// their module (UnityEngine.UI.Text). typeof(Class) (and tolua.typeof) gives the class's System.Type.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,9 +16,10 @@ namespace LuaInterface
         // The Lua half of the class model; loaded once per state with the error marker, __gc and the
         // __tostring and __eq every C# object has unless its wrap registers its own.
         const string Boot = @"
-local MARK, gc, ensure, tostr, equals = ...
-local rawget, rawequal, error, setmetatable, tostring = rawget, rawequal, error, setmetatable, tostring
-local infos = {}
+local MARK, gc, ensure, tostr, equals, totype = ...
+local rawget, rawequal, error, setmetatable, tostring, type = rawget, rawequal, error, setmetatable, tostring, type
+local preload, require = package.preload, require
+local infos, ids, names = {}, {}, setmetatable({}, {__mode = 'k'})
 local function chk(...)
   local a, b = ...
   if rawequal(a, MARK) then error(b, 2) end
@@ -35,8 +37,8 @@ local function find(info, o, k)
   while i do
     local v = rawget(i.cls, k)
     if v ~= nil then return v end
-    local g = i.get[k]
-    if g then return g(o) end
+    local g = i.get[k] or type(k) == 'number' and i.get['.geti']
+    if g then return g(o, k) end
     i = base(i)
   end
 end
@@ -66,9 +68,22 @@ local function newclass(id, b, name, cls)
       return new(...)
     end})
   infos[id] = info
+  ids[info.cls] = id
   return info
 end
-return {wrap = wrap, newclass = newclass, infos = infos}
+local function module(parent, name)
+  local full = names[parent] and names[parent] .. '.' .. name or name
+  local t = setmetatable({}, {__index = function(t, k)
+    local n = full .. '.' .. tostring(k)
+    if preload[n] then return require(n) end
+  end})
+  names[t] = full
+  return t
+end
+totype = wrap(totype)
+tolua = {typeof = function(cls) return ids[cls] and totype(ids[cls]) end}
+typeof = tolua.typeof
+return {wrap = wrap, newclass = newclass, infos = infos, module = module}
 ";
         static readonly Dictionary<IntPtr, LuaState> states = new Dictionary<IntPtr, LuaState>();
         static readonly List<LuaCSFunction> functions = new List<LuaCSFunction>();
@@ -80,7 +95,7 @@ return {wrap = wrap, newclass = newclass, infos = infos}
         internal readonly List<Type> types = new List<Type> { null };
         readonly Dictionary<Type, string> preModules = new Dictionary<Type, string>();
         readonly Stack<string> frames = new Stack<string>();   // "" for a module or preload table, else the class name
-        int wrapRef, newclassRef, tracebackRef;
+        int wrapRef, newclassRef, moduleRef, tracebackRef;
         internal int infosRef;
 
         public LuaState()
@@ -99,10 +114,12 @@ return {wrap = wrap, newclass = newclass, infos = infos}
             PushRaw(translator.Ensure);
             PushRaw(ToLua.op_ToString);
             PushRaw(translator.Equal);
-            Check(lua.PCall(5, 1, 0));
+            PushRaw(L => { translator.Push(K(L), types[(int)K(L).ToInteger(1)]); return 1; });
+            Check(lua.PCall(6, 1, 0));
             lua.GetField(-1, "wrap"); wrapRef = lua.Ref(LuaRegistry.Index);
             lua.GetField(-1, "newclass"); newclassRef = lua.Ref(LuaRegistry.Index);
             lua.GetField(-1, "infos"); infosRef = lua.Ref(LuaRegistry.Index);
+            lua.GetField(-1, "module"); moduleRef = lua.Ref(LuaRegistry.Index);
             lua.Pop(1);
             lua.GetGlobal("table");
             lua.GetField(-1, "insert");
@@ -277,28 +294,17 @@ return {wrap = wrap, newclass = newclass, infos = infos}
             }
         }
 
-        public LuaFunction GetFunction(string name, bool beLogMiss = true)
-        {
-            PushPath(lua, name);
-            LuaFunction func = lua.Type(-1) == LuaType.Function ? new LuaFunction(lua.Ref(LuaRegistry.Index), this) : null;
-            if (func == null)
-            {
-                lua.Pop(1);
-                if (beLogMiss) UnityEngine.Debug.LogWarning(string.Format("Lua function {0} not exists", name));
-            }
-            return func;
-        }
+        public LuaFunction GetFunction(string name, bool beLogMiss = true) { return (LuaFunction)GetRef(name, LuaType.Function, beLogMiss); }
 
-        public LuaTable GetTable(string name, bool beLogMiss = true)
+        public LuaTable GetTable(string name, bool beLogMiss = true) { return (LuaTable)GetRef(name, LuaType.Table, beLogMiss); }
+
+        object GetRef(string name, LuaType type, bool beLogMiss)
         {
             PushPath(lua, name);
-            LuaTable table = lua.Type(-1) == LuaType.Table ? new LuaTable(lua.Ref(LuaRegistry.Index), this) : null;
-            if (table == null)
-            {
-                lua.Pop(1);
-                if (beLogMiss) UnityEngine.Debug.LogWarning(string.Format("Lua table {0} not exists", name));
-            }
-            return table;
+            object value = lua.Type(-1) == type ? translator.ToObject(lua, -1) : null;
+            lua.Pop(1);
+            if (value == null && beLogMiss) UnityEngine.Debug.LogWarning(string.Format("Lua {0} {1} not exists", lua.TypeName(type), name));
+            return value;
         }
 
         public void LuaGC(LuaGCOptions what, int data)
@@ -357,7 +363,10 @@ return {wrap = wrap, newclass = newclass, infos = infos}
                 if (lua.RawGet(-2) != LuaType.Table)
                 {
                     lua.Pop(1);
-                    lua.NewTable();
+                    lua.RawGetInteger(LuaRegistry.Index, moduleRef);
+                    lua.PushCopy(-2);
+                    lua.PushString(name);
+                    Check(lua.PCall(2, 1, 0));
                     lua.PushString(name);
                     lua.PushCopy(-2);
                     lua.RawSet(-4);

@@ -2,7 +2,9 @@
 // booleans travel as Lua values; every other object becomes a userdata holding a handle, with the
 // metatable of its type (a reference type keeps one userdata while Lua holds it; __gc frees the handle).
 // A type with no generated wrap is registered by reflection: its public methods (overloads picked by the
-// arguments' count and types), properties, fields, constructors ("New") and enum values.
+// arguments' count and types; a params parameter takes the extra arguments), properties, fields,
+// constructors ("New") and enum values; an array's items are read as arr[0], arr[1], ...
+// A table {x, y, z} is taken where a Vector2 or Vector3 is.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -158,7 +160,7 @@ namespace LuaInterface
                 case LuaType.Boolean: return u == typeof(bool);
                 case LuaType.Number: return IsNumeric(u) || u.IsEnum;
                 case LuaType.String: return u == typeof(string);
-                case LuaType.Table: return u == typeof(LuaTable) || u.IsArray;
+                case LuaType.Table: return u == typeof(LuaTable) || u.IsArray || u == typeof(UnityEngine.Vector2) || u == typeof(UnityEngine.Vector3);
                 case LuaType.Function: return u == typeof(LuaFunction) || typeof(Delegate).IsAssignableFrom(u);
                 case LuaType.UserData: return u.IsInstanceOfType(objects[Handle(l, idx)]);
                 default: return false;
@@ -190,6 +192,12 @@ namespace LuaInterface
                 for (int i = 0; i < items.Length; i++) array.SetValue(ChangeType(items[i], u.GetElementType()), i);
                 return array;
             }
+            if (v is LuaTable vec && (u == typeof(UnityEngine.Vector2) || u == typeof(UnityEngine.Vector3)))
+            {
+                float x = Convert.ToSingle(vec["x"] ?? 0.0), y = Convert.ToSingle(vec["y"] ?? 0.0), z = Convert.ToSingle(vec["z"] ?? 0.0);
+                vec.Dispose();
+                return u == typeof(UnityEngine.Vector2) ? (object)new UnityEngine.Vector2(x, y) : new UnityEngine.Vector3(x, y, z);
+            }
             throw new LuaException(string.Format("expected {0}, got {1}", t.Name, v is double ? "number" : v.GetType().Name));
         }
 
@@ -213,6 +221,8 @@ namespace LuaInterface
             }
             else
             {
+                if (t == typeof(Array))
+                    state.RegVar(".geti", L => { var l = LuaState.K(L); Push(l, ((Array)ToObject(l, 1)).GetValue((long)l.ToNumber(2))); return 1; }, null);
                 var methods = t.GetMethods(Declared).Where(m => !m.IsSpecialName && !m.IsGenericMethodDefinition && !Hidden(m));
                 foreach (var group in methods.GroupBy(m => m.Name))
                 {
@@ -285,14 +295,24 @@ namespace LuaInterface
                 int first = m.IsStatic || created != null ? 1 : 2;
                 if (first == 2 && (n < 1 || l.Type(1) != LuaType.UserData || !CanConvert(l, 1, m.DeclaringType))) continue;
                 ParameterInfo[] ps = m.GetParameters();
-                int given = n - first + 1;
-                if (given > ps.Length || given < ps.Count(p => !p.IsOptional)) continue;
+                int given = n - first + 1, fixedCount = ps.Length;
+                Type rest = null;   // the item type of a params parameter that takes the arguments from fixedCount on
+                if (ps.Length > 0 && ps[ps.Length - 1].IsDefined(typeof(ParamArrayAttribute), false)
+                    && (given != ps.Length || !CanConvert(l, n, ps[ps.Length - 1].ParameterType)))
+                    rest = ps[--fixedCount].ParameterType.GetElementType();
+                if (rest == null && given > ps.Length || given < ps.Take(fixedCount).Count(p => !p.IsOptional)) continue;
                 bool fits = true;
-                for (int i = 0; i < given && fits; i++) fits = CanConvert(l, first + i, ps[i].ParameterType);
+                for (int i = 0; i < given && fits; i++) fits = CanConvert(l, first + i, i < fixedCount ? ps[i].ParameterType : rest);
                 if (!fits) continue;
                 object[] args = new object[ps.Length];
-                for (int i = 0; i < ps.Length; i++)
+                for (int i = 0; i < fixedCount; i++)
                     args[i] = i < given ? ChangeType(ToObject(l, first + i), ps[i].ParameterType) : ps[i].DefaultValue;
+                if (rest != null)
+                {
+                    Array extra = Array.CreateInstance(rest, Math.Max(0, given - fixedCount));
+                    for (int i = 0; i < extra.Length; i++) extra.SetValue(ChangeType(ToObject(l, first + fixedCount + i), rest), i);
+                    args[fixedCount] = extra;
+                }
                 object result;
                 if (created != null) result = ((ConstructorInfo)m).Invoke(args);
                 else result = m.Invoke(first == 2 ? ToObject(l, 1) : null, args);

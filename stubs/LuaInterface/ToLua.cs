@@ -82,21 +82,9 @@ namespace LuaInterface
             return (T)o;
         }
 
-        public static Vector2 ToVector2(IntPtr L, int stackPos) { return (Vector2)ToVector(L, stackPos, typeof(Vector2)); }
-        public static Vector3 ToVector3(IntPtr L, int stackPos) { return (Vector3)ToVector(L, stackPos, typeof(Vector3)); }
-
         // A vector comes as the engine's struct or as a table {x, y, z}.
-        static object ToVector(IntPtr L, int stackPos, Type type)
-        {
-            object o = ToObject(L, stackPos);
-            if (o is LuaTable t)
-            {
-                float x = Convert.ToSingle(t["x"] ?? 0.0), y = Convert.ToSingle(t["y"] ?? 0.0), z = Convert.ToSingle(t["z"] ?? 0.0);
-                t.Dispose();
-                return type == typeof(Vector2) ? (object)new Vector2(x, y) : new Vector3(x, y, z);
-            }
-            return ObjectTranslator.ChangeType(o, type);
-        }
+        public static Vector2 ToVector2(IntPtr L, int stackPos) { return (Vector2)ObjectTranslator.ChangeType(ToObject(L, stackPos), typeof(Vector2)); }
+        public static Vector3 ToVector3(IntPtr L, int stackPos) { return (Vector3)ObjectTranslator.ChangeType(ToObject(L, stackPos), typeof(Vector3)); }
 
         [MonoPInvokeCallback(typeof(LuaCSFunction))]
         public static int op_ToString(IntPtr L)

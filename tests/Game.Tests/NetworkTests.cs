@@ -91,10 +91,10 @@ namespace Game.Tests
             LuaManager lua = LuaHelper.GetLuaManager();
             lua.DoString(@"
                 Shop = {}
-                function Shop.New(cls, go, params)
-                    return { TransactionPurchased = function(self, id) Shop.paid = id end,
-                             TransactionFailed = function(self, id, err) Shop.failed = id end }
-                end", "test");
+                Shop.__index = Shop
+                function Shop.New(cls, go, params) return setmetatable({}, cls) end
+                function Shop:TransactionPurchased(id) Shop.paid = id end
+                function Shop:TransactionFailed(id, err) Shop.failed = id end", "test");
             EasyStoreKitCom.AddLuaComponent(new GameObject("Shop"), "Shop", null);
             EngineLoop.Step();
             EasyStoreKitCom.BuyProductWithIdentifier("vip", 1);
