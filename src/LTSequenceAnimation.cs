@@ -92,44 +92,38 @@ public class LTMoveToSplineAnimation : LTAnimation
     }
 }
 
-/// <summary>Turns an object to the given Euler angles over its time (angles past 360 spin it round).</summary>
-public class LTRotateToAnimation : LTAnimation
+/// <summary>Tweens an object to the given vector over its time, by the LeanTween call it is given.</summary>
+public abstract class LTToAnimation : LTAnimation
 {
     GameObject target;
     Vector3 to;
     float time;
+    System.Func<GameObject, Vector3, float, LTDescr> tween;
 
-    public LTRotateToAnimation(GameObject target, Vector3 to, float time)
+    protected LTToAnimation(GameObject target, Vector3 to, float time, System.Func<GameObject, Vector3, float, LTDescr> tween)
     {
         this.target = target;
         this.to = to;
         this.time = time;
+        this.tween = tween;
     }
 
     protected override void Start(System.Action finished)
     {
-        LeanTween.rotate(target, to, time).setOnComplete(finished);
+        tween(target, to, time).setOnComplete(finished);
     }
 }
 
-/// <summary>Scales an object to the given local scale over its time.</summary>
-public class LTScaleToAnimation : LTAnimation
+/// <summary>Turns an object to the given Euler angles over its time (angles past 360 spin it round).</summary>
+public class LTRotateToAnimation : LTToAnimation
 {
-    GameObject target;
-    Vector3 to;
-    float time;
+    public LTRotateToAnimation(GameObject target, Vector3 to, float time) : base(target, to, time, LeanTween.rotate) { }
+}
 
-    public LTScaleToAnimation(GameObject target, Vector3 to, float time)
-    {
-        this.target = target;
-        this.to = to;
-        this.time = time;
-    }
-
-    protected override void Start(System.Action finished)
-    {
-        LeanTween.scale(target, to, time).setOnComplete(finished);
-    }
+/// <summary>Scales an object to the given local scale over its time.</summary>
+public class LTScaleToAnimation : LTToAnimation
+{
+    public LTScaleToAnimation(GameObject target, Vector3 to, float time) : base(target, to, time, LeanTween.scale) { }
 }
 
 /// <summary>Plays its animations all at once and finishes when the last of them has.</summary>

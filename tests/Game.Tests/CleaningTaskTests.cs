@@ -8,23 +8,6 @@ namespace Game.Tests
 {
     public class CleaningTaskTests
     {
-        static Camera Scene()
-        {
-            TestEngine.Fresh();
-            Program.Start(1);
-            var cam = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-            EngineLoop.Step();
-            return cam;
-        }
-
-        static GameObject Box(string name, Vector3 position, int layer)
-        {
-            var go = new GameObject(name) { layer = layer };
-            go.transform.position = position;
-            go.AddComponent<BoxCollider>();
-            return go;
-        }
-
         static PointerEventData PointerAt(Camera cam, Vector3 world)
         {
             Vector3 p = cam.WorldToScreenPoint(world);
@@ -46,11 +29,12 @@ namespace Game.Tests
         [Fact]
         public void ToyBox_TakesOnlyToysOfItsType_DroppedOnItsCollider_OthersGoHome()
         {
-            Camera cam = Scene();
-            var collected = Listen(Events.CLASSIFICATION_COLLECTED);
+            TestEngine.Fresh();
+            Program.Start(1);
+            Camera cam = TestEngine.TapScene();
             var box = new GameObject("Shounaxiang").AddComponent<ShounaxiangType>();
             box.typeIndex = 2;
-            box.collider = Box("BoxCollider", new Vector3(0, 0, 5), LayerInfo.InteractLayer);
+            box.collider = TestEngine.Box("BoxCollider", new Vector3(0, 0, 5), LayerInfo.InteractLayer);
             box.spline = new[] { new GameObject("S0").transform };
 
             KetingItem Toy(string name, int type)
@@ -66,6 +50,7 @@ namespace Game.Tests
                 return item;
             }
             KetingItem car = Toy("Car", 2), doll = Toy("Doll", 3);
+            var collected = Listen(Events.CLASSIFICATION_COLLECTED);
             EngineLoop.Step();
 
             // a toy of another type dropped on the box: the box does nothing
@@ -91,7 +76,9 @@ namespace Game.Tests
         [Fact]
         public void Ashbin_OpensAndTakesOnlyTrashOfItsKind_AMissDropsIt()
         {
-            Camera cam = Scene();
+            TestEngine.Fresh();
+            Program.Start(1);
+            Camera cam = TestEngine.TapScene();
             var collected = Listen(Events.CLASSIFICATION_COLLECTED);
             Ashbin Bin(string name, bool recycle, float x)
             {
@@ -99,7 +86,7 @@ namespace Game.Tests
                 go.AddComponent<Animator>();
                 var bin = go.AddComponent<Ashbin>();
                 bin.recycle = recycle;
-                bin.collider = Box(name + "Collider", new Vector3(x, 0, 5), LayerMask.NameToLayer("InteractLayer"));
+                bin.collider = TestEngine.Box(name + "Collider", new Vector3(x, 0, 5), LayerMask.NameToLayer("InteractLayer"));
                 bin.spline = new[] { new GameObject("S0").transform, new GameObject("S1").transform };
                 return bin;
             }
@@ -173,7 +160,7 @@ namespace Game.Tests
             T("Footprint", Vector3.zero).SetParent(info.dogTran);
             info.dogTran.Find("Footprint").gameObject.SetActive(false);
             info.mopTran = T("Mop", new Vector3(2, 0, 0));
-            info.boxTran = info.checkBox = Box("Floor", Vector3.zero, 0).transform;
+            info.boxTran = info.checkBox = TestEngine.Box("Floor", Vector3.zero, 0).transform;
             info.boxTran.GetComponent<BoxCollider>().size = new Vector3(6, 1, 6);
             info.stainAllTran = T("Stains", Vector3.zero);
             info.mopHeadTranArr = info.stainArr = new Transform[0];
@@ -223,7 +210,7 @@ namespace Game.Tests
             pan.AddComponent<BoxCollider>().isTrigger = true;
             pan.AddComponent<Rigidbody>().isKinematic = true;
             var tip = pan.AddComponent<TipTrashs>();
-            tip.ashbinCollider = Box("Lajitong", new Vector3(5, 0, 0), 0);
+            tip.ashbinCollider = TestEngine.Box("Lajitong", new Vector3(5, 0, 0), 0);
             tip.tipPosition = new GameObject("TipPos").transform;
             tip.tipPosition.position = new Vector3(5, 1, 0);
             tip.tipTargetPosition = tip.ashbinCollider.transform;

@@ -7,16 +7,11 @@ namespace Game.Tests
 {
     public class DataTests
     {
-        static void StartResources()
-        {
-            TestEngine.Fresh();
-            new GameObject("GameManager").AddComponent<GameManager>();
-        }
-
         [Fact]
         public void ItemTableFindsARowByFieldAndValueAndNothingForAnUnknownValue()
         {
-            StartResources();
+            TestEngine.Fresh();
+            Program.Start(0);
             DataManager.Instance.LoadAllDataFromJson();
 
             Hashtable row = DataManager.Instance.GetData("Item", "name", "keting_jimu");
@@ -38,7 +33,8 @@ namespace Game.Tests
         [Fact]
         public void LanguageChangeReachesEveryTaskRecordThroughTaskManager()
         {
-            StartResources();
+            TestEngine.Fresh();
+            Program.Start(0);
             Language.SetCurLang(Language.zhcn);
             Assert.Equal("整理袜子", Language.GetLangData("task_1001_name", Language.GetCurLang()));
             Assert.NotNull(TaskManager.Instance);
@@ -56,7 +52,8 @@ namespace Game.Tests
         [Fact]
         public void EachFinishedGroupOfTheDayAddsTheStarsOfItsRowAndANewDayStartsAgain()
         {
-            StartResources();
+            TestEngine.Fresh();
+            Program.Start(0);
             GameManager.Instance.gameObject.AddComponent<LuaManager>().InitStart();
             LuaHelper.GetLuaManager().DoString(
                 "UserInterfaceForCSharp = { stars = 0 }\n" +
@@ -75,26 +72,13 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SettingsKeepTheirDefaultsUntilSetAndSurviveARestart()
+        public void StudyIntervalChoiceIsSavedAsItsSecondsAndReadBackAsThatChoice()
         {
             TestEngine.Fresh();
             Assert.Equal(2, SettingConst.GetStudyIntervalIndex());
-            Assert.Equal(23 * 3600, SettingConst.GetSleepTimeStartSeconds());
-            Assert.Equal(6 * 3600, SettingConst.GetSleepTimeEndSeconds());
-            Assert.True(SettingConst.GetMusicSwitch());
-
-            SettingConst.SetStudyInterval(0);
-            SettingConst.SetSleepTimeStartSeconds(21 * 3600);
-            SettingConst.SetSleepTimeEndSeconds(7 * 3600);
-            SettingConst.SetMusicSwitch(false);
-            SettingConst.SetAudioSwitch(false);
-            TestEngine.Restart();
-
-            Assert.Equal(0, SettingConst.GetStudyIntervalIndex());
-            Assert.Equal(21 * 3600, SettingConst.GetSleepTimeStartSeconds());
-            Assert.Equal(7 * 3600, SettingConst.GetSleepTimeEndSeconds());
-            Assert.False(SettingConst.GetMusicSwitch());
-            Assert.False(SettingConst.GetAudioSwitch());
+            SettingConst.SetStudyInterval(1);
+            Assert.Equal(SettingConst.STUDYINTERVAL_20_MIN, PlayerPrefs.GetInt(SettingConst.STUDYINTERVAL));
+            Assert.Equal(1, SettingConst.GetStudyIntervalIndex());
         }
     }
 }

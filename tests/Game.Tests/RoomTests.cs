@@ -9,26 +9,12 @@ namespace Game.Tests
 {
     public class RoomTests
     {
-        /// <summary>The scene's camera with its physics raycaster, and the event system that reads Input.</summary>
-        static Camera Scene()
-        {
-            TestEngine.Fresh();
-            return TestEngine.TapScene();
-        }
-
-        static GameObject Clickable(string name, int layer)
-        {
-            var go = new GameObject(name) { layer = layer };
-            go.transform.position = new Vector3(0f, 0f, 5f);
-            go.AddComponent<BoxCollider>();
-            return go;
-        }
-
         [Fact]
         public void TapOnRoomObjectOpensItAndTheNextTapAfterTheClipClosesIt()
         {
-            Scene();
-            GameObject lamp = Clickable("TaiDeng", LayerInfo.KeTingInteractLayer);
+            TestEngine.Fresh();
+            TestEngine.TapScene();
+            GameObject lamp = TestEngine.Box("TaiDeng", new Vector3(0f, 0f, 5f), LayerInfo.KeTingInteractLayer);
             new GameObject("model").transform.SetParent(lamp.transform);
             lamp.transform.GetChild(0).gameObject.AddComponent<Animator>();
             var kaiGuan = lamp.AddComponent<TaiDengInterface>();
@@ -50,9 +36,10 @@ namespace Game.Tests
         [Fact]
         public void TouchClickActionRunsUntilItsTargetIsClickedThenSucceedsAndPutsTheTargetBack()
         {
-            Camera cam = Scene();
+            TestEngine.Fresh();
+            Camera cam = TestEngine.TapScene();
             cam.GetComponent<PhysicsRaycaster>().eventMask = 0;
-            GameObject target = Clickable("target", 0);
+            GameObject target = TestEngine.Box("target", new Vector3(0f, 0f, 5f), 0);
             var action = new TouchClickAction { clickTran = target.transform, layer = LayerInfo.InteractLayer };
             var tree = new GameObject("tree").AddComponent<BehaviorTree>();
             tree.tasks.Add(action);
@@ -73,10 +60,10 @@ namespace Game.Tests
         [Fact]
         public void TouchDragActionSucceedsWhenTheDraggedObjectIsDroppedOntoItsTarget()
         {
-            Scene();
-            GameObject item = Clickable("item", 0);
-            GameObject bin = Clickable("bin", 0);
-            bin.transform.position = new Vector3(2f, 0f, 5f);
+            TestEngine.Fresh();
+            TestEngine.TapScene();
+            GameObject item = TestEngine.Box("item", new Vector3(0f, 0f, 5f), 0);
+            GameObject bin = TestEngine.Box("bin", new Vector3(2f, 0f, 5f), 0);
             var action = new TouchDragAction { dragTran = item.transform, targetTran = bin.transform, layer = LayerInfo.InteractLayer };
             var tree = new GameObject("tree").AddComponent<BehaviorTree>();
             tree.tasks.Add(action);
@@ -118,7 +105,8 @@ namespace Game.Tests
         [Fact]
         public void HomeSceneCameraSwitchToARoomMovesTheCameraThereAndSendsTheRoomChangeWithThatRoom()
         {
-            Camera cam = Scene();
+            TestEngine.Fresh();
+            Camera cam = TestEngine.TapScene();
             new GameObject("GameManager").AddComponent<LuaFramework.GameManager>();
             var rooms = new GameObject("LookAtInfos");
             rooms.SetActive(false);

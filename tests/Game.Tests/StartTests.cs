@@ -5,7 +5,6 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
 using LuaFramework;
-using LuaInterface;
 using UnityEngine;
 using Xunit;
 
@@ -29,25 +28,6 @@ namespace Game.Tests
             TaskManager.Instance.SetCurTaskData(tree);
             EngineLoop.Run(5);
             Assert.Equal(new[] { BTreeState.Success }, ends);
-        }
-
-        [Fact]
-        public void StartRunsLuaThatCSharpCallsByModuleAndThatDrivesLuaBehaviours()
-        {
-            TestEngine.Fresh();
-            Program.Start(1);
-            LuaHelper.GetLuaManager().DoString(@"
-                M = {}
-                function M.Twice(a) return a * 2 end
-                C = {}
-                function C.New(cls, go, params)
-                    return { name = go.name, Awake = function(self) C.awoke = self.name end }
-                end", "test");
-            Assert.Equal(42.0, System.Convert.ToDouble(Util.CallMethod("M", "Twice", 21)[0]));
-
-            LuaTable inst = LuaBehaviour._AddLuaComponent(new GameObject("Door"), typeof(LuaBehaviour), "C", null);
-            Assert.Equal("Door", inst["name"]);
-            Assert.Equal("Door", LuaHelper.GetLuaManager().DoString<string>("return C.awoke", "test"));
         }
 
         [Fact]

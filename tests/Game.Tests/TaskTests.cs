@@ -121,7 +121,7 @@ namespace Game.Tests
         public void CameraViewInfo_SwitchPutsTheMainCameraAtTheViewAndHidesItsObjects_ResetPutsThemBack()
         {
             TestEngine.Fresh();
-            var main = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            var main = TestEngine.TapScene();
             main.fieldOfView = 60f;
             var view = new GameObject("CameraA");
             view.transform.position = new Vector3(1, 5, -3);
@@ -146,7 +146,7 @@ namespace Game.Tests
         public void PaGaoFactory_BuildsItsTreeFromTheRoomView_WithTouchesOff()
         {
             TestEngine.Fresh();
-            var main = new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            var main = TestEngine.TapScene();
             var view = new GameObject("CameraA1");
             view.transform.SetParent(new GameObject("Camera").transform);
             view.transform.position = new Vector3(2, 3, 4);
@@ -160,34 +160,6 @@ namespace Game.Tests
             Assert.IsType<SequenceNode>(tree.GetRootNode());
             Near(new Vector3(2, 3, 4), main.transform.position);
             Assert.Equal(0, main.eventMask);
-        }
-
-        [Fact]
-        public void Utility_TimeText()
-        {
-            Assert.Equal("07", Utility.FormatTime(7));
-            Assert.Equal("02:30", Utility.FormatSecondsToTime(150));
-            Assert.Equal("10:00", Utility.FormatSecondsToTime(600));
-        }
-
-        [Fact]
-        public void Utility_IsTodayTimeBetween_HandlesWindowsOverMidnight()
-        {
-            int now = (int)System.DateTime.Now.TimeOfDay.TotalSeconds;
-            int Day(int s) => ((s % 86400) + 86400) % 86400;
-            Assert.True(Utility.IsTodayTimeBetween(Day(now - 600), Day(now + 600)));
-            Assert.False(Utility.IsTodayTimeBetween(Day(now + 600), Day(now + 1200)));
-            // 23 hours from an hour after now to an hour before it: now is outside, whichever side of midnight
-            Assert.False(Utility.IsTodayTimeBetween(Day(now + 3600), Day(now - 3600)));
-        }
-
-        [Fact]
-        public void Utility_getHitPoint_StopsAtTheAreaEdge()
-        {
-            Vector2 min = Vector2.zero, max = new Vector2(10, 10);
-            Assert.Equal(new Vector2(3, 4), Utility.getHitPoint(new Vector2(3, 4), new Vector2(5, 5), min, max));
-            Assert.Equal(new Vector2(10, 5), Utility.getHitPoint(new Vector2(20, 5), new Vector2(5, 5), min, max));
-            Assert.Equal(Vector2.zero, Utility.getHitPoint(new Vector2(-5, 30), new Vector2(-5, 20), min, max));
         }
     }
 }

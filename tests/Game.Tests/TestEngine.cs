@@ -38,6 +38,15 @@ namespace Game.Tests
             return cam.GetComponent<Camera>();
         }
 
+        /// <summary>An object with a box collider at the given place, on the given layer: what a tap or a drop hits.</summary>
+        public static GameObject Box(string name, Vector3 position, int layer)
+        {
+            var go = new GameObject(name) { layer = layer };
+            go.transform.position = position;
+            go.AddComponent<BoxCollider>();
+            return go;
+        }
+
         /// <summary>A tap in the middle of the screen: pressed one frame, released the next.</summary>
         public static void Tap()
         {

@@ -91,7 +91,7 @@ namespace Game.Tests
         public void LockOpensOnlyWhenTheShownNumeralsAreTappedInOrder()
         {
             TestEngine.Fresh();
-            new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+            TestEngine.TapScene();
             UILock ui = OpenedPanel<UILock>("UILock");
             ui.panelObj = new GameObject("Panel");
             ui.textArray = Enumerable.Range(0, 3).Select(i => new GameObject("Num" + i).AddComponent<Text>()).ToArray();
@@ -157,8 +157,10 @@ namespace Game.Tests
         {
             TestEngine.Fresh();
             int now = NowSeconds();
-            SettingConst.SetSleepTimeStartSeconds((now + 86400 - 600) % 86400);
-            SettingConst.SetSleepTimeEndSeconds((now + 600) % 86400);
+            // a sleep window over midnight (its start later in the day than its end) that holds now
+            bool afternoon = now >= 12 * 3600;
+            SettingConst.SetSleepTimeStartSeconds(afternoon ? now - 600 : 86400 - 600);
+            SettingConst.SetSleepTimeEndSeconds(afternoon ? 600 : now + 600);
             PlayerPrefs.SetInt(SettingConst.STUDYINTERVAL, 1);
             UISleep sleep = OpenedPanel<UISleep>("UISleep");
             sleep.buttonRoleCenter = sleep.gameObject.AddComponent<Button>();
