@@ -45,6 +45,7 @@ namespace UnityEngine
             Time.Advance(deltaTime);
             FrameStarted?.Invoke();
             Physics.UpdateTriggers();
+            Input.SendMouseEvents();
             MonoBehaviour[] snapshot = behaviours.ToArray();
             foreach (MonoBehaviour mb in snapshot)
             {

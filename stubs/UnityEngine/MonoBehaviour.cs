@@ -11,8 +11,8 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool awoken, started, enabledCalled;
-        internal readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal readonly List<InvokeEntry> invokes = new List<InvokeEntry>();
+        internal List<Coroutine> coroutines = new List<Coroutine>();
+        internal List<InvokeEntry> invokes = new List<InvokeEntry>();
 
         internal sealed class InvokeEntry { public string method; public float due; public float repeat; }
 
@@ -22,6 +22,14 @@ namespace UnityEngine
         {
             EngineLoop.Track(this);
             if (gameObject.activeInHierarchy) Wake();
+        }
+
+        internal override void OnCloned(Component original)
+        {
+            // a clone starts its own life (Awake, OnEnable, Start), with none of the original's coroutines or invokes
+            awoken = started = enabledCalled = false;
+            coroutines = new List<Coroutine>();
+            invokes = new List<InvokeEntry>();
         }
 
         void Wake()

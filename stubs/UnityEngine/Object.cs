@@ -1,6 +1,7 @@
 // Engine stand-in (not Unity's code): UnityEngine.Object, GameObject and Component, written from what the
 // game's scripts call. Objects live in one scene kept by EngineLoop; Destroy takes effect at the end of the frame.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -117,14 +118,23 @@ namespace UnityEngine
             return original is GameObject ? clone : map[original];
         }
 
+        /// <summary>Points the clone's fields at the copies: single objects, and arrays and lists of objects (each clone gets its own).</summary>
         static void RemapFields(Component comp, Dictionary<Object, Object> map)
         {
             for (Type t = comp.GetType(); t != null && t != typeof(Component); t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (!typeof(Object).IsAssignableFrom(f.FieldType)) continue;
-                    if (f.GetValue(comp) is Object value && map.TryGetValue(value, out Object mapped)) f.SetValue(comp, mapped);
+                    object value = f.GetValue(comp);
+                    if (value is Object single) { if (map.TryGetValue(single, out Object mapped)) f.SetValue(comp, mapped); continue; }
+                    Type vt = value?.GetType();
+                    Type element = vt == null ? null : vt.IsArray ? vt.GetElementType()
+                        : vt.IsGenericType && vt.GetGenericTypeDefinition() == typeof(List<>) ? vt.GetGenericArguments()[0] : null;
+                    if (element == null || !typeof(Object).IsAssignableFrom(element)) continue;
+                    IList copy = value is Array array ? (IList)array.Clone() : (IList)Activator.CreateInstance(vt, value);
+                    for (int i = 0; i < copy.Count; i++)
+                        if (copy[i] is Object item && map.TryGetValue(item, out Object mapped)) copy[i] = mapped;
+                    f.SetValue(comp, copy);
                 }
             }
         }
@@ -225,11 +235,26 @@ namespace UnityEngine
         {
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (Type needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                    if (needed != null && GetComponent(needed) == null) AddComponent(needed);
+                {
+                    if (needed == null || GetComponent(needed) != null) continue;
+                    if (typeof(Transform).IsAssignableFrom(needed)) ReplaceTransform(needed);
+                    else AddComponent(needed);
+                }
             var c = (Component)Activator.CreateInstance(componentType, true);
             Attach(c);
             if (c is MonoBehaviour mb) mb.Added();
             return c;
+        }
+
+        /// <summary>A required RectTransform takes the plain Transform's place, as in the engine.</summary>
+        void ReplaceTransform(Type transformType)
+        {
+            var t = (Transform)Activator.CreateInstance(transformType, true);
+            t.owner = this;
+            t.TakePlaceOf(transformValue);
+            components[components.IndexOf(transformValue)] = t;
+            transformValue.destroyed = true;
+            transformValue = t;
         }
 
         void Attach(Component c)

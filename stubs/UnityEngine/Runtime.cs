@@ -241,13 +241,16 @@ namespace UnityEngine
     public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, A = 97, Mouse0 = 323, Mouse1 = 324 }
 
     /// <summary>Input as the frame loop is given it: a test or the start sets the pointer and keys with the
-    /// Set* methods (the stand-in's own API), and the values hold until changed; "Down"/"Up" last one frame.</summary>
+    /// Set* methods (the stand-in's own API), and the values hold until changed; "Down"/"Up" last one frame.
+    /// The mouse axes are the pointer's motion since the last frame, and the frame loop sends OnMouseDown,
+    /// OnMouseDrag and OnMouseUp to the collider under the pointer.</summary>
     public static class Input
     {
         static readonly bool[] held = new bool[3], down = new bool[3], up = new bool[3];
         static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>(), keysHeld = new HashSet<KeyCode>();
         static Touch[] touchList = new Touch[0];
-        static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
+        static Vector3 lastMousePosition;
+        static GameObject mouseDownObject;
 
         public static Vector3 mousePosition { get; private set; }
         public static bool multiTouchEnabled { get; set; } = true;
@@ -261,7 +264,12 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
         public static bool GetKey(KeyCode key) { return keysHeld.Contains(key); }
         public static bool GetKeyUp(KeyCode key) { return false; }
-        public static float GetAxis(string axisName) { return axes.TryGetValue(axisName, out float v) ? v : 0f; }
+        /// <summary>"Mouse X"/"Mouse Y": the pointer's motion since the last frame, at the Input Manager's default sensitivity (0.1).</summary>
+        public static float GetAxis(string axisName)
+        {
+            Vector3 moved = mousePosition - lastMousePosition;
+            return axisName == "Mouse X" ? moved.x * 0.1f : axisName == "Mouse Y" ? moved.y * 0.1f : 0f;
+        }
         public static bool anyKeyDown { get { return keysDown.Count > 0 || down[0]; } }
 
         public static void SetMousePosition(Vector3 position) { mousePosition = position; }
@@ -277,10 +285,29 @@ namespace UnityEngine
 
         public static void PressKey(KeyCode key) { keysDown.Add(key); }
 
-        public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
+        /// <summary>Run by the frame loop before Start and Update: OnMouseDown to the object of the collider hit by a ray
+        /// from Camera.main when the button goes down, then OnMouseDrag to it each frame the button is held and
+        /// OnMouseUp when it comes up.</summary>
+        internal static void SendMouseEvents()
+        {
+            if (GetMouseButtonDown(0))
+            {
+                Camera cam = Camera.main;
+                mouseDownObject = cam != null && Physics.Raycast(cam.ScreenPointToRay(mousePosition), out RaycastHit hit, cam.farClipPlane,
+                    cam.cullingMask & cam.eventMask & Physics.DefaultRaycastLayers) ? hit.collider.gameObject : null;
+                if (mouseDownObject != null) mouseDownObject.SendMessage("OnMouseDown", null, SendMessageOptions.DontRequireReceiver);
+            }
+            else if (mouseDownObject != null)
+            {
+                bool stillHeld = GetMouseButton(0);
+                mouseDownObject.SendMessage(stillHeld ? "OnMouseDrag" : "OnMouseUp", null, SendMessageOptions.DontRequireReceiver);
+                if (!stillHeld) mouseDownObject = null;
+            }
+        }
 
         internal static void EndFrame()
         {
+            lastMousePosition = mousePosition;
             Array.Clear(down, 0, down.Length);
             Array.Clear(up, 0, up.Length);
             keysDown.Clear();
@@ -291,8 +318,8 @@ namespace UnityEngine
             EndFrame();
             Array.Clear(held, 0, held.Length);
             touchList = new Touch[0];
-            axes.Clear();
-            mousePosition = Vector3.zero;
+            mousePosition = lastMousePosition = Vector3.zero;
+            mouseDownObject = null;
         }
     }
 

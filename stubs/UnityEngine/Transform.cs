@@ -27,6 +27,18 @@ namespace UnityEngine
             parentValue = null;
         }
 
+        /// <summary>Takes old's place in the hierarchy with its local values (GameObject swaps in a required RectTransform).</summary>
+        internal void TakePlaceOf(Transform old)
+        {
+            localPositionValue = old.localPositionValue;
+            localRotationValue = old.localRotationValue;
+            localScaleValue = old.localScaleValue;
+            children = old.children;
+            foreach (Transform c in children) c.parentValue = this;
+            parentValue = old.parentValue;
+            if (parentValue != null) parentValue.children[parentValue.children.IndexOf(old)] = this;
+        }
+
         public bool hasChanged { get; set; }
 
         public Transform parent { get { return parentValue; } set { SetParent(value, true); } }

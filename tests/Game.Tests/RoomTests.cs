@@ -144,5 +144,39 @@ namespace Game.Tests
             Assert.True(Vector3.Distance(infos.shuFangLookAtInfo.cameraTran.position, cam.transform.position) < 0.01f);
             Assert.Equal((int)LayerInfo.ShuFangInteractLayerMask, cam.GetComponent<PhysicsRaycaster>().eventMask);
         }
+    
+
+        [Fact]
+        public void TheGlobeTurnsAroundItsVerticalAxisUnderASidewaysDrag()
+        {
+            TestEngine.Fresh();
+            TestEngine.TapScene().gameObject.name = "MainCamera";
+            new GameObject("Cameratest_far");
+            var globe = new GameObject("Globe");
+            new GameObject("Center").transform.SetParent(globe.transform);
+            var earth = new GameObject("Earth");
+            earth.transform.SetParent(globe.transform);
+            earth.transform.position = new Vector3(0f, 0f, 5f);
+            earth.AddComponent<BoxCollider>();
+            new GameObject("Child").transform.SetParent(earth.transform);
+            earth.AddComponent<earthRotation>();
+            EngineLoop.Step();
+
+            var at = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+            Input.SetMousePosition(at);
+            Input.SetMouseButton(0, true);
+            EngineLoop.Step();
+            for (int i = 1; i <= 3; i++)
+            {
+                Input.SetMousePosition(at + new Vector3(30f * i, 0f, 0f));
+                EngineLoop.Step();
+            }
+            Input.SetMouseButton(0, false);
+            EngineLoop.Step();
+
+            Vector3 facing = earth.transform.forward;
+            Assert.True(facing.x < -0.2f, facing.ToString());
+            Assert.True(Mathf.Abs(facing.y) < 0.01f, facing.ToString());
+        }
     }
 }

@@ -170,5 +170,30 @@ namespace Game.Tests
             EngineLoop.Step();
             Assert.Equal(1, study.sleepInterval);
         }
+    
+
+        [Fact]
+        public void APanelMadeFromALiveLockDropsInItsOwnPanelAndPointsAtItsOwnNumerals()
+        {
+            TestEngine.Fresh();
+            var live = new GameObject("UILock");
+            var drop = new GameObject("Panel");
+            drop.transform.SetParent(live.transform);
+            drop.transform.localPosition = new Vector3(0f, 400f, 0f);
+            UILock lockUI = live.AddComponent<UILock>();
+            lockUI.panelObj = drop;
+            lockUI.buttonArray = new Button[0];
+            lockUI.textArray = Enumerable.Range(0, 3).Select(i => new GameObject("Num" + i).AddComponent<Text>()).ToArray();
+            foreach (Text t in lockUI.textArray) t.transform.SetParent(drop.transform);
+            EngineLoop.Step();
+
+            GameObject copy = new GameObject("PanelManager").AddComponent<PanelManager>().CreatePanel(live);
+            EngineLoop.Run(40);
+
+            Transform copyDrop = copy.GetComponent<UILock>().panelObj.transform;
+            Assert.NotSame(drop.transform, copyDrop);
+            Assert.True(copyDrop.localPosition.magnitude < 0.01f);
+            Assert.All(copy.GetComponent<UILock>().textArray, t => Assert.Same(copyDrop, t.transform.parent));
+        }
     }
 }
