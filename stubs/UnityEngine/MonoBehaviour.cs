@@ -30,6 +30,12 @@ namespace UnityEngine
             awoken = started = enabledCalled = false;
             coroutines = new List<Coroutine>();
             invokes = new List<InvokeEntry>();
+            // a script's fields that the engine does not serialize (neither public nor [SerializeField]) start as in a new instance
+            object fresh = null;
+            for (Type t = GetType(); t.Assembly != typeof(MonoBehaviour).Assembly; t = t.BaseType)
+                foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    if (!f.IsPublic && !f.IsDefined(typeof(SerializeField)) || f.IsNotSerialized)
+                        f.SetValue(this, f.GetValue(fresh ??= Activator.CreateInstance(GetType(), true)));
         }
 
         void Wake()
