@@ -47,7 +47,6 @@ namespace LuaInterface
             return results;
         }
 
-        public void Call() { LazyCall(); }
         public void Call<T1>(T1 a1) { LazyCall(a1); }
         public void Call<T1, T2>(T1 a1, T2 a2) { LazyCall(a1, a2); }
         public void Call<T1, T2, T3>(T1 a1, T2 a2, T3 a3) { LazyCall(a1, a2, a3); }

@@ -314,7 +314,6 @@ return {wrap = wrap, newclass = newclass, infos = infos, module = module}
 
         public void LuaSetTop(int newTop) { lua.SetTop(newTop); }
         public void LuaGetField(LuaIndexes index, string key) { lua.GetField((int)index, key); }
-        public void LuaGetField(int index, string key) { lua.GetField(index, key); }
         public void LuaSetField(int index, string key) { lua.SetField(index, key); }
 
         // ---- registration ----
@@ -339,16 +338,6 @@ return {wrap = wrap, newclass = newclass, infos = infos, module = module}
             bool found = lua.RawGetInteger(-1, id) != LuaType.Nil;
             lua.Pop(2);
             return found;
-        }
-
-        // Pushes the instance metatable of a registered type.
-        internal void PushMetaTable(Type t)
-        {
-            lua.RawGetInteger(LuaRegistry.Index, infosRef);
-            lua.RawGetInteger(-1, TypeId(t));
-            lua.GetField(-1, "mt");
-            lua.Replace(-3);
-            lua.Pop(1);
         }
 
         public void BeginModule(string name)

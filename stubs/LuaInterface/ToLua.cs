@@ -163,7 +163,6 @@ namespace LuaInterface
         public static bool CheckType(Type t, IntPtr L, int pos) { return LuaState.Get(L).translator.CanConvert(LuaState.K(L), pos, t); }
         public static bool CheckTypes<T>(IntPtr L, int pos) { return TypeTraits<T>.Check(L, pos); }
         public static bool CheckTypes<T1, T2>(IntPtr L, int pos) { return CheckTypes<T1>(L, pos) && CheckTypes<T2>(L, pos + 1); }
-        public static bool CheckTypes<T1, T2, T3>(IntPtr L, int pos) { return CheckTypes<T1, T2>(L, pos) && CheckTypes<T3>(L, pos + 2); }
 
         public static bool CheckEnumType(Type type, IntPtr L, int pos)
         {
@@ -216,7 +215,6 @@ namespace LuaInterface
         public LuaTable self = null;
         public MethodInfo method = null;
 
-        public LuaDelegate(LuaFunction func) { this.func = func; }
         public LuaDelegate(LuaFunction func, LuaTable self) { this.func = func; this.self = self; }
 
         protected object[] Run(params object[] args) { return func.LazyCall(args); }
