@@ -1,7 +1,7 @@
-// Engine stand-in (not Unity's code): Animator and Animation remember the state they were told to play; the
-// Animator reports its progress from the time gone by; clips are holders of a name and a length (missing art:
-// a state with no clip of its name lasts one second). Audio sources and clips hold what is set on them; the
-// particle system remembers whether it plays.
+// Engine stand-in (not Unity's code): the Animator remembers the state it was told to play and reports its
+// progress from the time gone by; clips are holders of a name and a length (missing art: a state with no clip
+// of its name lasts one second). Audio sources and clips hold what is set on them. Animation and the particle
+// system take their calls and show nothing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -45,8 +45,6 @@ namespace UnityEngine
         sealed class LayerState { public string name; public int hash; public float startTime; }
 
         readonly Dictionary<int, LayerState> layers = new Dictionary<int, LayerState>();
-        readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-        readonly Dictionary<int, float> layerWeights = new Dictionary<int, float>();
         float playbackTime;
 
         public RuntimeAnimatorController runtimeAnimatorController { get; set; }
@@ -109,22 +107,20 @@ namespace UnityEngine
         /// <summary>Moves the animator's own clock on by deltaTime seconds, as a manual update does in the engine.</summary>
         public void Update(float deltaTime) { playbackTime += deltaTime * speed; }
 
-        public void SetLayerWeight(int layerIndex, float weight) { layerWeights[layerIndex] = weight; }
+        public void SetLayerWeight(int layerIndex, float weight) { }
 
-        public void SetBool(string name, bool value) { parameters[name] = value; }
+        public void SetBool(string name, bool value) { }
     }
 
     public class AnimationState { }
 
     public class Animation : Behaviour, System.Collections.IEnumerable
     {
-        readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
         public AnimationClip clip { get; set; }
-        string playing;
 
-        public bool Play() { playing = clip != null ? clip.name : ""; return true; }
-        public void CrossFade(string animation, float fadeLength) { playing = animation; }
-        public System.Collections.IEnumerator GetEnumerator() { return states.Values.GetEnumerator(); }
+        public bool Play() { return true; }
+        public void CrossFade(string animation, float fadeLength) { }
+        public System.Collections.IEnumerator GetEnumerator() { return new AnimationState[0].GetEnumerator(); }
     }
 
     public class AudioClip : Object
@@ -195,23 +191,8 @@ namespace UnityEngine
 
     public class ParticleSystem : Component
     {
-        bool playing;
-        public bool isPaused { get; private set; }
-        public int particleCount { get; private set; }
-
-        public void Play() { Play(true); }
-        public void Play(bool withChildren)
-        {
-            playing = true; isPaused = false;
-            if (withChildren) foreach (ParticleSystem c in GetComponentsInChildren<ParticleSystem>(true)) if (c != this) c.Play(false);
-        }
-        public void Stop() { Stop(true); }
-        public void Stop(bool withChildren)
-        {
-            playing = false;
-            if (withChildren) foreach (ParticleSystem c in GetComponentsInChildren<ParticleSystem>(true)) if (c != this) c.Stop(false);
-        }
-        public void Clear() { Clear(true); }
-        public void Clear(bool withChildren) { particleCount = 0; }
+        public void Play() { }
+        public void Stop() { }
+        public void Clear() { }
     }
 }
