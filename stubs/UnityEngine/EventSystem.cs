@@ -46,11 +46,7 @@ namespace UnityEngine.EventSystems
 
     public class PointerInputModule : BaseInputModule
     {
-        public class MouseButtonEventData
-        {
-            public PointerEventData.FramePressState buttonState;
-            public PointerEventData buttonData;
-        }
+        public class MouseButtonEventData { }
 
         PointerEventData pointer;
         Vector2 lastPosition;
@@ -151,10 +147,6 @@ namespace UnityEngine.EventSystems
     public class EventSystem : UIBehaviour
     {
         public static EventSystem current { get; set; }
-        public GameObject currentSelectedGameObject { get; private set; }
-        public GameObject firstSelectedGameObject { get; set; }
-        public bool sendNavigationEvents { get; set; } = true;
-        public int pixelDragThreshold { get; set; } = 10;
         public BaseInputModule currentInputModule { get { return GetComponent<BaseInputModule>(); } }
 
         protected virtual void OnEnable() { if (current == null) current = this; }
@@ -165,29 +157,10 @@ namespace UnityEngine.EventSystems
             if (current != this) return;
             currentInputModule?.Process();
         }
-
-        public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
-
-        public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
-        {
-            foreach (BaseRaycaster r in BaseRaycaster.all.ToArray())
-                if (r != null && r.isActiveAndEnabled) r.Raycast(eventData, raycastResults);
-            raycastResults.Sort((a, b) => a.distance.CompareTo(b.distance));
-        }
-
-        public bool IsPointerOverGameObject() { return IsPointerOverGameObject(-1); }
-
-        public bool IsPointerOverGameObject(int pointerId)
-        {
-            var results = new List<RaycastResult>();
-            RaycastAll(new PointerEventData(this) { position = Input.mousePosition }, results);
-            return results.Any(r => r.module is UnityEngine.UI.GraphicRaycaster);
-        }
     }
 
     public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IPointerDownHandler, IPointerUpHandler,
-        IPointerClickHandler, IInitializePotentialDragHandler, IBeginDragHandler, IDragHandler, IEndDragHandler, IDropHandler,
-        IScrollHandler, IUpdateSelectedHandler, ISelectHandler, IDeselectHandler, IMoveHandler, ISubmitHandler, ICancelHandler
+        IPointerClickHandler, IInitializePotentialDragHandler, IBeginDragHandler, IDragHandler, IEndDragHandler, IDropHandler
     {
         [System.Serializable]
         public class TriggerEvent : UnityEngine.Events.UnityEvent<BaseEventData> { }
@@ -218,13 +191,6 @@ namespace UnityEngine.EventSystems
         public virtual void OnDrag(PointerEventData eventData) { Send(EventTriggerType.Drag, eventData); }
         public virtual void OnEndDrag(PointerEventData eventData) { Send(EventTriggerType.EndDrag, eventData); }
         public virtual void OnDrop(PointerEventData eventData) { Send(EventTriggerType.Drop, eventData); }
-        public virtual void OnScroll(PointerEventData eventData) { Send(EventTriggerType.Scroll, eventData); }
-        public virtual void OnUpdateSelected(BaseEventData eventData) { Send(EventTriggerType.UpdateSelected, eventData); }
-        public virtual void OnSelect(BaseEventData eventData) { Send(EventTriggerType.Select, eventData); }
-        public virtual void OnDeselect(BaseEventData eventData) { Send(EventTriggerType.Deselect, eventData); }
-        public virtual void OnMove(AxisEventData eventData) { Send(EventTriggerType.Move, eventData); }
-        public virtual void OnSubmit(BaseEventData eventData) { Send(EventTriggerType.Submit, eventData); }
-        public virtual void OnCancel(BaseEventData eventData) { Send(EventTriggerType.Cancel, eventData); }
     }
 
     public class EventHandle { }
