@@ -22,8 +22,6 @@ namespace UnityEngine
 
         public static bool QuitRequested { get; internal set; }
 
-        public static int FrameCount { get { return Time.frameCount; } }
-
         internal static void Register(GameObject go) { if (!objects.Contains(go)) objects.Add(go); }
         internal static void Unregister(GameObject go) { objects.Remove(go); }
         internal static void Track(MonoBehaviour mb) { if (!behaviours.Contains(mb)) behaviours.Add(mb); }
@@ -32,8 +30,6 @@ namespace UnityEngine
         internal static IEnumerable<GameObject> AllObjects() { return objects.ToArray(); }
 
         internal static IEnumerable<GameObject> RootObjects() { return objects.Where(o => o.transform.parent == null).ToArray(); }
-
-        public static GameObject[] GetRootGameObjects() { return RootObjects().ToArray(); }
 
         internal static void QueueDestroy(Object obj) { if (!destroyQueue.Contains(obj)) destroyQueue.Add(obj); }
 
