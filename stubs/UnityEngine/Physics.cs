@@ -41,10 +41,8 @@ namespace UnityEngine
         }
     }
 
-    public enum QueryTriggerInteraction { UseGlobal, Ignore, Collide }
     public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
     public enum CollisionDetectionMode { Discrete, Continuous, ContinuousDynamic, ContinuousSpeculative }
-    public enum RigidbodyInterpolation { None, Interpolate, Extrapolate }
 
     [Flags]
     public enum RigidbodyConstraints
@@ -57,8 +55,6 @@ namespace UnityEngine
     {
         public bool enabled { get; set; } = true;
         public bool isTrigger { get; set; }
-        public PhysicMaterial material { get; set; }
-        public PhysicMaterial sharedMaterial { get; set; }
         public Rigidbody attachedRigidbody { get { return GetComponentInParent<Rigidbody>(); } }
 
         /// <summary>The local box the collider covers, before the transform.</summary>
@@ -75,12 +71,6 @@ namespace UnityEngine
                     world.Encapsulate(transform.TransformPoint(local.center + new Vector3((i & 1) == 0 ? -e.x : e.x, (i & 2) == 0 ? -e.y : e.y, (i & 4) == 0 ? -e.z : e.z)));
                 return world;
             }
-        }
-
-        public Vector3 ClosestPoint(Vector3 position)
-        {
-            Bounds b = bounds;
-            return Vector3.Max(b.min, Vector3.Min(b.max, position));
         }
 
         public bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
@@ -131,29 +121,21 @@ namespace UnityEngine
         internal override Bounds LocalBox { get { return sharedMesh != null ? sharedMesh.bounds : new Bounds(Vector3.zero, Vector3.one); } }
     }
 
-    public class PhysicMaterial : Object { }
-
     /// <summary>Contact reports: nothing simulates contacts, so these are only the types the callbacks name.</summary>
-    public class Collision { public Collider collider { get; set; } public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } } }
-    public class Collider2D : Component { public bool enabled { get; set; } = true; public bool isTrigger { get; set; } }
-    public class Collision2D { public Collider2D collider { get; set; } public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } } }
-    public class ControllerColliderHit { public Collider collider { get; set; } public GameObject gameObject { get { return collider != null ? collider.gameObject : null; } } }
+    public class Collision { }
+    public class Collider2D : Component { }
+    public class Collision2D { }
+    public class ControllerColliderHit { }
 
     public class Rigidbody : Component
     {
         public float mass { get; set; } = 1f;
         public float drag { get; set; }
-        public float angularDrag { get; set; } = 0.05f;
         public bool useGravity { get; set; } = true;
         public bool isKinematic { get; set; }
-        public bool freezeRotation { get; set; }
         public Vector3 velocity { get; set; }
-        public Vector3 angularVelocity { get; set; }
         public RigidbodyConstraints constraints { get; set; }
         public CollisionDetectionMode collisionDetectionMode { get; set; }
-        public RigidbodyInterpolation interpolation { get; set; }
-        public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-        public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
 
         public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 
@@ -164,13 +146,7 @@ namespace UnityEngine
             velocity += mode == ForceMode.VelocityChange || mode == ForceMode.Acceleration ? force : force / Math.Max(mass, 1e-6f);
         }
 
-        public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
         public void AddForce(float x, float y, float z, ForceMode mode) { AddForce(new Vector3(x, y, z), mode); }
-        public void AddTorque(Vector3 torque) { angularVelocity += torque; }
-        public void MovePosition(Vector3 p) { transform.position = p; }
-        public void MoveRotation(Quaternion r) { transform.rotation = r; }
-        public void Sleep() { velocity = Vector3.zero; angularVelocity = Vector3.zero; }
-        public void WakeUp() { }
     }
 
     public struct RaycastHit
@@ -179,7 +155,6 @@ namespace UnityEngine
         internal RaycastHit(Collider c, Vector3 p, float d) { hitCollider = c; point = p; distance = d; normal = Vector3.up; textureCoord = Vector2.zero; }
         public Collider collider { get { return hitCollider; } }
         public Transform transform { get { return hitCollider != null ? hitCollider.transform : null; } }
-        public Rigidbody rigidbody { get { return hitCollider != null ? hitCollider.attachedRigidbody : null; } }
         public Vector3 point { get; set; }
         public Vector3 normal { get; set; }
         public float distance { get; set; }
@@ -189,8 +164,6 @@ namespace UnityEngine
     public static class Physics
     {
         public const int DefaultRaycastLayers = ~4;
-        public const int AllLayers = -1;
-        public static Vector3 gravity { get; set; } = new Vector3(0, -9.81f, 0);
         public static bool queriesHitTriggers { get; set; } = true;
 
         static IEnumerable<RaycastHit> Hits(Ray ray, float maxDistance, int layerMask)
@@ -203,13 +176,7 @@ namespace UnityEngine
             }
         }
 
-        public static RaycastHit[] RaycastAll(Ray ray) { return RaycastAll(ray, Mathf.Infinity, DefaultRaycastLayers); }
-        public static RaycastHit[] RaycastAll(Ray ray, float maxDistance) { return RaycastAll(ray, maxDistance, DefaultRaycastLayers); }
         public static RaycastHit[] RaycastAll(Ray ray, float maxDistance, int layerMask) { return Hits(ray, maxDistance, layerMask).OrderBy(h => h.distance).ToArray(); }
-        public static RaycastHit[] RaycastAll(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-        {
-            return RaycastAll(new Ray(origin, direction), maxDistance, layerMask);
-        }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {
@@ -218,33 +185,10 @@ namespace UnityEngine
             return hits.Length > 0;
         }
 
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask, QueryTriggerInteraction q)
-        {
-            return Raycast(ray, out hitInfo, maxDistance, layerMask);
-        }
-
-        public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-        {
-            return Raycast(ray, out _, maxDistance, layerMask);
-        }
-
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
         {
             return Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
         }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers)
-        {
-            return Raycast(new Ray(origin, direction), out _, maxDistance, layerMask);
-        }
-
-        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers)
-        {
-            return Object.FindObjectsOfType<Collider>().Where(c => c.enabled && (layerMask & (1 << c.gameObject.layer)) != 0
-                && (c.ClosestPoint(position) - position).sqrMagnitude <= radius * radius).ToArray();
-        }
-
-        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true) { }
 
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
 
@@ -290,8 +234,6 @@ namespace UnityEngine
         public delegate void CameraCallback(Camera cam);
         public enum StereoscopicEye { Left, Right }
 
-        public static CameraCallback onPreCull, onPreRender, onPostRender;
-
         public float fieldOfView { get; set; } = 60f;
         public float nearClipPlane { get; set; } = 0.3f;
         public float farClipPlane { get; set; } = 1000f;
@@ -301,15 +243,10 @@ namespace UnityEngine
         public int cullingMask { get; set; } = -1;
         public int eventMask { get; set; } = -1;
         public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
-        public Color backgroundColor { get; set; }
         public RenderTexture targetTexture { get; set; }
-        public Rect rect { get; set; } = new Rect(0, 0, 1, 1);
-        public bool allowHDR { get; set; }
-        public bool allowMSAA { get; set; }
         public float aspect { get { return Screen.height == 0 ? 1f : (float)pixelWidth / pixelHeight; } }
         public int pixelWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
         public int pixelHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
-        public CameraType cameraType { get; set; } = CameraType.Game;
 
         /// <summary>The first enabled camera tagged MainCamera, as in the engine.</summary>
         public static Camera main
@@ -321,10 +258,6 @@ namespace UnityEngine
         {
             get { return Object.FindObjectsOfType<Camera>().Where(c => c.enabled).OrderBy(c => c.depth).ToArray(); }
         }
-
-        public static int allCamerasCount { get { return allCameras.Length; } }
-
-        public void Render() { }
 
         public Ray ScreenPointToRay(Vector3 pos)
         {
@@ -372,20 +305,5 @@ namespace UnityEngine
             }
             return transform.position + transform.rotation * local;
         }
-
-        public Vector3 WorldToViewportPoint(Vector3 position)
-        {
-            Vector3 s = WorldToScreenPoint(position);
-            return new Vector3(s.x / pixelWidth, s.y / pixelHeight, s.z);
-        }
-
-        public Vector3 ViewportToWorldPoint(Vector3 position)
-        {
-            return ScreenToWorldPoint(new Vector3(position.x * pixelWidth, position.y * pixelHeight, position.z));
-        }
-
-        public Ray ViewportPointToRay(Vector3 position) { return ScreenPointToRay(new Vector3(position.x * pixelWidth, position.y * pixelHeight, 0f)); }
-
-        public Vector3 ScreenToViewportPoint(Vector3 position) { return new Vector3(position.x / pixelWidth, position.y / pixelHeight, position.z); }
     }
 }
