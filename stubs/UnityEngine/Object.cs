@@ -195,12 +195,12 @@ namespace UnityEngine
         public Component AddComponent(Type componentType)
         {
             foreach (RequireComponent req in componentType.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type needed in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-                {
-                    if (needed == null || GetComponent(needed) != null) continue;
-                    if (typeof(Transform).IsAssignableFrom(needed)) ReplaceTransform(needed);
-                    else AddComponent(needed);
-                }
+            {
+                Type needed = req.m_Type0;
+                if (GetComponent(needed) != null) continue;
+                if (typeof(Transform).IsAssignableFrom(needed)) ReplaceTransform(needed);
+                else AddComponent(needed);
+            }
             var c = (Component)Activator.CreateInstance(componentType, true);
             Attach(c);
             if (c is MonoBehaviour mb) mb.Added();
@@ -411,6 +411,7 @@ namespace UnityEngine
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return owner.GetComponentsInChildren<T>(includeInactive); }
         public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
         public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { owner.SendMessageUpwards(methodName, value, options); }
+        public void SendMessageUpwards(string methodName, SendMessageOptions options) { owner.SendMessageUpwards(methodName, null, options); }
 
         internal override void DestroyNow()
         {
