@@ -70,16 +70,8 @@ namespace Game.Tests
             EngineLoop.Run(3);
             Assert.Equal(TaskStatus.Running, tree.ExecutionStatus);
 
-            var at = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
-            Input.SetMousePosition(at);
-            Input.SetMouseButton(0, true);
+            TestEngine.Drag(65f, 4);
             EngineLoop.Step();
-            for (int i = 1; i <= 4; i++)
-            {
-                Input.SetMousePosition(at + new Vector3(65f * i, 0f, 0f));
-                EngineLoop.Step();
-            }
-            EngineLoop.Run(2);
 
             Assert.True(item.transform.position.x > 1f);
             Assert.Equal(TaskStatus.Success, tree.ExecutionStatus);
@@ -150,17 +142,7 @@ namespace Game.Tests
             earth.AddComponent<earthRotation>();
             EngineLoop.Step();
 
-            var at = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
-            Input.SetMousePosition(at);
-            Input.SetMouseButton(0, true);
-            EngineLoop.Step();
-            for (int i = 1; i <= 3; i++)
-            {
-                Input.SetMousePosition(at + new Vector3(30f * i, 0f, 0f));
-                EngineLoop.Step();
-            }
-            Input.SetMouseButton(0, false);
-            EngineLoop.Step();
+            TestEngine.Drag(30f, 3);
 
             Vector3 facing = earth.transform.forward;
             Assert.True(facing.x < -0.2f, facing.ToString());

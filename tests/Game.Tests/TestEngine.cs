@@ -56,5 +56,21 @@ namespace Game.Tests
             Input.SetMouseButton(0, false);
             EngineLoop.Step();
         }
+
+        /// <summary>A drag from the middle of the screen: pressed, moved sideways by dx a frame for the given frames, released.</summary>
+        public static void Drag(float dx, int frames)
+        {
+            var at = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+            Input.SetMousePosition(at);
+            Input.SetMouseButton(0, true);
+            EngineLoop.Step();
+            for (int i = 1; i <= frames; i++)
+            {
+                Input.SetMousePosition(at + new Vector3(dx * i, 0f, 0f));
+                EngineLoop.Step();
+            }
+            Input.SetMouseButton(0, false);
+            EngineLoop.Step();
+        }
     }
 }
