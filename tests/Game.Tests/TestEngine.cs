@@ -48,14 +48,7 @@ namespace Game.Tests
         }
 
         /// <summary>A tap in the middle of the screen: pressed one frame, released the next.</summary>
-        public static void Tap()
-        {
-            Input.SetMousePosition(new Vector3(Screen.width / 2f, Screen.height / 2f, 0f));
-            Input.SetMouseButton(0, true);
-            EngineLoop.Step();
-            Input.SetMouseButton(0, false);
-            EngineLoop.Step();
-        }
+        public static void Tap() { Drag(0f, 0); }
 
         /// <summary>A drag from the middle of the screen: pressed, moved sideways by dx a frame for the given frames, released.</summary>
         public static void Drag(float dx, int frames)
