@@ -42,7 +42,8 @@ namespace LuaFramework {
         protected void Awake() {
             LuaTable cls = _luaClsTable;
             if (cls == null) {
-                string clsName = string.IsNullOrEmpty(_luaClsName) ? name : _luaClsName;
+                // A panel wakes inside Instantiate, before PanelManager takes off the "(Clone)" suffix.
+                string clsName = string.IsNullOrEmpty(_luaClsName) ? name.Replace("(Clone)", string.Empty) : _luaClsName;
                 cls = LuaHelper.GetLuaManager().GetLuaState().GetTable(clsName);
             }
             if (cls != null) {

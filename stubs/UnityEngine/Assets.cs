@@ -81,6 +81,10 @@ namespace UnityEngine
             return asset;
         }
 
+        /// <summary>The stand-in's own API: a test puts a prefab it built where Load finds it, as if it lay under
+        /// Resources (the game's prefabs are not in the repo).</summary>
+        public static void AddPrefab(string path, GameObject prefab) { loaded[typeof(GameObject).FullName + ":" + path] = prefab; }
+
         public static Object Load(string path) { return Load(path, typeof(Object)); }
 
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }

@@ -235,6 +235,13 @@ namespace UnityEngine
             return null;
         }
 
+        /// <summary>The first component whose class has this name (how the game's Lua reaches a script that has no wrap).</summary>
+        public Component GetComponent(string type)
+        {
+            foreach (Component c in components) if (c.GetType().Name == type && !c.destroyed) return c;
+            return null;
+        }
+
         public T[] GetComponents<T>() { return GetComponents(typeof(T)).Cast<T>().ToArray(); }
 
         public Component[] GetComponents(Type type) { return components.Where(c => type.IsInstanceOfType(c) && !c.destroyed).ToArray(); }
@@ -404,6 +411,8 @@ namespace UnityEngine
 
         public bool CompareTag(string tag) { return owner.CompareTag(tag); }
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
+        public Component GetComponent(Type type) { return owner.GetComponent(type); }
+        public Component GetComponent(string type) { return owner.GetComponent(type); }
         public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return owner.GetComponentInChildren<T>(); }
         public T GetComponentInChildren<T>(bool includeInactive) { return owner.GetComponentInChildren<T>(includeInactive); }

@@ -186,14 +186,16 @@ namespace UnityEngine
 
     public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, A = 97, Mouse0 = 323, Mouse1 = 324 }
 
-    /// <summary>Input as the frame loop is given it: a test or the start sets the pointer and its buttons with the
-    /// Set* methods (the stand-in's own API), and the values hold until changed; "Down"/"Up" last one frame.
+    /// <summary>Input as the frame loop is given it: a test or the start sets the pointer, its buttons and the touches
+    /// with the Set* methods and presses a key with PressKey (the stand-in's own API); the values hold until changed,
+    /// "Down"/"Up" and a pressed key last one frame.
     /// The mouse axes are the pointer's motion since the last frame, and the frame loop sends OnMouseDown,
     /// OnMouseDrag and OnMouseUp to the collider under the pointer.</summary>
     public static class Input
     {
         static readonly bool[] held = new bool[3], down = new bool[3], up = new bool[3];
-        static readonly Touch[] touchList = new Touch[0];
+        static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+        static Touch[] touchList = new Touch[0];
         static Vector3 lastMousePosition;
         static GameObject mouseDownObject;
 
@@ -205,7 +207,7 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return held[button]; }
         public static bool GetMouseButtonDown(int button) { return down[button]; }
         public static bool GetMouseButtonUp(int button) { return up[button]; }
-        public static bool GetKeyDown(KeyCode key) { return false; }
+        public static bool GetKeyDown(KeyCode key) { return keysDown.Contains(key); }
         /// <summary>"Mouse X"/"Mouse Y": the pointer's motion since the last frame, at the Input Manager's default sensitivity (0.1).</summary>
         public static float GetAxis(string axisName)
         {
@@ -214,6 +216,10 @@ namespace UnityEngine
         }
 
         public static void SetMousePosition(Vector3 position) { mousePosition = position; }
+
+        public static void SetTouches(params Touch[] current) { touchList = current; }
+
+        public static void PressKey(KeyCode key) { keysDown.Add(key); }
 
         public static void SetMouseButton(int button, bool pressed)
         {
@@ -247,6 +253,7 @@ namespace UnityEngine
             lastMousePosition = mousePosition;
             Array.Clear(down, 0, down.Length);
             Array.Clear(up, 0, up.Length);
+            keysDown.Clear();
         }
 
         internal static void ResetState()
@@ -255,6 +262,7 @@ namespace UnityEngine
             Array.Clear(held, 0, held.Length);
             mousePosition = lastMousePosition = Vector3.zero;
             mouseDownObject = null;
+            touchList = new Touch[0];
         }
     }
 

@@ -119,5 +119,33 @@ namespace Game.Tests
             Assert.True(Game1.isStart && SphereTranslateMgr.m_bIsSphereDrop);
             Game1.isSong = false;
         }
+
+        static void Touch(TouchPhase phase, Vector3 at)
+        {
+            Input.SetMousePosition(at);
+            Input.SetTouches(new Touch { position = at, phase = phase });
+            EngineLoop.Step();
+        }
+
+        [Fact]
+        public void ATouchDraggedAlongTheDialsRingTurnsItAQuarterToTheFourthGame()
+        {
+            TestEngine.Fresh();
+            NewStart();
+            GlobalHelper.IsTurn = true;
+            var dial = new GameObject("TurnTable");
+            dial.AddComponent<Image>();
+            dial.GetComponent<RectTransform>().sizeDelta = new Vector2(1000f, 1000f);
+            dial.AddComponent<TurnTable>();
+
+            // On the UI camera (orthographic, size 5) world (2, 3) lies on the ring around (0, 5.4); the drag ends at world x 3.
+            Touch(TouchPhase.Began, new Vector3(817f, 600f, 0f));
+            Touch(TouchPhase.Moved, new Vector3(892f, 600f, 0f));
+            Touch(TouchPhase.Ended, new Vector3(892f, 600f, 0f));
+            Input.SetTouches();
+
+            Assert.Equal(90f, dial.transform.rotation.eulerAngles.z, 1);
+            Assert.Equal(AttTypeDefine.EPianoGameType.eGame4, TurnTable.m_oNowGame);
+        }
     }
 }

@@ -197,5 +197,26 @@ namespace Game.Tests
             Assert.True(copyDrop.localPosition.magnitude < 0.01f);
             Assert.All(copy.GetComponent<UILock>().textArray, t => Assert.Same(copyDrop, t.transform.parent));
         }
+
+        [Fact]
+        public void EscapeOpensTheLeavePromptWhoseOkQuits()
+        {
+            TestEngine.Fresh();
+            Program.Start(1);
+            var prefab = new GameObject("UIMessage");
+            UIMessage message = prefab.AddComponent<UIMessage>();
+            message.text = new GameObject("Text").AddComponent<Text>();
+            message.text.transform.SetParent(prefab.transform);
+            Resources.AddPrefab("UI/Message/UIMessage", prefab);
+
+            Input.PressKey(KeyCode.Escape);
+            EngineLoop.Step();
+            UIMessage prompt = GameObject.Find("/UIRoot/UIMessage").GetComponent<UIMessage>();
+            Assert.Equal("确认离开吗？", prompt.text.text);
+            Assert.False(EngineLoop.QuitRequested);
+            prompt.clickOK();
+
+            Assert.True(EngineLoop.QuitRequested);
+        }
     }
 }
