@@ -120,7 +120,7 @@ namespace Game.Tests
             Game1.isSong = false;
         }
 
-        static void Touch(TouchPhase phase, Vector3 at)
+        static void TouchAt(TouchPhase phase, Vector3 at)
         {
             Input.SetMousePosition(at);
             Input.SetTouches(new Touch { position = at, phase = phase });
@@ -139,9 +139,9 @@ namespace Game.Tests
             dial.AddComponent<TurnTable>();
 
             // On the UI camera (orthographic, size 5) world (2, 3) lies on the ring around (0, 5.4); the drag ends at world x 3.
-            Touch(TouchPhase.Began, new Vector3(817f, 600f, 0f));
-            Touch(TouchPhase.Moved, new Vector3(892f, 600f, 0f));
-            Touch(TouchPhase.Ended, new Vector3(892f, 600f, 0f));
+            TouchAt(TouchPhase.Began, new Vector3(817f, 600f, 0f));
+            TouchAt(TouchPhase.Moved, new Vector3(892f, 600f, 0f));
+            TouchAt(TouchPhase.Ended, new Vector3(892f, 600f, 0f));
             Input.SetTouches();
 
             Assert.Equal(90f, dial.transform.rotation.eulerAngles.z, 1);
