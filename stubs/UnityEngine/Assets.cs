@@ -83,7 +83,9 @@ namespace UnityEngine
 
         /// <summary>The stand-in's own API: a test puts a prefab it built where Load finds it, as if it lay under
         /// Resources (the game's prefabs are not in the repo).</summary>
-        public static void AddPrefab(string path, GameObject prefab) { loaded[typeof(GameObject).FullName + ":" + path] = prefab; }
+        public static void AddPrefab(string path, GameObject prefab) { loaded[Key(path, typeof(GameObject))] = prefab; }
+
+        static string Key(string path, Type type) { return type.FullName + ":" + path; }
 
         public static Object Load(string path) { return Load(path, typeof(Object)); }
 
@@ -91,7 +93,7 @@ namespace UnityEngine
 
         public static Object Load(string path, Type systemTypeInstance)
         {
-            string key = systemTypeInstance.FullName + ":" + path;
+            string key = Key(path, systemTypeInstance);
             if (loaded.TryGetValue(key, out Object cached) && cached) return cached;
             string file = FindFile(path);
             string name = Path.GetFileName(path);
