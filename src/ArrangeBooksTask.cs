@@ -295,9 +295,8 @@ public class ArrangeBooksTask
                 // 6, which is four pairs, drawn from the 6 indices seeded in Awake.
                 for (int i = 0; i < clothTaskInfo.booksTrasform.Length - 8; i += 2)
                 {
-                    // The lower bound is the value of the first remaining entry, not 0. Once that
-                    // entry has been removed, the low slots can no longer be picked.
-                    int number = UnityEngine.Random.Range(clothTaskInfo.numberIndex[0], clothTaskInfo.numberIndex.Count);
+                    // The index is drawn from all remaining entries, starting at 0.
+                    int number = UnityEngine.Random.Range(0, clothTaskInfo.numberIndex.Count);
                     clothTaskInfo.booksTrasform[i].GetComponent<MeshRenderer>().material =
                         clothTaskInfo.bookMat[clothTaskInfo.numberIndex[number]];
                     clothTaskInfo.booksTrasform[i + 1].GetComponent<MeshRenderer>().material =
