@@ -64,13 +64,13 @@ internal class BlowKettle : ActionNode
         if (!execute)
         {
             execute = true;
-            // This is the point one unit along the nozzle's local X axis, but Raycast takes it as
-            // a direction, not a target point.
+            // This is the point one unit along the nozzle's local X axis; Raycast is given the
+            // direction from the nozzle to that point.
             Vector3 translationXAxis = transform.TransformPoint(Vector3.right);
             Debug.DrawLine(transform.position, translationXAxis);
 
             RaycastHit hit;
-            if (Physics.Raycast(transform.position, translationXAxis, out hit, Camera.main.farClipPlane, (int)LayerInfo.UI3dLayerMask))
+            if (Physics.Raycast(transform.position, translationXAxis - transform.position, out hit, Camera.main.farClipPlane, (int)LayerInfo.UI3dLayerMask))
             {
                 foreach (Transform germ_trans in cleanfaucetinfo.Germ)
                 {
