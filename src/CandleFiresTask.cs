@@ -1398,8 +1398,8 @@ public class CandleFiresTask
             //位置重置
             candleFiresInfo._FangYanMianJu.transform.position = newpos;
 
-            // Swaps to the running model, hides the mask and queues the escape run. isExit then
-            // ends the node, so the run is not ticked here to its end.
+            // Swaps to the running model, hides the mask and queues the escape run. isExit is
+            // set when the run ends, so the run is ticked here to its end.
             if (data.pointerEnter != null && data.pointerEnter.name == candleFiresInfo._fangyanLayer.name)
             {
                 candleFiresInfo.DATOU_HUO.SetActive(false);
@@ -1412,8 +1412,11 @@ public class CandleFiresTask
                 {
                     playerAni_Run.Play("Run"); //播放笨笨跑步动画
                 });
+                moveNode.SetEndHandler(delegate
+                {
+                    isExit = true;
+                });
                 seqNode.AddNode(moveNode);
-                isExit = true;
             }
         }
 
