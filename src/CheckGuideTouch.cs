@@ -80,9 +80,8 @@ public class CheckGuideTouch : MonoBehaviour
         // Waits one frame so that positions set in the same frame are final before they are
         // projected to the screen.
         yield return new WaitForEndOfFrame();
-        // Slerp treats the positions as vectors from the world origin. The point is not the
-        // straight midpoint unless both positions are the same distance from it.
-        Vector3 guidePos = Vector3.Slerp(beginTran.position, endTran.position, 0.5f);//求中间点
+        // Lerp gives the straight midpoint between the two positions.
+        Vector3 guidePos = Vector3.Lerp(beginTran.position, endTran.position, 0.5f);//求中间点
                                                                                      //1.设置中间点位
         Vector2 midScrPos = Camera.main.WorldToScreenPoint(guidePos);
         Vector2 localPos;
