@@ -130,6 +130,7 @@ public class CleanTask : SimpleTask {
         MessageDispatcher.RemoveListener(Events.UI_REST, EventIsShowUICallBack);
         MessageDispatcher.RemoveListener(Events.UI_SLEEP, EventIsShowUICallBack);
         MessageDispatcher.RemoveListener(Events.UI_ROLECENTER, EventIsShowUICallBack);
+        MessageDispatcher.RemoveListener(Events.TRASH_HAS_BEEN_COLLECTED, CleanWithSaobaTrashCollected);
         EnabledultiTouch(true);
     }
 
@@ -323,8 +324,8 @@ public class CleanTask : SimpleTask {
         FlyTrans.gameObject.SetActive(true);
         FlyBoundsBoxCollider.gameObject.SetActive(false);       //  只要flytree函数检测flytrans和bound，碰撞盒本身不需要开启。
 
-        // Not removed in CleanWithSaobaExit, so choosing the broom twice would register the
-        // handler twice.
+        // Removed in CleanWithSaobaExit and OnDestroy, so the handler is registered only while
+        // this state runs.
         MessageDispatcher.AddListener(Events.TRASH_HAS_BEEN_COLLECTED, CleanWithSaobaTrashCollected);
 
         Vector3 originPos = saoba.transform.position;
@@ -378,6 +379,7 @@ public class CleanTask : SimpleTask {
     }
 
     private void CleanWithSaobaExit() {
+        MessageDispatcher.RemoveListener(Events.TRASH_HAS_BEEN_COLLECTED, CleanWithSaobaTrashCollected);
         FlyTree = null;
         FlyTrans.gameObject.SetActive(false);
     }
