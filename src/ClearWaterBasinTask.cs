@@ -273,7 +273,7 @@ public class ClearWaterBasinTask : MonoBehaviour
     }
     /// <summary>
     /// Story sequence: it starts with the camera move from B to C and ends after the tap, skipping
-    /// the intro, the turn away and the stars. It does not reset isBlow at the end.
+    /// the intro, the turn away and the stars. It resets isBlow at the end.
     /// </summary>
     public static ParentNode ClearWaterBasinFanStroy01lnternalTask(MyBehaviorTree bTree, ClearWaterBasinTaskInfo clearwaterbasintaskinfo)
     {
@@ -385,7 +385,10 @@ public class ClearWaterBasinTask : MonoBehaviour
             clearwaterbasintaskinfo.Particle[0].gameObject.SetActive(false);
         });
 
-        TaskMethod.GetInstance().Z_WaitTime(bTree, parentNode, 1f);
+        TaskMethod.GetInstance().Z_WaitTime(bTree, parentNode, 1f, (action, args) =>
+        {
+            ClearWaterBasinTaskDraw.isBlow = true;
+        });
 
         return parentNode;
     }
