@@ -1347,7 +1347,6 @@ public class DoTheLaundryTask
                     }
                     m_TaskInfo.tri_XYJ_Xyf.layer = 0;
                 }
-                isOk = false;
             }
             catch (Exception)
             {
