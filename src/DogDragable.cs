@@ -253,6 +253,17 @@ public class DogDragable : MonoBehaviour, IPointerDownHandler, IPointerUpHandler
 
     private void StayToTarget()
     {
+        if (mHintDelayDescr != null)
+        {
+            LeanTween.cancel(mHintDelayDescr.id);
+            mHintDelayDescr = null;
+        }
+        if (mHintDescr != null)
+        {
+            LeanTween.cancel(mHintDescr.id);
+            transform.localScale = oldScale;
+            mHintDescr = null;
+        }
         animatorDog.Play("C_idle");
         transform.position = new Vector3(targetTrans.position.x, C_Idle_Y, targetTrans.position.z);
 
