@@ -179,6 +179,7 @@ public class DragItemCom : MonoBehaviour
                 hitSuccess = true;
                 //拿走拖动物体的触发
                 eventInterface.SetDragHandler(null, null, null);
+                eventInterface.SetDownUpClickHandler(null, null);
 
                 Transform parentTrans = dragGameObjRoot.transform.parent;
                 //移动到指定位置
