@@ -73,9 +73,9 @@ public static class EventManager
         if (callbacks!= null)
         {
 
-            // Adding or removing a listener for this code from inside a callback changes the list
-            // during enumeration and throws.
-            foreach (var call in callbacks)
+            // Adding or removing a listener for this code from inside a callback changes the list,
+            // so a copy is enumerated and the change applies from the next send.
+            foreach (var call in callbacks.ToArray())
             {
                 // Each callback is isolated so one exception is logged and the rest still run.
                 try
