@@ -163,7 +163,8 @@ public class FinishingShoesDraw : MonoBehaviour,IBeginDragHandler,IDragHandler,I
                 {                  
                     SetShoesInCabinet(hit.transform.parent);
                     // The new spot becomes the return position for the next failed drag.
-                    ResetLeftAndRight();
+                    transform.parent.GetChild(0).GetComponent<FinishingShoesDraw>().ResetLeftAndRight();
+                    transform.parent.GetChild(1).GetComponent<FinishingShoesDraw>().ResetLeftAndRight();
                 }
                 else
                 {
@@ -341,6 +342,7 @@ public class FinishingShoesDraw : MonoBehaviour,IBeginDragHandler,IDragHandler,I
             if (hit.collider.name==transform.name && hit.collider.gameObject!=gameObject)
             {
                 islocal = true;
+                hit.collider.GetComponent<FinishingShoesDraw>().islocal = true;
                 MoveShoesInBackGround = false;
                 SetShoesLeftAndRight(gameObject,hit.collider.gameObject);
                 GetShoesAudio(gameObject.name);
