@@ -33,8 +33,7 @@ class FoamArea
 
     public float GetCoverPercent()
     {
-        // Assumes a full 13x13 grid; if Init produced fewer cells, the percent reads higher than
-        // the real coverage.
+        // Measured against the full 13x13 grid that Init builds.
         return (totalNum - rectList.Count) * 1.0f / totalNum;
     }
 
@@ -61,13 +60,12 @@ class FoamArea
         rectList.Clear();
         var ww = totalArea.width / blockNum;
         var hh = totalArea.height / blockNum;
-        // The "- hh" bound stops one cell short, so with a 13 cell split usually only 12 rows and
-        // 12 columns are made; float steps can shift this by one.
-        for (var yy = totalArea.yMin; yy < totalArea.yMax - hh; yy += hh)
+        // Integer cell indices give exactly blockNum rows and blockNum columns.
+        for (var iy = 0; iy < blockNum; iy++)
         {
-            for (var xx = totalArea.xMin; xx < totalArea.xMax - ww; xx += ww)
+            for (var ix = 0; ix < blockNum; ix++)
             {
-                var rect = new Rect(xx, yy, ww, hh);
+                var rect = new Rect(totalArea.xMin + ix * ww, totalArea.yMin + iy * hh, ww, hh);
                 rectList.Add(rect);
             }
         }
