@@ -38,8 +38,8 @@ internal class FoamArea1
 
     public float GetCoverPercent()
     {
-        // Coverage is measured against 169 even if Init built fewer cells; for example, with 169
-        // cells and 40 left, coverage is 129/169, about 0.76.
+        // Coverage is measured against the 169 cells that Init builds; for example, with 40 left,
+        // coverage is 129/169, about 0.76.
         return (float)(totalNum - rectList.Count) / totalNum;
     }
 
@@ -67,11 +67,11 @@ internal class FoamArea1
         float tempWidth = totalArea.width / blockNum;
         float tempHeight = totalArea.height / blockNum;
         // 计算整个区域能划分多少个方块
-        for (float y = totalArea.yMin; y < totalArea.yMax - tempHeight; y += tempHeight)
+        for (int row = 0; row < blockNum; row++)
         {
-            for (float x = totalArea.xMin; x < totalArea.xMax - tempWidth; x += tempWidth)
+            for (int col = 0; col < blockNum; col++)
             {
-                Rect rect = new Rect(x, y, tempWidth, tempHeight);
+                Rect rect = new Rect(totalArea.xMin + col * tempWidth, totalArea.yMin + row * tempHeight, tempWidth, tempHeight);
                 rectList.Add(rect);
             }
         }
