@@ -54,6 +54,7 @@ public class Game1 : MonoBehaviour {
 	/// </summary>
 	private float isCanDead = -1.2f;
 	private bool m_bIsDown;
+	private bool m_bIsHolding;
 
 	void Start () 
 	{
@@ -125,7 +126,7 @@ public class Game1 : MonoBehaviour {
 				float y = SphereList[0].position.y;
 				// Counts as a hit only when the front ball is low enough and its name equals the
 				// key's name.
-				if (y - -1.2f <= this.isCanDead && Name0 == obj.name)
+				if (y - -1.2f <= this.isCanDead && Name0 == obj.name && !m_bIsHolding)
 				{
 					StartCoroutine(SphereDead());
 				}
@@ -145,9 +146,11 @@ public class Game1 : MonoBehaviour {
 		// spawns, then shown again before being despawned.
 		if (SphereList.Count == 1 && isSong&&!isFinal)
 		{
+			m_bIsHolding = true;
 			Image image = target.gameObject.GetComponent<Image>();
 			image.color -= new Color(0, 0, 0, 1);
 			yield return new WaitUntil(() => (1 < SphereList.Count));
+			m_bIsHolding = false;
 			Image image2 = target.gameObject.GetComponent<Image>();
 			image2.color += new Color(0, 0, 0, 1);
 		}
@@ -174,6 +177,7 @@ public class Game1 : MonoBehaviour {
 		m_oMusicTab.SetActive(false);
 		GlobalHelper.IsTurn = true;
 		isSong = false;
+		m_bIsHolding = false;
 		SphereTranslateMgr.StartDrop();
 		// Clears the previous song's object and balls before starting another; skipped on the
 		// first choice.
@@ -237,5 +241,6 @@ public class Game1 : MonoBehaviour {
 			SphereList.Clear();
 		}
 		isSong = false;
+		m_bIsHolding = false;
 	}
 }
