@@ -78,12 +78,9 @@ public class GetSong : MonoBehaviour
                         Transform transform2 = (LuaFramework.LuaHelper.GetResManager().LoadAssetSync(new string[] { "UI/NewPiano/Sphere/" + m_strName }, new System.Type[] { typeof(Transform) }))[0] as Transform;
                         StartPos = Game1.m_vStartPos[index - 49];
                         inst = GlobalHelper.SpherePool.Spawn(transform2, new Vector3(0.6f, 0.6f, 0.6f), StartPos, default(Quaternion));
-                        // Read before GetOrAddComponent below, so a pooled ball without a
-                        // SphereTranslate yet gives null here.
-                        sphere = inst.gameObject.GetComponent<SphereTranslate>();
                         Game1.isStart = true;
                         Game1.SphereList.Add(this.inst);
-                        inst.gameObject.GetOrAddComponent<SphereTranslate>();
+                        sphere = inst.gameObject.GetOrAddComponent<SphereTranslate>();
                         // Marks the final ball only when the song's last character is a note. A
                         // trailing space or '0' leaves no ball marked final.
                         bool flag4 = m_strSong.Length - 1 == i;
