@@ -68,6 +68,11 @@ public class RotateCamera
                 if (Input.GetTouch(0).phase == TouchPhase.Began)
                 {
                     beginDragPos = Input.GetTouch(0).position;
+                    dragDistance = Vector2.zero;
+                }
+                else if (Input.GetTouch(0).phase == TouchPhase.Stationary)
+                {
+                    dragDistance = Vector2.zero;
                 }
                 else if(Input.GetTouch(0).phase == TouchPhase.Moved)
                 {
