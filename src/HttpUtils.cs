@@ -187,8 +187,8 @@ public class HttpUtils
 
             {
 
-                // Keys and values are not URL-encoded. Example: {a:1,b:2} gives "?a=1&b=2".
-                string kv = string.Format("{0}={1}", d.Key, d.Value);
+                // Keys and values are URL-encoded. Example: {a:1,b:2} gives "?a=1&b=2".
+                string kv = string.Format("{0}={1}", WWW.EscapeURL(d.Key), WWW.EscapeURL(d.Value));
 
                 if (!fullurl.EndsWith("?")) fullurl += "&";
 

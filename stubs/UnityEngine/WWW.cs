@@ -63,6 +63,9 @@ namespace UnityEngine
 
         public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
 
+        /// <summary>A string made safe for a URL (UTF-8, a space as '+'), by .NET's WebUtility.</summary>
+        public static string EscapeURL(string s) { return System.Net.WebUtility.UrlEncode(s); }
+
         public void Dispose() { }
     }
 }
