@@ -512,6 +512,7 @@ public class KePengTask
                         currentTra.transform.SetParent(kePengInfo.gameObjNull);
                         currentTra.gameObject.layer = 0;
                         kePengInfo.er_XuYingZhuoDian.transform.GetChild(0).GetComponent<MeshRenderer>().enabled = false;
+                        kePengInfo.er_TriAll[1].SetActive(false);
                         currentTra = null;
                         // Vector2.zero converts implicitly to a Vector3 zero; the start position
                         // has no further use once the guard is placed.
@@ -525,6 +526,7 @@ public class KePengTask
                         currentTra.transform.SetParent(kePengInfo.gameObjNull);
                         currentTra.gameObject.layer = 0;
                         kePengInfo.er_XuYingZhuoDian.transform.GetChild(1).GetComponent<MeshRenderer>().enabled = false;
+                        kePengInfo.er_TriAll[2].SetActive(false);
                         currentTra = null;
                         currentVec = Vector2.zero;
                         index++;
