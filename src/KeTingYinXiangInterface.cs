@@ -26,6 +26,10 @@ public class KeTingYinXiangInterface : KaiGuanInterface
         if (name == KaiAnim)
         {
             animator.Play(name, -1, 0f);
+            if (!string.IsNullOrEmpty(curSoundName))
+            {
+                EffectSound.StopSound(curSoundName);
+            }
             // Random.Range with ints excludes the max, so every index from 0 to 2 can be picked.
             curSoundName = soundPathArr[UnityEngine.Random.Range(0, soundPathArr.Length)];
             LuaHelper.GetSoundManager().EnableBackSound(false);
