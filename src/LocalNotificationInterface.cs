@@ -25,8 +25,8 @@ public class LocalNotificationInterface : MonoBehaviour
     {
         if (newDate > DateTime.Now)
         {
-            // Notification 1 fires after a delay of 10.
-            LocalNotification.SendNotification(1, 10, Application.productName, message, new Color32(0xff, 0x44, 0x44, 255), true, true, true, "");
+            // Notification 1 fires at the requested time.
+            LocalNotification.SendNotification(1, (long)(newDate - DateTime.Now).TotalSeconds, Application.productName, message, new Color32(0xff, 0x44, 0x44, 255), true, true, true, "");
             if (DateTime.Now.Hour >= 12)
             {
                 // Seconds until the next noon. For example, at 15:30:00 this is 86400 - (3*3600 +
