@@ -37,7 +37,9 @@ namespace LogicDog
 
 		public void CheckFootprint()
 		{
-			bool oldContains = boxBounds.Contains(oldDogPos);
+			Vector3 oldPos = oldDogPos;
+			oldPos.y = boxBounds.center.y;
+			bool oldContains = boxBounds.Contains(oldPos);
 			Vector3 dogPos = dogTran.position;
 			dogPos.y = boxBounds.center.y;
 			bool contains = boxBounds.Contains(dogPos);
