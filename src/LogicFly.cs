@@ -249,10 +249,10 @@ public static class LogicFly
                 firstFlyLoop_SequenceNode.AddNode(flyAction);
                 ActionNode checkTimeFly_Action = new ActionNode(bTree, (node, args) =>
                 {
-                    // Once the one-second wait has succeeded, this check resets flyAction and
-                    // keeps running instead of finishing. Before that, it finishes only when at
+                    // Until the one-second wait has succeeded, this check resets flyAction and
+                    // keeps running instead of finishing. After that, it finishes only when at
                     // least one item is still flagged true.
-                    if (waitAction.curState == BTreeState.Success)
+                    if (waitAction.curState != BTreeState.Success)
                     {
                         flyAction.Reset();
                         return BTreeState.Running;
