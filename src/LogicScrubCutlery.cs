@@ -193,7 +193,7 @@ public class LogicScrubCutlery : MonoBehaviour {
             _deterObj.localPosition = _dusterInitPosition;
             _deterObj.eulerAngles = _dusterIniteulerAngles;
 
-            scrubTaskInfo.dusterInterface.transform.localPosition = oldDusterPos;
+            scrubTaskInfo.dusterInterface.transform.position = oldDusterPos;
             scrubTaskInfo.dusterInterface.transform.eulerAngles = oldEulerAngles;
             // Scale is forced here because AddDetergent set a different temporary scale for the
             // duster.
@@ -482,13 +482,13 @@ public class LogicScrubCutlery : MonoBehaviour {
             if (pos != Vector3.one)
             {
                 EffectSound.ResumeSound(SoundName.taskscrub_cx);
-                // beginDragPos is updated on every hit move, so the distance is measured per
-                // event, not from where the drag started. A blob is added only when one move is
-                // longer than dragMinDis.
+                // beginDragPos is updated only when a blob is added, so the distance is measured
+                // from the last blob. A blob is added once the finger has travelled more than
+                // dragMinDis from there.
                 Vector2 dis = data.position - beginDragPos;
-                beginDragPos = data.position;
                 if (dis.magnitude > dragMinDis)
                 {
+                    beginDragPos = data.position;
                     AddFoam(pos);
                 }
             }
