@@ -89,7 +89,7 @@ namespace LuaFramework
         {
             if (BitConverter.IsLittleEndian)
             {
-                return swapByteOrder((int)value);
+                return BitConverter.ToSingle(BitConverter.GetBytes(swapByteOrder(BitConverter.ToInt32(BitConverter.GetBytes(value), 0))), 0);
             }
             return value;
         }
