@@ -40,6 +40,8 @@ namespace LuaFramework
                 // disabled, so a later Enable(true) can unpause it.
                 LuaHelper.GetResManager().LoadAssetAsync(new string[1] { clipPath }, new System.Type[] { typeof(AudioClip) }, (System.Action < UnityEngine.Object[] >)((Object[] objArr) =>
                 {
+                    if (_clipPath != clipPath)
+                        return;
                     AudioClip audioClip = objArr[0] as AudioClip;
                     if (audioClip)
                     {
