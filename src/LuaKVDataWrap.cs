@@ -17,7 +17,7 @@ public class LuaKVDataWrap {
         try {
             int count = LuaInterface.LuaDLL.lua_gettop(L);
             if (count == 0) {
-                LuaKVData obj = new LuaKVData();
+                LuaKVData obj = UnityEngine.ScriptableObject.CreateInstance<LuaKVData>();
                 // Pushed through the UnityEngine.Object overload, the same way the actionData
                 // getter pushes this type.
                 LuaInterface.ToLua.Push(L, (UnityEngine.Object)obj);

@@ -140,7 +140,10 @@ namespace UnityEngine
 
     public class CanvasRenderer : Component { }
 
-    public class ScriptableObject : Object { }
+    public class ScriptableObject : Object
+    {
+        public static T CreateInstance<T>() where T : ScriptableObject, new() { return new T(); }
+    }
 
     /// <summary>JSON of the engine's serialiser: the public and [SerializeField] fields of a [Serializable] class.</summary>
     public static class JsonUtility
