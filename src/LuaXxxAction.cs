@@ -146,6 +146,14 @@ public class LuaXxxAction : Action
 		} else {
 			base.OnBehaviorComplete();
 		}
+		if (luaGetPriority != null) {
+			luaGetPriority.Dispose();
+			luaGetPriority = null;
+		}
+		if (luaGetUtility != null) {
+			luaGetUtility.Dispose();
+			luaGetUtility = null;
+		}
 		if (luaOnAnimatorIK != null) {
 			luaOnAnimatorIK.Dispose();
 			luaOnAnimatorIK = null;
