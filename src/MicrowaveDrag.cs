@@ -12,8 +12,8 @@ public class MicrowaveDrag : MonoBehaviour, IDragHandler, IEndDragHandler, IBegi
     /// </summary>
     private MicrowaveTaskInfo microwaveinfo;
     /// <summary>
-    /// Set in both OnEnable and Start, and the last one run wins: OnEnable runs first, so Start
-    /// overwrites the local position with a world position.
+    /// Set in both OnEnable and Start, and the last one run wins: OnEnable runs first, then Start
+    /// sets it again to the local position.
     /// </summary>
     private Vector3 oldPosition = Vector3.zero;
     public static MicrowaveDrag instance;
@@ -35,7 +35,7 @@ public class MicrowaveDrag : MonoBehaviour, IDragHandler, IEndDragHandler, IBegi
     void Start()
     {
         microwaveinfo = MicrowaveTaskInfo.Instance;
-        oldPosition = transform.position;
+        oldPosition = transform.localPosition;
     }
 
     private void OnEnable()
@@ -99,13 +99,14 @@ public class MicrowaveDrag : MonoBehaviour, IDragHandler, IEndDragHandler, IBegi
         {
             Ray ray = Camera.main.ScreenPointToRay(eventData.position);
             RaycastHit hit;
-            if (Physics.Raycast(ray.origin, ray.direction, out hit, Mathf.Infinity, LayerInfo.ClearUpLayerMask))
+            if (Physics.Raycast(ray.origin, ray.direction, out hit, Mathf.Infinity, LayerInfo.ClearUpLayerMask)
+                && (hit.collider.name == "0" || hit.collider.name == "1" || hit.collider.name == "2" || hit.collider.name == "3"))
             {
                 //表示放在空白菜盘子上面
                 switch (hit.collider.name) //x放置食材位置
                 {
-                    // Slot colliders are named "0" to "3"; any other name skips positioning but
-                    // still reparents the food and counts it.
+                    // Slot colliders are named "0" to "3"; a drop on any other name is treated
+                    // as a miss.
                     case "0":
                         SetGoodsOnTuoPan(hit.collider.transform, 0);//0
                         break;
