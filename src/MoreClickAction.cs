@@ -14,7 +14,7 @@ public class MoreClickAction : Action
     public SharedTransform clickTran;
     [IntLayer]public SharedInt layer = 0;
 
-    TaskStatus _status = TaskStatus.Failure;
+    TaskStatus _status = TaskStatus.Running;
 
     public override void OnStart()
     {
@@ -75,6 +75,6 @@ public class MoreClickAction : Action
             Mt = null;
         }
         // Reset so a rerun of the step waits for a new click.
-        _status = TaskStatus.Failure;
+        _status = TaskStatus.Running;
     }
 }
