@@ -29,6 +29,7 @@ public class MoreTouchDragAction : Action
     private Vector3 _oldPostion = Vector3.zero;
     public override void OnStart()
     {
+        _status = TaskStatus.Running;
         // Replaces the whole event mask, unlike MoreClickAction, so only the chosen layer receives
         // pointer events.
         Camera.main.GetComponent<PhysicsRaycaster>().eventMask = LayerMask.GetMask(LayerMask.LayerToName(layer.Value)); //指定要处理的层级
