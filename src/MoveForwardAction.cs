@@ -43,7 +43,7 @@ public class MoveForwardAction : ActionNode
         }
         // The first look-at point sits thirty percent toward the second point, so the path needs
         // at least two points; the look path is therefore slightly shorter and finishes earlier.
-        charLookAtArr[0] = UnityEngine.Vector3.Slerp(moveArr[0], moveArr[1], 0.3f);
+        charLookAtArr[0] = UnityEngine.Vector3.Lerp(moveArr[0], moveArr[1], 0.3f);
 
         float lookatDis = 0;
         for (int i = charLookAtArr.Length - 1; i > 0; i--)
