@@ -100,8 +100,15 @@ public static class MyHttpClient
                 {
                     responseData = System.Text.Encoding.UTF8.GetString(resp.Data);
 
-                    MyError err = LitJson.JsonMapper.ToObject<MyError>(responseData);
-                    errorInfo = err.message;
+                    try
+                    {
+                        MyError err = LitJson.JsonMapper.ToObject<MyError>(responseData);
+                        errorInfo = err.message;
+                    }
+                    catch (System.Exception)
+                    {
+                        responseData = "{}";
+                    }
                 }
 
                 if (errorInfo.Length == 0 && resp.ReasonPhrase != null)
