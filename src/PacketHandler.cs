@@ -155,9 +155,9 @@ public class PacketHandler
 
         {
 
-            // A handler that adds or removes handlers for this opcode while it runs changes the
-            // list during foreach and throws, and that exception is not caught by the inner try.
-            foreach (postcallback pb in list)
+            // The list is copied first, so a handler may add or remove handlers for this opcode
+            // while it runs without disturbing this loop.
+            foreach (postcallback pb in list.ToArray())
 
             {
 
