@@ -120,7 +120,7 @@ public class RanQiHuoZaiTask : MonoBehaviour
         });
         datouMoveForward.SetEndHandler((node, args) =>
         {
-            ranqihuozaitaskInfo.DaTou.rotation = Quaternion.EulerAngles(new Vector3(0, -90f, 0));
+            ranqihuozaitaskInfo.DaTou.rotation = Quaternion.Euler(new Vector3(0, -90f, 0));
         });
         KaiShiZhaZhi.AddNode(datouMoveForward);
 
