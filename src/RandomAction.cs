@@ -31,7 +31,7 @@ public class RandomAction : Action
             for (int i = 0; i < randomCount.Length; i++)
             {
                 _randomList = new List<int>();
-                for (int j = 0; j < randomCount[i].Value; j++)
+                for (int j = 0; j < Mathf.Min(randomCount[i].Value, randomList.Value[i].transform.childCount); j++)
                 {
                     // Random.Range with ints excludes the upper bound, so indexes run 0 to
                     // childCount-1.
@@ -43,7 +43,7 @@ public class RandomAction : Action
                     }
                     else
                     {
-                        // Retries duplicates; a count above the child count never finishes.
+                        // Retries duplicates; the count is capped at the child count.
                         j--;
                     }
                 }
