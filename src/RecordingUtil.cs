@@ -85,5 +85,10 @@ public class RecordingUtil
         {
             Debug.LogError("PlayRecord :" + filename);
         }
+        GameObject player = new GameObject(filename);
+        AudioSource source = player.AddComponent<AudioSource>();
+        source.clip = loadClip;
+        source.Play();
+        UnityEngine.Object.Destroy(player, loadClip.length);
     }
 }
