@@ -262,6 +262,9 @@ public class RefrigeratorTask : MonoBehaviour
             for (int i = 0; i < dChouTiT.Length; i++)
             {
                 dChouTiT[i].gameObject.layer = 0;
+            }
+            for (int i = 0; i < xChouTiT.Length; i++)
+            {
                 xChouTiT[i].gameObject.layer = 0;
             }
         });
@@ -705,6 +708,9 @@ public class RefrigeratorTask : MonoBehaviour
             for (int i = 0; i < dChouTiT.Length; i++)
             {
                 dChouTiT[i].gameObject.layer = 0;
+            }
+            for (int i = 0; i < xChouTiT.Length; i++)
+            {
                 xChouTiT[i].gameObject.layer = 0;
             }
         });
