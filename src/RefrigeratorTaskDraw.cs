@@ -269,9 +269,8 @@ public class RefrigeratorTaskDraw : MonoBehaviour, IBeginDragHandler, IDragHandl
         {
             try
             {
-                // Null pointerEnter with isGoOn false throws on .name; the catch logs only a
-                // warning.
-                if ((eventData.pointerEnter == null && isGoOn)||eventData.pointerEnter.name != instance.bx_Trigger.name)
+                // A drawer already snapped into its slot (isGoOn false) is left where it is.
+                if (isGoOn && (eventData.pointerEnter == null||eventData.pointerEnter.name != instance.bx_Trigger.name))
                 {
                     TaskMethod.GetInstance().Z_AudioSourcePlay(SoundName.dianBingXiang_FangChouTi);
                     LeanTween.move(gameObject, fixationPos, .2f);
