@@ -60,25 +60,22 @@ public class ScoreManager
 		return score.id;
 	}
 	/// <summary>
-	/// Walks rows in order and stops at the first threshold above the score. The last row is never
-	/// checked. A score below the first threshold returns null.
+	/// Walks rows in order and stops at the first threshold above the score. A score below the
+	/// first threshold returns null.
 	/// </summary>
 	Score GetScore(int score)
 	{
 		Score backScore = null;
 		for (int i = 0; i < listScore.Count; i++)
 		{
-			if (i + 1 < listScore.Count)
+			Score curScore = listScore[i] as Score;
+			if (score >= curScore.score)
 			{
-				Score curScore = listScore[i] as Score;
-				if (score >= curScore.score)
-				{
-					backScore = curScore;
-				}
-				else
-				{
-					break;
-				}
+				backScore = curScore;
+			}
+			else
+			{
+				break;
 			}
 		}
 		return backScore;
