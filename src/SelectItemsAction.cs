@@ -31,6 +31,8 @@ public class SelectItemsAction : Action {
 	private int _itemIndex = 0;								//当前交互的物体的序号
 
 	public override void OnStart(){
+		_itemIndex = 0;
+		_status = TaskStatus.Running;
 		// The target count comes from itemList, so an empty list makes OnUpdate succeed at once,
 		// but the next line reads element 0 and throws before that can happen.
 		_successCount = itemList.Value.Count;
