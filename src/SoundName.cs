@@ -72,7 +72,7 @@ public static class SoundName
     /// <summary>
     /// 让我们去寻觅
     /// </summary>
-    public static string rwmdqsj = "Sounds/music/bbmmtws";
+    public static string rwmdqsj = "Sounds/music/rwmdqsj";
 
 
     /// <summary>
