@@ -339,7 +339,8 @@ public class TaskClassify : MonoBehaviour
 		btree.resetHandler = delegate (MyBehaviorTree sender, BTreeState state) {
 			if (animalRoot != null)
 				UnityEngine.Object.Destroy(animalRoot);
-			ClearAll();
+			if (Instance != null)
+				ClearAll();
 			LeanTween.rotate(roleDaTou.gameObject, new Vector3(0, 180, 0), 0.0f);
 			roleDaTou.gameObject.SetActive(true);
 
