@@ -341,6 +341,10 @@ public class TaskSortJoyByType : MonoBehaviour {
 
         btree.AddCompleteHandler((sender, state) =>
         {
+            if (Instance != null)
+            {
+                GameObject.Destroy(Instance.gameObject);
+            }
             if (animalRoot != null)
             {
                 GameObject.Destroy(animalRoot);
