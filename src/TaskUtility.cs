@@ -230,7 +230,7 @@ class GuideTouchAction : ActionNode
     protected override void OnStart()
     {
         guideTouch.gameObject.SetActive(true);
-        this.rootNode = CreateAnimNode();
+        this.rootNode = this.num < this.beginTranList.Count ? CreateAnimNode() : null;
     }
 
     protected override void OnEnd()
@@ -258,8 +258,8 @@ class GuideTouchAction : ActionNode
     private ParentNode CreateAnimNode()
     {
         ParentNode retNode = new SequenceNode(this.bTree);
-        // The clip name is fixed when the sequence is built; resetting retNode reuses it, so later
-        // steps replay the first clip even though num has moved on.
+        // The clip name is set again each time the play step starts, so every step uses the clip
+        // for the current num.
         string animName = string.Format("Die{0}", this.num+1);
 
         ActionNode waitSuccessNode = new ActionNode(this.bTree,
@@ -288,6 +288,7 @@ class GuideTouchAction : ActionNode
         playAnimNode.SetStartHandler(
             (ActionNode node, object args) =>
             {
+                animName = string.Format("Die{0}", this.num+1);
                 this.clothAnimator.Play(animName);
             }
         );
