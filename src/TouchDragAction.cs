@@ -26,6 +26,7 @@ public class TouchDragAction : Action {
 	/// another collider.
 	/// </summary>
 	public override void OnStart(){
+		_status = TaskStatus.Running;
 		if(dragTran.Value == true){
 			_layer = dragTran.Value.gameObject.layer;//设置临时图层
 			dragTran.Value.gameObject.layer = layer.Value;//设置临时层距
@@ -93,8 +94,8 @@ public class TouchDragAction : Action {
 			_physicsTrigger.enabled = false;
 			_physicsTrigger = null;
 			_eventTrigger.RemoveListener(EventTriggerType.Drag);//重置UI监听
-			// OnEnd does not reset _status, unlike TouchClickAction, so a second run of this task
-			// starts as Success.
+			// OnEnd does not reset _status, unlike TouchClickAction; OnStart resets it to Running
+			// instead.
 			_eventTrigger.enabled = false;
 			_eventTrigger = null;
 
