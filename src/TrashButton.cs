@@ -47,7 +47,7 @@ public class TrashButton : MonoBehaviour
     /// </summary>
     public void OnBeginDrag(PointerEventData eventData)
     {
-        if (prefab != null)
+        if (prefab != null && !backing)
         {
             trash = Instantiate(prefab);
             trash.name = "trash";
