@@ -14,9 +14,9 @@ public class UIBranchAction : Action {
 
 	public override void OnStart()
 	{
-		// This overwrites the camera's event mask with the chosen layer number itself, not with a
-		// mask built from that layer.
-		Camera.main.eventMask = cameraLayer;
+		_status = TaskStatus.Running;
+		// This overwrites the camera's event mask with a mask built from the chosen layer.
+		Camera.main.eventMask = 1 << cameraLayer;
 		for (int i = 0; i < imgBranch.Length; i++) 
 		{
 			// The index is copied so that each lambda captures its own value instead of the final
