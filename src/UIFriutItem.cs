@@ -114,7 +114,7 @@ public class UIFriutItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
         if (descr == null)
         {
             GameObject enterWorldObj = eventData.pointerEnter;
-            UIFriutItem enterObj = enterWorldObj.GetComponent<UIFriutItem>();
+            UIFriutItem enterObj = enterWorldObj != null ? enterWorldObj.GetComponent<UIFriutItem>() : null;
             if (enterObj != null)
             {
                 if (enterObj.isInPlate)
@@ -138,7 +138,7 @@ public class UIFriutItem : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndD
         }
 
         GameObject enerterObj = eventData.pointerEnter;
-        UIFriutItem enterObj = enerterObj.GetComponent<UIFriutItem>();
+        UIFriutItem enterObj = enerterObj != null ? enerterObj.GetComponent<UIFriutItem>() : null;
         // Dropping onto a plate fruit replaces it in the same slot: the new clone takes that
         // position index and the old object is destroyed.
         if (enterObj != null && enterObj.isInPlate)
