@@ -74,6 +74,8 @@ public class UIPhotoCenter : MonoBehaviour {
         // 开背景音乐
         LuaHelper.GetSoundManager().EnableBackSound(true);
 
+        Singleton<PluginImportManage>.Instance.MouseOver -= new PluginImportManage.EventHandler(callback);
+
         if (descr != null) {
             LeanTween.cancel(descr.id);
             descr = null;
