@@ -17,7 +17,7 @@ public class CollectTrashs : MonoBehaviour, IPointerClickHandler
     void Start()
     {
         transform.localPosition = new Vector3(transform.localPosition.x, 0.02f, transform.localPosition.z);
-        transform.localRotation = Quaternion.EulerAngles(0f, 217.416f, 0f);
+        transform.localRotation = Quaternion.Euler(0f, 217.416f, 0f);
         animator = GetComponent<Animator>();
 
         // The collected flag keeps the pile from being moved twice.

@@ -45,7 +45,7 @@ public class TaskHomeBook : MonoBehaviour
 		// CreateRoot's AddComponent runs Awake at once, so role and the three views are already
 		// set here. The role always starts at the first path point.
 		TaskHomeBook.taskBookComponent.role.transform.position = TaskHomeBook.pathV3[0];
-		TaskHomeBook.taskBookComponent.role.transform.localRotation = Quaternion.EulerAngles(0f, 90f, 0f);
+		TaskHomeBook.taskBookComponent.role.transform.localRotation = Quaternion.Euler(0f, 90f, 0f);
 		// Shared by the fade in ShowView and the following voice wait, so the voice runs for the
 		// same 3 seconds as the fade.
 		float time = 3f;
