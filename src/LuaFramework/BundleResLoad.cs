@@ -651,13 +651,13 @@ namespace LuaFramework {
 
                         if (requestList[i].sharpFunc != null)
                         {
-                            requestList[i].sharpFunc(result.ToArray());
+                            try { requestList[i].sharpFunc(result.ToArray()); } catch (Exception e) { Debug.LogException(e); }
                             requestList[i].sharpFunc = null;
                         }
 
                         if (requestList[i].luaFunc != null)
                         {
-                            requestList[i].luaFunc.Call<object>(result.ToArray());
+                            try { requestList[i].luaFunc.Call<object>(result.ToArray()); } catch (Exception e) { Debug.LogException(e); }
                             requestList[i].luaFunc.Dispose();
                             requestList[i].luaFunc = null;
                         }
@@ -682,13 +682,13 @@ namespace LuaFramework {
 
                         if (requestList[i].sharpFunc != null)
                         {
-                            requestList[i].sharpFunc(result.ToArray());
+                            try { requestList[i].sharpFunc(result.ToArray()); } catch (Exception e) { Debug.LogException(e); }
                             requestList[i].sharpFunc = null;
                         }
 
                         if (requestList[i].luaFunc != null)
                         {
-                            requestList[i].luaFunc.Call<object>(result.ToArray());
+                            try { requestList[i].luaFunc.Call<object>(result.ToArray()); } catch (Exception e) { Debug.LogException(e); }
                             requestList[i].luaFunc.Dispose();
                             requestList[i].luaFunc = null;
                         }
