@@ -111,7 +111,11 @@ namespace Game.Tests
             var got = new List<object[]>();
             Callback handler = (c, args) => got.Add(args);
             Callback failing = (c, args) => throw new InvalidOperationException("boom");
+            int once = 0;
+            Callback oneShot = null;
+            oneShot = (c, args) => { once++; EventManager.removeEvent(code, oneShot); };
             EventManager.addEvent(code, failing);
+            EventManager.addEvent(code, oneShot);
             EventManager.addEvent(new[] { code, code + 1 }, handler);
 
             EventManager.sendEvent(code, new object[] { "a", 1 });
@@ -122,6 +126,7 @@ namespace Game.Tests
 
             Assert.Single(got);
             Assert.Equal(new object[] { "a", 1 }, got[0]);
+            Assert.Equal(1, once);
         }
 
         [Fact]
@@ -130,7 +135,10 @@ namespace Game.Tests
             var got = new List<string>();
             postcallback handler = (op, body) => got.Add(op + "=" + body);
             postcallback failing = (op, body) => throw new InvalidOperationException();
+            postcallback oneShot = null;
+            oneShot = (op, body) => { got.Add("once"); PacketHandler.removeOpCode(op, oneShot); };
             PacketHandler.addOpCode("/test/a", failing);
+            PacketHandler.addOpCode("/test/a", oneShot);
             PacketHandler.addOpCode(new[] { "/test/a", "/test/b" }, handler);
 
             PacketHandler.sendOpCode("/test/a", "{\"x\":1}");
@@ -142,7 +150,7 @@ namespace Game.Tests
             PacketHandler.clearOpCode("/test/b");
             PacketHandler.sendOpCode("/test/b", "cleared");
 
-            Assert.Equal(new[] { "/test/a={\"x\":1}", "/test/b=" }, got);
+            Assert.Equal(new[] { "once", "/test/a={\"x\":1}", "/test/b=" }, got);
         }
     }
 }

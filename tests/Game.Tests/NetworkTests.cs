@@ -57,9 +57,14 @@ namespace Game.Tests
                 PacketHandler.addOpCode("/user/login", handler);
                 HttpUtils.GetApi("/user/login", new Dictionary<string, string> { { "appid", "a1" }, { "userId", "u2" } });
                 RunUntil(() => reply != null);
-                PacketHandler.removeOpCode("/user/login", handler);
-
                 Assert.Equal("u2", LitJson.JsonMapper.ToObject<UserLoginResponse>(reply).userId);
+
+                // a value with a space and an ampersand arrives whole
+                reply = null;
+                HttpUtils.GetApi("/user/login", new Dictionary<string, string> { { "userId", "Tom & Jerry" } });
+                RunUntil(() => reply != null);
+                PacketHandler.removeOpCode("/user/login", handler);
+                Assert.Equal("Tom & Jerry", LitJson.JsonMapper.ToObject<UserLoginResponse>(reply).userId);
             }
         }
 

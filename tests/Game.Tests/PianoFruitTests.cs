@@ -77,6 +77,10 @@ namespace Game.Tests
             ScoreManager.Instance.AddScore(4);
             Assert.Equal("水果达人", ScoreManager.Instance.GetChenHao());
             Assert.Equal(2, ScoreManager.Instance.GetLevel());
+            // the last row is a threshold like the others
+            ScoreManager.Instance.AddScore(23);
+            Assert.Equal("水果大师", ScoreManager.Instance.GetChenHao());
+            Assert.Equal(4, ScoreManager.Instance.GetLevel());
         }
 
         static Transform Ball(string key, float y)

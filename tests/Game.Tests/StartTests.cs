@@ -57,6 +57,13 @@ namespace Game.Tests
                 new[] { typeof(TextAsset), typeof(GameObject) });
             Assert.Contains("\"", ((TextAsset)assets[0]).text);
             Assert.Null(assets[1]);
+
+            // a callback that throws does not hold up the loads queued after it
+            Object[] later = null;
+            LuaHelper.GetResManager().LoadAssetAsync(new[] { "UI/NoSuchPanel" }, new[] { typeof(GameObject) }, _ => throw new System.InvalidOperationException());
+            LuaHelper.GetResManager().LoadAssetAsync(new[] { "ExcelData/Language.json" }, new[] { typeof(TextAsset) }, a => later = a);
+            EngineLoop.Run(4);
+            Assert.IsType<TextAsset>(Assert.Single(later));
         }
 
         [Fact]
