@@ -16,7 +16,7 @@ public static class Language
         languageData = new Dictionary<string, Dictionary<string, string>>();
 
         TextAsset langAsset = null;
-        // LoadAssetSync hands the asset to a callback, but line 28 reads it right after, so the
+        // LoadAssetSync hands the asset to a callback, but the line after the call reads it, so the
         // callback must run before the call returns; otherwise langAsset stays null and the static
         // constructor throws.
         LuaFramework.LuaHelper.GetResManager().LoadAssetSync(new string[] { "ExcelData/Language" }, new Type[] { typeof(TextAsset) }, (Action<UnityEngine.Object[]>)((resObjArr) =>

@@ -656,7 +656,7 @@ public static class ScrubCutleryTask
                 // piece starts flagged true.
                 tempDic.Add(item, true);
             }
-            // This dictionary is shared by reference with the collect logic object at line 680, so
+            // This dictionary is shared by reference with the collect logic object made further down, so
             // both see the same per-piece state.
             dic.SetData("FlyCutleryState_Key", tempDic);
             action.actionArgs = LogicFly.CreateFlyTaskForCollect(scrubTaskInfo.flyTran, scrubTaskInfo.flyBox1.GetComponent<BoxCollider>().bounds, 5,
