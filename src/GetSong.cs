@@ -42,11 +42,9 @@ public class GetSong : MonoBehaviour
         {
             m_strName = m_strSong[i].ToString();
             index = (int)m_strSong[i];
-            bool flag = index == 32;
-            if (!flag)
+            if (index != 32)
             {
-                bool flag2 = index == 48;
-                if (!flag2)
+                if (index != 48)
                 {
                     // A note after a space waits twice the normal distance.
                     if (!isFirst && m_strSong[i - 1] == ' ')
@@ -57,8 +55,7 @@ public class GetSong : MonoBehaviour
                     {
                         betweensphere = BetweenSphere;
                     }
-                    bool flag3 = isFirst;
-                    if (flag3)
+                    if (isFirst)
                     {
                         isFirst = false;
                         Transform transform = (LuaFramework.LuaHelper.GetResManager().LoadAssetSync(new string[] { "UI/NewPiano/Sphere/" + m_strName }, new System.Type[] { typeof(Transform) }))[0] as Transform;
@@ -83,8 +80,7 @@ public class GetSong : MonoBehaviour
                         sphere = inst.gameObject.GetOrAddComponent<SphereTranslate>();
                         // Marks the final ball only when the song's last character is a note. A
                         // trailing space or '0' leaves no ball marked final.
-                        bool flag4 = m_strSong.Length - 1 == i;
-                        if (flag4)
+                        if (m_strSong.Length - 1 == i)
                         {
                             sphere.m_bFinal = true;
                         }

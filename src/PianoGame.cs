@@ -15,8 +15,7 @@ public class PianoGame : MonoBehaviour
     {
         LuaHelper.GetPanelManager().ClosePanel("UI/NewPiano/PianoGame");
         GameObject gameObject = GameObject.Find("Audio");
-        bool flag = gameObject;
-        if (flag)
+        if (gameObject)
         {
             Object.Destroy(gameObject.gameObject);
         }

@@ -229,8 +229,7 @@ public class TurnTable : MonoBehaviour
         float angle = this.gameObject.transform.rotation.eulerAngles.z;
         // Allows 1 degree of tolerance around each quarter. 90 degrees is game 4 and 270 is game
         // 2, so the games run opposite to the rotation.
-        bool flag = angle < 1f || angle > 359f;
-        if (flag)
+        if (angle < 1f || angle > 359f)
         {
             this.m_oNextGame = AttTypeDefine.EPianoGameType.eGame1;
         }
@@ -251,9 +250,7 @@ public class TurnTable : MonoBehaviour
             Debug.LogErrorFormat("error", new object[0]);
         }
         // The switch sound plays only when the selected set actually changes.
-        bool flag8 = this.m_oNextGame != TurnTable.m_oNowGame;
-
-        if (flag8)
+        if (this.m_oNextGame != TurnTable.m_oNowGame)
         {
             AudioMgr.PlayeAudio(gameObject, AttTypeDefine.EAudioType.Audio_Switch, "Switch", -1f, false);
             TurnTable.m_oNowGame = this.m_oNextGame;
