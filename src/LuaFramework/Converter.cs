@@ -89,7 +89,7 @@ namespace LuaFramework
         {
             if (BitConverter.IsLittleEndian)
             {
-                return BitConverter.ToSingle(BitConverter.GetBytes(swapByteOrder(BitConverter.ToInt32(BitConverter.GetBytes(value), 0))), 0);
+                return BitConverter.Int32BitsToSingle(swapByteOrder(BitConverter.SingleToInt32Bits(value)));
             }
             return value;
         }
