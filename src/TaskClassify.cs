@@ -398,10 +398,15 @@ public class TaskClassify : MonoBehaviour
 		parNode.AddNode(seqNode);
 
 		ActionNode nullNode = new ActionNode(btree);
-		// This runs at the start of the sequence and blocks touch until the drag setup below.
+		// This runs at the start of the sequence: it blocks touch and sets out the study props
+		// under a root of their own for the drag setup below.
 		nullNode.SetEndHandler(delegate (ActionNode node, System.Object args) {
 			//等待镜头切换完成
 			Utility.SetTouchMask(Camera.main, (int)LayerInfo.NullMask);
+			//场景道具
+			TaskClassify classifyTask = new GameObject("TaskClassifyShuFang").AddComponent<TaskClassify>();
+			classifyTask.obj_root = classifyTask.gameObject;
+			classifyTask.CreateShuFangWenju();
 		});
 		seqNode.AddNode(nullNode);
 
@@ -452,7 +457,8 @@ public class TaskClassify : MonoBehaviour
 		// Reset only clears the props. This tree loads no animals.
 		btree.resetHandler = delegate (MyBehaviorTree sender, BTreeState state) {
 
-			ClearAll();
+			if (Instance != null)
+				ClearAll();
 		};
 
 		return btree;

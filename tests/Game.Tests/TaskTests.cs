@@ -161,5 +161,40 @@ namespace Game.Tests
             Near(new Vector3(2, 3, 4), main.transform.position);
             Assert.Equal(0, main.eventMask);
         }
+
+        [Fact]
+        public void StudyStationeryTask_SetsOutItsPropsThenEndsOnceBothContainersAreEmpty()
+        {
+            TestEngine.Fresh();
+            Program.Start(1);
+            TestEngine.TapScene();
+            void Prefab(string name, params string[] children)
+            {
+                var prefab = new GameObject(name);
+                foreach (string child in children)
+                    new GameObject(child).transform.SetParent(prefab.transform);
+                Resources.AddPrefab("Prefabs/ClassifyTask/" + name, prefab);
+            }
+            Prefab("shufang_dragplane");
+            Prefab("shufang_shouna", "Renwu_Labihe", "Renwu_Wenjuhe");
+            Prefab("shufang_labi", "Labi");
+            Prefab("shufang_wenju", "Chizi");
+            MyBehaviorTree tree = TaskClassify.CreateTask_ShuFang_WenJu();
+
+            Assert.Equal(BTreeState.Running, Run(tree, 0.5f));
+            Transform labi = TaskClassify.Instance.obj_labi_container.transform;
+            Assert.NotNull(labi.GetChild(0).GetComponent<DragItemCom>());
+            GameObject root = TaskClassify.Instance.obj_root;
+
+            // a sorted item leaves its container, as a drag that lands in its box does
+            labi.GetChild(0).SetParent(null);
+            TaskClassify.Instance.obj_wenju_container.transform.GetChild(0).SetParent(null);
+            Assert.Equal(BTreeState.Success, Run(tree, 0.5f));
+            Assert.True(root == null);
+
+            // leaving the finished task resets its tree
+            tree.Reset();
+            Assert.Null(TaskClassify.Instance);
+        }
     }
 }
